@@ -1,0 +1,153 @@
+/*
+ * Fills the reason-for-purchase combo box from a fixed, coded list with a blank first entry, and
+ * loads the customer task list into a DataTable through dbOperate. LoadInfoItems builds a
+ * two-column table in memory and binds it to CustomerComboBox. SearchMainTaskList passes an empty
+ * string to csSearchTaskList and turns any failure into an empty table. The two methods share no
+ * state and can be called in any order.
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Customerinfo.operateHelp;
+
+namespace Customerinfo
+{
+    [ComVisible(true)]
+    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
+    public partial class frmCsMain : FormBase
+    {
+
+        #region 本类中涉及到的功能函数
+        /// <summary>
+        /// 功能描述:下拉控件赋值 
+        /// 输入参数:
+        /// 返回:
+        /// 逻辑:
+        /// </summary>
+        private void LoadInfoItems()
+        {
+            // Both variables are reused for every entry, but each step makes a new filedData or a
+            // new row, so the entries already added are not overwritten.
+            filedData tmpfiledData;
+            DataRow tmpRow;
+            try
+            {
+                ///生成一个下来列表的数据信息，当使用下拉列表的时候，下拉列表有固定的数据结构，需要数据集合信息。使用数据集方式
+                DataTable dt = new DataTable();
+                // These column names must match the ValueMember and DisplayMember set at the end
+                // of the method, or the binding fails.
+                dt.Columns.Add("Value");
+                dt.Columns.Add("DisplayText");
+                // 生成下拉列表的数据信息
+                List<filedData> imglist = new List<filedData>();
+                // The codes run as strings "1" to "16" in list order. Those strings, not the
+                // labels, are what the combo box returns as its SelectedValue.
+                tmpfiledData = new filedData("一：汽车使用需要");
+                tmpfiledData.fieldContent = "1";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("二：为子女购车");
+                tmpfiledData.fieldContent = "2";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("三：为家人购车");
+                tmpfiledData.fieldContent = "3";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("四：备用车辆购买");
+                tmpfiledData.fieldContent = "4";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("五：炫耀性购车");
+                tmpfiledData.fieldContent = "5";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("六：炒作");
+                tmpfiledData.fieldContent = "6";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("七：买车送车");
+                tmpfiledData.fieldContent = "7";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("八：美观/品牌认可");
+                tmpfiledData.fieldContent = "8";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("九：产品力－动力");
+                tmpfiledData.fieldContent = "9";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十：产品力－操控");
+                tmpfiledData.fieldContent = "10";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十一：产品力－空间");
+                tmpfiledData.fieldContent = "11";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十二：产品力－舒适性");
+                tmpfiledData.fieldContent = "12";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十三：产品力－配置高");
+                tmpfiledData.fieldContent = "13";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十四：价格优惠");
+                tmpfiledData.fieldContent = "14";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十五：经销商服务");
+                tmpfiledData.fieldContent = "15";
+                imglist.Add(tmpfiledData);
+                tmpfiledData = new filedData("十六：其他");
+                tmpfiledData.fieldContent = "16";
+                imglist.Add(tmpfiledData);
+
+                // The blank row goes first, so the finished table has 17 rows. Index 0 has Value
+                // "", meaning no reason was chosen, and index 1 holds code "1".
+                tmpRow = dt.NewRow();
+                tmpRow["Value"] = "";
+                tmpRow["DisplayText"] = "";
+                dt.Rows.Add(tmpRow);
+                foreach (filedData fld in imglist)
+                {
+                    tmpRow = dt.NewRow();
+                    tmpRow["Value"] = fld.fieldContent;
+                    tmpRow["DisplayText"] = fld.showText;
+                    dt.Rows.Add(tmpRow);
+                }
+                //下拉列表数据显示赋值
+                CustomerComboBox.DataSource = dt;
+                // Both member names point at columns added to dt, which is already the DataSource.
+                CustomerComboBox.ValueMember = "Value";
+                CustomerComboBox.DisplayMember = "DisplayText";
+            }
+            catch (Exception err)
+            {
+                // The caller gets a plain Exception that carries only the original message. The
+                // original exception type and stack trace are not passed on.
+                throw (new Exception(err.Message));
+            }
+
+        }
+
+
+        #endregion
+        /// <summary>
+        /// 函数描述：检索客户信息
+        /// 参数：无
+        /// 返回值 ：DataTable
+        /// </summary>
+
+        public DataTable SearchMainTaskList()
+        {
+            string strSql;
+            // dt starts as an empty table so the catch branch always has a table to return.
+            DataTable dt = new DataTable();
+            try
+            {
+                dbOperate dbo = new dbOperate();
+                strSql = "";
+                dt = dbo.csSearchTaskList(strSql);
+                return dt;
+            }
+            catch (System.Exception err)
+            {
+                // An exception from creating dbOperate or from the query lands here and returns
+                // the empty table. Callers cannot tell a failed search from one that found no
+                // rows.
+                return dt;
+            }
+        }
+    }
+}

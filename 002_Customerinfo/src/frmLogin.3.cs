@@ -1,0 +1,6 @@
+namespace Customerinfo
+{
+    public partial class frmLogin : FormBase
+    {
+    }
+}

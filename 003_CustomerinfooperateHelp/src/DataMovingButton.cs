@@ -1,0 +1,21 @@
+using System.Drawing;
+
+namespace Customerinfo.operateHelp
+{
+    public class DataMovingButton : BaseButton
+    {
+        protected override void CreateImages()
+        {
+            Image img;
+            this.ButtonImages = new DevExpress.Utils.ImageCollection();
+            this.ButtonImages.ImageSize = new System.Drawing.Size(75, 21);
+            img = Properties.Resources.BitmapResource15();
+            this.ButtonImages.AddImageStripVertical(img);
+        }
+
+        public DataMovingButton()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+internal class Counters
+{
+	internal static Dictionary<string, int> Counts;
+}

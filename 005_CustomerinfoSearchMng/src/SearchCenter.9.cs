@@ -1,0 +1,168 @@
+using Customerinfo.operateHelp;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+namespace Customerinfo.SearchMng
+{
+    public partial class SearchCenter : UserControl
+    {
+        private void OnFinishClicked(object o, EventArgs v)
+        {
+            try
+            {
+                string strGU = "";
+                if (uTaskListFinish.m_FocusTask == null && uTaskListFinish.m_FocusSub == null)
+                {
+                    MessageBox.Show((string)GetObjectByIndex(31454), (string)GetObjectByIndex(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    return;
+                }
+                if (MessageBox.Show("此机会已提交整合，请再次确认是否标记完成?", (string)GetObjectByIndex(6584), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
+                {
+                    return;
+                }
+                ArrangeControls();
+                statusLabel2.Text = "匹配总计:0";
+                FirstGridFlags[0] = 0;
+                CollectSelectedTaskIds(uTaskListFinish, out strGU);
+                string[] strArray = new string[5];
+                strArray[0] = strGU.ToString();
+                strArray[1] = "+";
+                strArray[2] = FirstGridFlags[1].ToString();
+                strArray[3] = "+";
+                strArray[4] = true.ToString();
+                string strData = string.Concat(strArray);
+                Thread thread = new Thread(new ParameterizedThreadStart(ProcessPlusDelimitedArgs));
+                thread.Start(strData);
+            }
+            catch (Exception ex)
+            {
+                LayoutSearchPanels();
+                WriteFileLog(ConcatStrings(GetExceptionMessage(ex), "标记完成报错"));
+            }
+        }
+
+        private void CollectSelectedTaskIds(UTaskList o, out string v)
+        {
+            ArrayList arrayList;
+            try
+            {
+                v = "";
+                IList taskNodes = (IList)GetTaskListNodes(o);
+                if (o.m_intFocusType == 0)
+                {
+                    FirstGridFlags[1] = 1;
+                    arrayList = new ArrayList();
+                    for (int i = 0; i < taskNodes.Count; i++)
+                    {
+                        UTaskNode node = (UTaskNode)taskNodes[i];
+                        if (node.m_intIsSelected == 1)
+                        {
+                            v = v + node.m_TaskID.ToString() + ",";
+                            arrayList.Add(i);
+                        }
+                    }
+                    for (int i = 0; i < arrayList.Count; i++)
+                    {
+                        taskNodes.RemoveAt(Convert.ToInt32(arrayList[i]) - i);
+                    }
+                }
+                else
+                {
+                    FirstGridFlags[1] = 2;
+                    for (int i = 0; i < taskNodes.Count; i++)
+                    {
+                        UTaskNode node = (UTaskNode)taskNodes[i];
+                        List<USubTaskNode> list = node.GetSelectSubTask();
+                        if (list.Count < 1)
+                        {
+                            continue;
+                        }
+                        if (list.Count == node.Tasks.Count)
+                        {
+                            taskNodes.RemoveAt(i);
+                            for (int num = 0; num < list.Count; num++)
+                            {
+                                v = v + UCommon.GetCityID(list[num]).ToString() + ",";
+                            }
+                            break;
+                        }
+                        if (list.Count > 0)
+                        {
+                            int removedCount = 0;
+                            for (int k = 0; k < list.Count; k++)
+                            {
+                                int subTaskId = UCommon.GetCityID(list[k]);
+                                v = v + subTaskId.ToString() + ",";
+                                node.RemoveSubTask(subTaskId);
+                                removedCount += list[k].m_TaskInfo.m_SubTaskCount;
+                            }
+                            List<MD_TaskInfo> tasklist = node.m_TaskList;
+                            if (o.m_strListType == (string)GetObjectByIndex(38484))
+                            {
+                                tasklist[0].m_SelectTaskCount = tasklist[0].m_SelectTaskCount - removedCount;
+                            }
+                            tasklist[0].m_SubTaskCount = tasklist[0].m_SubTaskCount - removedCount;
+                            node.m_intShowType = 0;
+                            node.m_TaskList = tasklist;
+                            node.RefreshNode();
+                            node.SetSelectState(1);
+                            break;
+                        }
+                    }
+                }
+                if (!string.IsNullOrEmpty(v))
+                {
+                    v = v.Substring(0, v.LastIndexOf(','));
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception((string)GetExceptionMessage(ex));
+            }
+        }
+
+        private void ProcessPlusDelimitedArgs(object o)
+        {
+            try
+            {
+                string[] strArray = o.ToString().Split('+');
+                string data = HttpUtility.UrlEncode(strArray[0]);
+                InterfaceHelp.FinishTask(data, strArray[1]);
+                ResetFilters();
+            }
+            catch (Exception ex)
+            {
+                LayoutSearchPanels();
+                WriteFileLog(ConcatStrings(GetExceptionMessage(ex), "标记完成报错"));
+                MessageBox.Show("提交时服务器无响应，请再次重试!", (string)GetObjectByIndex(6584), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void OnSearchTabChecked(object o, EventArgs v)
+        {
+            try
+            {
+                if (PublicData.Searching == 1)
+                {
+                    MessageBox.Show((string)GetObjectByIndex(37630), (string)GetObjectByIndex(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    return;
+                }
+                if (pageTabButton.Selected)
+                {
+                    ExportFirstGridRows();
+                }
+                else if (TabButton.Selected)
+                {
+                    ShowTabButtonPage();
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ConcatStrings(GetExceptionMessage(ex), GetObjectByIndex(38594)));
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using Customerinfo.operateHelp;
+using SearchEngine;
+using BasicInfo;
+using NPOI.SS.UserModel;
+namespace Customerinfo.SearchMng
+{
+    public partial class frmExportData:FormBase
+    {
+        private delegate void ActionHandler(object para);
+    }
+}
