@@ -55,7 +55,6 @@ namespace Customerinfo
 			this.backImage = null;
 			this.blnMoving = false;
 			this.components = null;
-			InitializeBase(this);
 			// Applies the default 545 by 386 white borderless window and subscribes the handlers.
 			// A picture applied on Load later replaces the size and back colour.
 			this.InitializeComponent();
@@ -405,11 +404,9 @@ namespace Customerinfo
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConvertToRegion(object bitmap, Color transparencyColor)
+		internal object ConvertToRegion(object bitmap, Color transparencyColor)
 		{
-			// Delegates to DevExpress's BitmapToRegion.Convert, not to this class's BitmapToRegion
-			// method.
-			return DevExpress.Utils.Win.BitmapToRegion.Convert((Bitmap)bitmap, transparencyColor);
+			return this.BitmapToRegion((Bitmap)bitmap, transparencyColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,7 @@ namespace Customerinfo
             MyInvoke myInvoke = new MyInvoke(this.DisableLoginPanel);
             try
             {
-                CheckFlashBack("正在登录...");
+                RunFlashBackTest("正在登录...");
 
                 if ((this.userIdBox.Text == "") | (this.passwordBox.Text == ""))
                 {
@@ -24,30 +24,31 @@ namespace Customerinfo
                 }
 
                 RegCheck reg = new RegCheck();
-                string reCheck = (string)GetRegCheckComputerCode(reg);
+                string reCheck = (string)GetRegComputerCode(reg);
                 PublicData.UserID = this.userIdBox.Text;
                 PublicData.UserPassWord = this.passwordBox.Text;
                 UserValidator myValidator = new UserValidator();
-                Entity_Validator myEntity = (Entity_Validator)CheckUser(myValidator, "未授权的调用", PublicData.SoftCode, PublicData.UserID, PublicData.UserPassWord, reCheck, "", "", GetAgentCode(PublicData.AgentInfo));
+                Entity_Validator myEntity = (Entity_Validator)ValidateUser(myValidator, "未授权的调用", PublicData.SoftCode, PublicData.UserID, PublicData.UserPassWord, reCheck, "", "", GetAgentCode(PublicData.AgentInfo));
 
-                CheckFlashBack("正在获取验证结果...");
+                RunFlashBackTest("正在获取验证结果...");
+                this.loginTip = (string)GetValidatorTipMessage(myEntity);
 
-                switch (GetValidationSuccess(myEntity))
+                switch (GetValidatorIsSuccess(myEntity))
                 {
                     case 0:
-                        if (GetValidationTip(myEntity) == 1)
+                        if (GetValidatorIsTip(myEntity) == 1)
                         {
-                            if ((string)GetValidationUserType(myEntity) == "提示账号过期")
+                            if ((string)GetValidatorUserType(myEntity) == "提示账号过期")
                             {
-                                if (System.Windows.Forms.MessageBox.Show((string)GetValidationTipMessage(myEntity), "验证未通过...", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk) == System.Windows.Forms.DialogResult.OK)
+                                if (System.Windows.Forms.MessageBox.Show((string)GetValidatorTipMessage(myEntity), "验证未通过...", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk) == System.Windows.Forms.DialogResult.OK)
                                 {
                                     this.loginState = -1;
                                 }
 
                             }
-                            else if ((string)GetValidationUserType(myEntity) == "直接退出程序")
+                            else if ((string)GetValidatorUserType(myEntity) == "直接退出程序")
                             {
-                                System.Windows.Forms.MessageBox.Show((string)GetValidationTipMessage(myEntity), "验证未通过...");
+                                System.Windows.Forms.MessageBox.Show((string)GetValidatorTipMessage(myEntity), "验证未通过...");
                                 loginState = -4;
                             }
                             else
@@ -57,20 +58,20 @@ namespace Customerinfo
                         }
                         break;
                     case 1:
-                        if (GetValidationTip(myEntity) == 1)
+                        if (GetValidatorIsTip(myEntity) == 1)
                         {
-                            System.Windows.Forms.MessageBox.Show((string)GetValidationTipMessage(myEntity), "验证未通过...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                            System.Windows.Forms.MessageBox.Show((string)GetValidatorTipMessage(myEntity), "验证未通过...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                         }
 
-                        PublicData.EndUseDate = GetValidationEndDate(myEntity).ToString();
-                        if (((string)GetValidationAgentInfoVer(myEntity) != (string)GetAgentInfoVer(PublicData.AgentInfo)) && (((string)GetAgentCode(PublicData.AgentInfo)).ToLower() == "yes"))
+                        PublicData.EndUseDate = GetValidatorEndDate(myEntity).ToString();
+                        if (((string)GetValidatorAgentInfoVer(myEntity) != (string)GetAgentInfoVer(PublicData.AgentInfo)) && (((string)GetAgentCode(PublicData.AgentInfo)).ToLower() == "yes"))
                         {
                             Entity_Agent ea = new Entity_Agent();
-                            ea = (Entity_Agent)FetchAgentInfo(myValidator, "代理商更新信息", PublicData.SoftCode, this.userIdBox.Text, this.passwordBox.Text, GetValidationAgentCode(myEntity));
+                            ea = (Entity_Agent)GetAgentInfo2(myValidator, "代理商更新信息", PublicData.SoftCode, this.userIdBox.Text, this.passwordBox.Text, GetValidatorAgentCode(myEntity));
 
                             if (ea != null)
                             {
-                                ApplyAgentInfoXml(myValidator, ea);
+                                SetAgentInfoXml(myValidator, ea);
                                 PublicData.AgentInfo = ea;
                             }
                         }
@@ -83,18 +84,18 @@ namespace Customerinfo
 
             catch (System.Threading.ThreadAbortException ex)
             {
-                CheckFlashBack("用户取消登录");
-                WriteLogEntry(ex.Message + ReadSetting(48112));
+                RunFlashBackTest("用户取消登录");
+                WriteLogEntry(ex.Message + GetResourceByIndex(48112));
             }
             catch (System.Exception ex)
             {
-                CheckFlashBack("网络忙，请稍候再试..." + ex.Message);
-                WriteLogEntry(ex.Message + ReadSetting(48258));
-                System.Windows.Forms.MessageBox.Show(ex.Message, ReadSetting(48314));
+                RunFlashBackTest("网络忙，请稍候再试..." + ex.Message);
+                WriteLogEntry(ex.Message + GetResourceByIndex(48258));
+                System.Windows.Forms.MessageBox.Show(ex.Message, GetResourceByIndex(48314));
             }
             finally
             {
-                CheckFlashBack("正在退出系统...");
+                RunFlashBackTest("正在退出系统...");
                 this.loginPanel.BeginInvoke(myInvoke);
             }
         }
@@ -118,28 +119,28 @@ namespace Customerinfo
             try
             {
                 RegCheck reCh = new RegCheck();
-                string currentDir = Application.StartupPath.EndsWith(ReadSetting(94))
+                string currentDir = Application.StartupPath.EndsWith(GetResourceByIndex(94))
                     ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1)
                     : Application.StartupPath;
 
                 myXmlDoc = new XmlDocument();
-                myXmlDoc.Load(currentDir + ReadSetting(35358));
+                myXmlDoc.Load(currentDir + GetResourceByIndex(35358));
 
                 if (myXmlDoc["Login"]["TUserID"].InnerText != "")
                 {
                     userIdBox.Text = myXmlDoc["Login"]["TUserID"].InnerText;
-                    passwordBox.Text = (string)DecodeRegCheck(reCh, myXmlDoc["Login"]["TUserPass"].InnerText, ReadSetting(48434), ReadSetting(48454));
-                    UAitl4PUgl.Checked = true;
+                    passwordBox.Text = (string)DecodeRegData(reCh, myXmlDoc["Login"]["TUserPass"].InnerText, GetResourceByIndex(48434), GetResourceByIndex(48454));
+                    rememberPasswordBox.Checked = true;
                 }
 
                 if (PublicData.m_strFirstUse == "0")
                 {
-                    UAitl4PUgl.Checked = true;
+                    rememberPasswordBox.Checked = true;
                 }
 
-                if (ConfigUtil.m_versionName == ReadSetting(34826))
+                if (ConfigUtil.m_versionName == GetResourceByIndex(34826))
                 {
-                    autoLoginBox.Checked = ParseBoolean(myXmlDoc["Login"]["CAutoLogin"].InnerText);
+                    autoLoginBox.Checked = ConvertToBool(myXmlDoc["Login"]["CAutoLogin"].InnerText);
                 }
 
                 if (autoLoginBox.Checked)
@@ -149,7 +150,7 @@ namespace Customerinfo
             }
             catch (System.Exception ex)
             {
-                WriteLogEntry(ex.Message + ReadSetting(48496));
+                WriteLogEntry(ex.Message + GetResourceByIndex(48496));
                 ShowMessage(ex.Message);
             }
         }
@@ -161,37 +162,37 @@ namespace Customerinfo
                 XmlDocument myXmlDoc = null;
 
                 RegCheck reCh = new RegCheck();
-                string currentDir = Application.StartupPath.EndsWith(ReadSetting(94))
+                string currentDir = Application.StartupPath.EndsWith(GetResourceByIndex(94))
                     ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1)
                     : Application.StartupPath;
 
                 myXmlDoc = new System.Xml.XmlDocument();
-                myXmlDoc.Load(currentDir + ReadSetting(35358));
+                myXmlDoc.Load(currentDir + GetResourceByIndex(35358));
 
-                if (UAitl4PUgl.Checked)
+                if (rememberPasswordBox.Checked)
                 {
                     myXmlDoc["Login"]["TUserID"].InnerText = userIdBox.Text;
-                    myXmlDoc["Login"]["TUserPass"].InnerText = (string)EncodeRegCheck(reCh, passwordBox.Text, ReadSetting(48434), ReadSetting(48454));
+                    myXmlDoc["Login"]["TUserPass"].InnerText = (string)EncodeRegData(reCh, passwordBox.Text, GetResourceByIndex(48434), GetResourceByIndex(48454));
                     myXmlDoc["Login"]["CAutoLogin"].InnerText = autoLoginBox.Checked.ToString();
                 }
                 else
                 {
                     myXmlDoc["Login"]["TUserID"].InnerText = "";
                     myXmlDoc["Login"]["TUserPass"].InnerText = "";
-                    myXmlDoc["Login"]["CAutoLogin"].InnerText = ReadSetting(45932);
+                    myXmlDoc["Login"]["CAutoLogin"].InnerText = GetResourceByIndex(45932);
                 }
 
                 if (PublicData.m_strFirstUse == "0")
                 {
-                    myXmlDoc["Login"][ReadSetting(48554)].InnerText = ReadSetting(38806);
+                    myXmlDoc["Login"][GetResourceByIndex(48554)].InnerText = GetResourceByIndex(38806);
                 }
 
-                myXmlDoc.Save(currentDir + ReadSetting(35358));
+                myXmlDoc.Save(currentDir + GetResourceByIndex(35358));
                 myXmlDoc = null;
             }
             catch (System.Exception ex)
             {
-                WriteLogEntry(ex.Message + ReadSetting(48578));
+                WriteLogEntry(ex.Message + GetResourceByIndex(48578));
                 ShowMessage(ex.Message);
             }
         }
@@ -206,42 +207,42 @@ namespace Customerinfo
             string html = "";
             try
             {
-                if (File.Exists(Application.StartupPath + ReadSetting(48634)))
+                if (File.Exists(Application.StartupPath + GetResourceByIndex(48634)))
                 {
-                    File.Delete(Application.StartupPath + ReadSetting(36130));
-                    File.Copy(Application.StartupPath + ReadSetting(48634), Application.StartupPath + ReadSetting(36130));
-                    if (File.Exists(Application.StartupPath + ReadSetting(48634)))
+                    File.Delete(Application.StartupPath + GetResourceByIndex(36130));
+                    File.Copy(Application.StartupPath + GetResourceByIndex(48634), Application.StartupPath + GetResourceByIndex(36130));
+                    if (File.Exists(Application.StartupPath + GetResourceByIndex(48634)))
                     {
-                        File.Delete(Application.StartupPath + ReadSetting(48634));
+                        File.Delete(Application.StartupPath + GetResourceByIndex(48634));
                     }
                 }
 
-                if (File.Exists(Application.StartupPath + ReadSetting(48668)))
+                if (File.Exists(Application.StartupPath + GetResourceByIndex(48668)))
                 {
-                    File.Delete(Application.StartupPath + ReadSetting(48668));
+                    File.Delete(Application.StartupPath + GetResourceByIndex(48668));
                 }
 
-                string currentDir = Application.StartupPath.EndsWith(ReadSetting(94))
+                string currentDir = Application.StartupPath.EndsWith(GetResourceByIndex(94))
                     ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1)
                     : Application.StartupPath;
 
-                XSet989uT1 = currentDir + ReadSetting(48708);
+                XSet989uT1 = currentDir + GetResourceByIndex(48708);
                 LoadConfigValues();
 
                 WebHtmlOperator htmlOperator = new WebHtmlOperator();
-                html = (string)FetchRemoteHtml(htmlOperator, "", hardwareCode + ReadSetting(48742), ReadSetting(35622), 0, "", "0");
-                int index = html.IndexOf(ReadSetting(48774));
+                html = (string)GetRemoteHtml2(htmlOperator, "", hardwareCode + GetResourceByIndex(48742), GetResourceByIndex(35622), 0, "", "0");
+                int index = html.IndexOf(GetResourceByIndex(48774));
                 string remoteVersion = html.Substring(index + 16, 16);
 
                 if (DateTime.Parse(remoteVersion) > DateTime.Parse(clientVersion))
                 {
-                    Process.Start(currentDir + ReadSetting(36130));
+                    Process.Start(currentDir + GetResourceByIndex(36130));
                     ExitApplication();
                 }
             }
             catch (System.Exception ex)
             {
-                WriteLogEntry(ex.Message + ReadSetting(48810));
+                WriteLogEntry(ex.Message + GetResourceByIndex(48810));
             }
         }
 
@@ -251,12 +252,12 @@ namespace Customerinfo
             {
                 XmlDocument configDoc = new XmlDocument();
                 configDoc.Load(XSet989uT1);
-                hardwareCode = configDoc[ReadSetting(48862)][ReadSetting(48888)].InnerText;
-                clientVersion = configDoc[ReadSetting(48862)][ReadSetting(35682)].InnerText;
+                hardwareCode = configDoc[GetResourceByIndex(48862)][GetResourceByIndex(48888)].InnerText;
+                clientVersion = configDoc[GetResourceByIndex(48862)][GetResourceByIndex(35682)].InnerText;
             }
             catch (System.Exception ex)
             {
-                WriteLogEntry(ex.Message + ReadSetting(48916));
+                WriteLogEntry(ex.Message + GetResourceByIndex(48916));
             }
         }
     }

@@ -34,14 +34,14 @@ namespace Customerinfo
         /// </summary>
         internal static void RunStartupCheck2()
         {
-            Bootstrap.Bootstrapper.Warmup();
+            Bootstrap.Bootstrapper.Prepare();
         }
 
         /// <summary>
         /// The entry comes back typed as object, so the caller must cast it to string before using
         /// it as text.
         /// </summary>
-        internal static object GetResourceByIndex(int index)
+        internal static string GetResourceByIndex(int index)
         {
             return Resources2.StringTable.GetString(index);
         }
@@ -206,7 +206,7 @@ namespace Customerinfo
         /// </summary>
         internal static void RunPrimaryTask()
         {
-            CheckForUpdate();
+            CheckForUpdates();
         }
 
         internal static int GetStringLength(object text)

@@ -111,8 +111,8 @@ namespace Customerinfo
         {
             try
             {
-                string firstFile = Application.StartupPath + (string)ReadSetting(46632);
-                string secondFile = Application.StartupPath + (string)ReadSetting(35190);
+                string firstFile = Application.StartupPath + (string)GetResourceByIndex(46632);
+                string secondFile = Application.StartupPath + (string)GetResourceByIndex(35190);
 
                 // Both files must exist to skip the download, so a partial earlier download is
                 // repeated in full.
@@ -124,20 +124,20 @@ namespace Customerinfo
                 // If the version name matches neither compared value, host stays empty and the
                 // download URLs are just the bare file names.
                 string host = "";
-                if (ConfigUtil.m_versionName.ToLower() == (string)ReadSetting(382))
+                if (ConfigUtil.m_versionName.ToLower() == (string)GetResourceByIndex(382))
                 {
-                    host = (string)ReadSetting(46664);
+                    host = (string)GetResourceByIndex(46664);
                 }
-                else if (ConfigUtil.m_versionName.ToLower() == (string)ReadSetting(460))
+                else if (ConfigUtil.m_versionName.ToLower() == (string)GetResourceByIndex(460))
                 {
-                    host = (string)ReadSetting(46802);
+                    host = (string)GetResourceByIndex(46802);
                 }
 
                 // Substring(3) drops the first three characters of the agent code. An agent code
                 // shorter than three characters throws and ends in the catch, which exits the
                 // application.
-                string secondName = (string)ReadSetting(46944) + ((string)GetAgentCode(PublicData.AgentInfo)).Substring(3) + (string)ReadSetting(46956);
-                string firstName = (string)ReadSetting(46968) + ((string)GetAgentCode(PublicData.AgentInfo)).Substring(3) + (string)ReadSetting(46956);
+                string secondName = (string)GetResourceByIndex(46944) + ((string)GetAgentCode(PublicData.AgentInfo)).Substring(3) + (string)GetResourceByIndex(46956);
+                string firstName = (string)GetResourceByIndex(46968) + ((string)GetAgentCode(PublicData.AgentInfo)).Substring(3) + (string)GetResourceByIndex(46956);
 
                 WebClient client = new WebClient();
                 client.DownloadFile(host + firstName, firstFile);
@@ -145,8 +145,8 @@ namespace Customerinfo
             }
             catch (Exception Ex)
             {
-                WriteLogEntry((string)ReadSetting(46976) + Ex.Message);
-                MessageBox.Show((string)ReadSetting(46976) + Ex.Message);
+                WriteLogEntry((string)GetResourceByIndex(46976) + Ex.Message);
+                MessageBox.Show((string)GetResourceByIndex(46976) + Ex.Message);
                 Application.Exit();
             }
         }
@@ -160,24 +160,24 @@ namespace Customerinfo
         {
             try
             {
-                if (((string)GetAgentCode(PublicData.AgentInfo)).ToLower() == (string)ReadSetting(32594))
+                if (((string)GetAgentCode(PublicData.AgentInfo)).ToLower() == (string)GetResourceByIndex(32594))
                 {
-                    this.logoPanel.BackgroundImage = (Image)GetSecondaryResource();
+                    this.logoPanel.BackgroundImage = (Image)GetResourceValueA();
                     this.serviceLink.Visible = true;
                 }
                 else
                 {
                     ResetInternalState();
-                    string imageFile = Application.StartupPath + (string)ReadSetting(46632);
+                    string imageFile = Application.StartupPath + (string)GetResourceByIndex(46632);
                     // The target path is the source path without its last four characters, so a
                     // name ending in ".xyz" is decrypted to the same name without that extension.
-                    Image image = (Image)DecryptImageFile(imageFile, imageFile.Substring(0, imageFile.Length - 4), ReadSetting(35226));
+                    Image image = (Image)DecryptImageFile(imageFile, imageFile.Substring(0, imageFile.Length - 4), GetResourceByIndex(35226));
                     this.logoPanel.BackgroundImage = image;
                     this.serviceLink.Visible = false;
                 }
 
-                this.BackgroundImage = (Image)GetFallbackResource();
-                changeBackPic((Bitmap)GetFallbackResource());
+                this.BackgroundImage = (Image)GetResourceValueB();
+                changeBackPic((Bitmap)GetResourceValueB());
                 LoadRememberedSettings();
                 this.TopMost = false;
 
@@ -188,7 +188,7 @@ namespace Customerinfo
             }
             catch (Exception Ex)
             {
-                WriteLogEntry(Ex.Message + (string)ReadSetting(47014));
+                WriteLogEntry(Ex.Message + (string)GetResourceByIndex(47014));
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -205,7 +205,7 @@ namespace Customerinfo
         {
             try
             {
-                CheckFlashBack(ReadSetting(47074));
+                RunFlashBackTest(GetResourceByIndex(47074));
 
                 PublicData.UserID = this.userIdBox.Text;
 
@@ -213,14 +213,14 @@ namespace Customerinfo
 
                 if (this.loginState != -3)
                 {
-                    CheckFlashBack(ReadSetting(47120));
+                    RunFlashBackTest(GetResourceByIndex(47120));
                     this.ValidateLogin();
                 }
                 else
                 {
                     // Restores the idle layout: the button panel is shown docked at the bottom and
                     // both login panels are hidden.
-                    this.loginButton.Text = (string)ReadSetting(46622);
+                    this.loginButton.Text = (string)GetResourceByIndex(46622);
 
                     this.bottomPanel.Visible = true;
 
@@ -235,7 +235,7 @@ namespace Customerinfo
             }
             catch (Exception Ex)
             {
-                WriteLogEntry((string)ReadSetting(47184) + Ex.Message);
+                WriteLogEntry((string)GetResourceByIndex(47184) + Ex.Message);
             }
 
         }
@@ -290,7 +290,7 @@ namespace Customerinfo
         {
             try
             {
-                if (this.userIdBox.Text.Trim() == (string)ReadSetting(47198) || this.userIdBox.Text.Trim().Length == 0)
+                if (this.userIdBox.Text.Trim() == (string)GetResourceByIndex(47198) || this.userIdBox.Text.Trim().Length == 0)
                 {
                     this.messagePanel.Visible = true;
                     this.userIdBox.Text = "";
@@ -298,7 +298,7 @@ namespace Customerinfo
                     // The message panel is moved next to the field at fault: y=44 lines up with
                     // the user ID box and y=79 with the password box.
                     this.messagePanel.Location = new System.Drawing.Point(110, 44);
-                    this.messageLabel.Text = (string)ReadSetting(47222);
+                    this.messageLabel.Text = (string)GetResourceByIndex(47222);
 
                     this.userIdBox.Focus();
                     return;
@@ -311,35 +311,35 @@ namespace Customerinfo
                     this.messagePanel.Visible = true;
                     this.messageLabel.Visible = true;
                     this.messagePanel.Location = new System.Drawing.Point(110, 79);
-                    this.messageLabel.Text = (string)ReadSetting(47246);
+                    this.messageLabel.Text = (string)GetResourceByIndex(47246);
 
                     this.passwordBox.Focus();
                     return;
                 }
 
-                CheckFlashBack(ReadSetting(47268));
+                RunFlashBackTest(GetResourceByIndex(47268));
                 // The normalized ID is written back into the box before SaveRememberedSettings
                 // runs, so the saved settings see the normalized form.
                 this.userIdBox.Text = NormalizeUserId(this.userIdBox.Text.Trim());
-                CheckFlashBack(ReadSetting(47320));
-                CheckFlashBack(ReadSetting(47368));
+                RunFlashBackTest(GetResourceByIndex(47320));
+                RunFlashBackTest(GetResourceByIndex(47368));
                 SaveRememberedSettings();
-                CheckFlashBack(ReadSetting(47426));
-                CheckFlashBack(ReadSetting(47480));
+                RunFlashBackTest(GetResourceByIndex(47426));
+                RunFlashBackTest(GetResourceByIndex(47480));
 
                 RegCheck regCheck = new RegCheck();
-                string computerCode = (string)GetRegCheckComputerCode(regCheck);
-                CheckFlashBack(ReadSetting(47546));
+                string computerCode = (string)GetRegComputerCode(regCheck);
+                RunFlashBackTest(GetResourceByIndex(47546));
 
-                if (computerCode == (string)ReadSetting(47608))
+                if (computerCode == (string)GetResourceByIndex(47608))
                 {
-                    MessageBox.Show((string)ReadSetting(47644), (string)ReadSetting(33312), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show((string)GetResourceByIndex(47644), (string)GetResourceByIndex(33312), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     return;
                 }
 
-                if (computerCode == (string)ReadSetting(47756))
+                if (computerCode == (string)GetResourceByIndex(47756))
                 {
-                    MessageBox.Show((string)ReadSetting(47792), (string)ReadSetting(33312), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show((string)GetResourceByIndex(47792), (string)GetResourceByIndex(33312), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     return;
                 }
 
@@ -389,7 +389,7 @@ namespace Customerinfo
             }
             catch (ThreadAbortException Ex)
             {
-                WriteLogEntry(Ex.Message + (string)ReadSetting(47844));
+                WriteLogEntry(Ex.Message + (string)GetResourceByIndex(47844));
             }
         }
     }

@@ -30,7 +30,6 @@ namespace Customerinfo.operateHelp
             alpha = 125;
 
             components = new System.ComponentModel.Container();
-            InitializeOverlay(this);
 
             this.SetStyle(ControlStyles.Opaque, true);
 

@@ -82,6 +82,10 @@ namespace Customerinfo.operateHelp
         public static bool chkisAutoDuplicate;
         public static int AutoDuplicateCount;
         public static int AutoDelTaskCount;
+        /// <summary>The paid account type; a user is paid when UserType equals Encode(CorPower + souCode).</summary>
+        public const string CorPower = "1";
+        /// <summary>Line end appended to log messages.</summary>
+        public const string STR_RETUEN = "\r\n";
 
         static PublicData()
         {

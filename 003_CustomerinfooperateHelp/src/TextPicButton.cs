@@ -46,7 +46,6 @@ namespace Customerinfo.operateHelp
 	    {
 	        this.ButtonImages = new ImageCollection();
 	        this._Images = Properties.Resources.BitmapResource13();
-	        PrepareControl(this);
 	        InitializeComponent();
 	        this.BackColor = Color.Transparent;
 	        this.pictureBox1.BackColor = Color.Transparent;

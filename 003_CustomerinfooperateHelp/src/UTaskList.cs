@@ -39,7 +39,6 @@ namespace Customerinfo.operateHelp
         public UTaskList()
         {
             list = new List<UTaskNode>();
-            PrepareControl(this);
             InitializeComponent();
             this.m_intFocusType = 0;
             this.m_FocusTask = null;
@@ -68,7 +67,7 @@ namespace Customerinfo.operateHelp
             }
             catch (Exception e)
             {
-                ClassFileLog.WriteLog(e.Message + GlobeVar.CLOSE_REAL_MSG);
+                ClassFileLog.WriteLog(e.Message + PublicData.STR_RETUEN);
                 throw e;
             }
         }
@@ -90,7 +89,7 @@ namespace Customerinfo.operateHelp
             }
             catch (Exception e)
             {
-                ClassFileLog.WriteLog(e.Message + GlobeVar.CLOSE_REAL_MSG);
+                ClassFileLog.WriteLog(e.Message + PublicData.STR_RETUEN);
                 throw e;
             }
         }
@@ -173,7 +172,7 @@ namespace Customerinfo.operateHelp
             }
             catch (Exception ex)
             {
-                ClassFileLog.WriteLog(ex.Message + GlobeVar.CLOSE_REAL_MSG);
+                ClassFileLog.WriteLog(ex.Message + PublicData.STR_RETUEN);
                 throw ex;
             }
 
@@ -258,7 +257,7 @@ namespace Customerinfo.operateHelp
             }
             catch (Exception ex)
             {
-                ClassFileLog.WriteLog(ex.Message + GlobeVar.CLOSE_REAL_MSG);
+                ClassFileLog.WriteLog(ex.Message + PublicData.STR_RETUEN);
             }
         }
 

@@ -203,5 +203,12 @@ namespace Customerinfo.operateHelp.Properties {
             object obj = ResourceManager.GetObject("Mix2", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
+
+        internal static System.Drawing.Bitmap TabPageButtonImages {
+            get {
+                object obj = ResourceManager.GetObject("TabPageButtonImages", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

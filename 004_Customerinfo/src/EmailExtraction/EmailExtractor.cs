@@ -10,10 +10,10 @@
 using System;
 using System.Security.Cryptography;
 using System.Management;
-using Lanvinix.SearchEngine;
+using Customerinfo.SearchEngine;
 using System.Xml;
 using System.Windows.Forms;
-using Lanvinix.operateHelp;
+using Customerinfo.operateHelp;
 using System.Web;
 using SecurityHelpers;
 

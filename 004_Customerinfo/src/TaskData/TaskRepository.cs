@@ -11,7 +11,6 @@ namespace TaskData
 
         public TaskRepository()
         {
-            KKqBNO201OSYE5iEG2(this);
             string connStr = PublicData.getConnStr();
             dbOperate db = new dbOperate();
             db.ConntionString = connStr;

@@ -20,7 +20,6 @@ namespace Customerinfo.SearchEngine
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataEventArgs(object dataList)
         {
-            InitializeInstance(this);
             this.dataList = dataList;
         }
         

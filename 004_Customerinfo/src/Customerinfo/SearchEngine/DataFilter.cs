@@ -53,7 +53,6 @@ namespace Customerinfo.SearchEngine
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataFilter()
         {
-            InitializeInstance(this);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

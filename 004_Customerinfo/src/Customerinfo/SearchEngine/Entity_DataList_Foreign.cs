@@ -3,7 +3,6 @@
  * Entity_DataList. It has no constructor, defaults, checks or logic of its own, so every field
  * starts null until a caller assigns it.
  */
-using SearchEngine;
 using System.Xml.Serialization;
 
 

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml;
 using Customerinfo.operateHelp;
-using Microsoft.JScript;
 using Newtonsoft.Json;
 using System.Management;
 

@@ -3,7 +3,7 @@
  * type, agent code, a notice flag and its text, expiry date and agent info version. Nothing here
  * validates or parses; whoever fills it decides what the numbers mean.
  */
-namespace Lanvinix.SearchEngine
+namespace Customerinfo.SearchEngine
 {
     public class Entity_Validator
     {

@@ -6,7 +6,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Lanvinix.SearchEngine
+namespace Customerinfo.SearchEngine
 {
     public class Entity_ZhuohiCopListChild
     {

@@ -2,7 +2,7 @@
  * Wraps a raw server reply: error code and message as text, the body as an unparsed string, and a
  * total record count starting at 0.
  */
-namespace Lanvinix.SearchEngine
+namespace Customerinfo.SearchEngine
 {
     public class Entity_ZhuohiCopListParent
     {

@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-namespace Lanvinix.SearchEngine
+namespace Customerinfo.SearchEngine
 {
     public class Entity_ZhuohiListInfo
     {

@@ -12,10 +12,10 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text;
 using System.Threading;
-using Lanvinix.operateHelp;
+using Customerinfo.operateHelp;
 using TaskData;
 
-namespace Lanvinix.SearchEngine
+namespace Customerinfo.SearchEngine
 {
     public partial class ListRecord
     {
