@@ -28,6 +28,10 @@ namespace Customerinfo {
         private MinimizeButton btn_Minimize;
         private CloseButton btn_Close;
 
+        public frmAboutSoft() {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Returns the result of CryptoUtil.DecryptString cast to string, so the cast throws if
         /// that call yields another type.
@@ -55,7 +59,7 @@ namespace Customerinfo {
         /// </summary>
         private void frmAboutSoft_Load(object o, EventArgs t) {
             try {
-                BackgroundImage = Properties.Resources.sRXF7Y5Wqm();
+                BackgroundImage = (Image)Properties.Resources.sRXF7Y5Wqm();
                 lbl_Company_e.Text = GetLocalizedText(32582) + Application.ProductVersion.ToString();
                 // Only AgentCode is lower-cased before the comparison. Any code that does not
                 // match takes the branded path.
@@ -134,7 +138,7 @@ namespace Customerinfo {
             pan.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)pic_HB).BeginInit();
             SuspendLayout();
-            panTitle.BackgroundImage = Customerinfo.Properties.Resources.vPvZP2vNxA();
+            panTitle.BackgroundImage = (Image)Customerinfo.Properties.Resources.vPvZP2vNxA();
             panTitle.Controls.Add(btn_Minimize);
             panTitle.Controls.Add(btn_Close);
             panTitle.Dock = System.Windows.Forms.DockStyle.Top;
@@ -159,7 +163,7 @@ namespace Customerinfo {
             btn_Close.TabIndex = 0;
             btn_Close.TabStop = false;
             btn_Close.Click += new System.EventHandler(btn_Close_Click);
-            pan.BackgroundImage = Customerinfo.Properties.Resources.FWqFof5pfQ();
+            pan.BackgroundImage = (Image)Customerinfo.Properties.Resources.FWqFof5pfQ();
             pan.Controls.Add(btn_Ensure);
             pan.Controls.Add(lbl_Company_e);
             pan.Controls.Add(lbl_Web);
@@ -175,7 +179,7 @@ namespace Customerinfo {
             pan.Size = new System.Drawing.Size(560, 310);
             pan.TabIndex = 5;
             btn_Ensure.BackColor = System.Drawing.Color.Transparent;
-            btn_Ensure.BackgroundImage = Customerinfo.Properties.Resources.SNXZVpNio7();
+            btn_Ensure.BackgroundImage = (Image)Customerinfo.Properties.Resources.SNXZVpNio7();
             btn_Ensure.Location = new System.Drawing.Point(485, 272);
             btn_Ensure.Name = GetLocalizedText(32760);
             btn_Ensure.Size = new System.Drawing.Size(55, 22);
@@ -244,18 +248,18 @@ namespace Customerinfo {
             lbl_Version.Size = new System.Drawing.Size(0, 31);
             lbl_Version.TabIndex = 7;
             pic_HB.BackColor = System.Drawing.Color.Transparent;
-            pic_HB.BackgroundImage = Customerinfo.Properties.Resources.eNpUM7DuwF();
+            pic_HB.BackgroundImage = (Image)Customerinfo.Properties.Resources.eNpUM7DuwF();
             pic_HB.Location = new System.Drawing.Point(344, 50);
             pic_HB.Name = GetLocalizedText(32402);
             pic_HB.Size = new System.Drawing.Size(197, 204);
             pic_HB.TabIndex = 6;
             pic_HB.TabStop = false;
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            BackgroundImage = Customerinfo.Properties.Resources.sRXF7Y5Wqm();
+            BackgroundImage = (Image)Customerinfo.Properties.Resources.sRXF7Y5Wqm();
             ClientSize = new System.Drawing.Size(562, 342);
             Controls.Add(pan);
             Controls.Add(panTitle);
-            Icon = Customerinfo.Properties.Resources.TwQcTDSigL();
+            Icon = (Icon)Customerinfo.Properties.Resources.TwQcTDSigL();
             Name = GetLocalizedText(33208);
             Padding = new System.Windows.Forms.Padding(1);
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

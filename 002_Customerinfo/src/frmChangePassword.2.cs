@@ -39,6 +39,11 @@ namespace Customerinfo
         private Label label5;
         private PictureBox picPassword;
 
+        public frmChangePassword()
+        {
+            InitializeComponent();
+        }
+
         private void tbChangePassword_Load(object o, System.EventArgs t)
         {
             this.BackgroundImage = (Image)Resources.te6lwGEu9O();

@@ -31,6 +31,11 @@ namespace Customerinfo
         private Label lblInfoLink;
         private PictureBox picWait;
 
+        public frmDataBaseClear()
+        {
+            InitializeComponent();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void f_Load(object sender, EventArgs e)
         {

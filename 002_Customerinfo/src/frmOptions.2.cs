@@ -1,15 +1,13 @@
 /*
  * Reads saved report and export preferences from an XML file beside the executable and copies them
  * onto the dialog's check boxes and radio buttons. It can also pack eight option states into a
- * string of '1'/'0' characters. Two handlers keep a rule between CloseToTrayCheck and
- * ReloadOnStartCheck: the second can only be checked when the first is. Any load failure is
+ * string of '1'/'0' characters. Two handlers keep a rule between checkOptionThirteen and
+ * checkOptionTwelve: the second can only be checked when the first is. Any load failure is
  * caught, logged and shown, so the dialog still opens.
  */
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using SearchMng;
-using operateHelp;
 
 namespace Customerinfo
 {
@@ -23,14 +21,14 @@ namespace Customerinfo
         private string BuildOptionSummary()
         {
             string summary = "";
-            summary += AutoSaveCheck.Checked ? "1" : "0";
-            summary += StartMinimizedCheck.Checked ? "1" : "0";
-            summary += ConfirmDeleteCheck.Checked ? "1" : "0";
-            summary += AllowDuplicatesCheck.Checked ? "1" : "0";
-            summary += ShowTipsCheck.Checked ? "1" : "0";
-            summary += EnableLoggingCheck.Checked ? "1" : "0";
-            summary += SkipExistingCheck.Checked ? "1" : "0";
-            summary += ShowWarningCheck.Checked ? "1" : "0";
+            summary += checkOptionEleven.Checked ? "1" : "0";
+            summary += checkOptionTen.Checked ? "1" : "0";
+            summary += checkOptionSeven.Checked ? "1" : "0";
+            summary += checkOptionFive.Checked ? "1" : "0";
+            summary += checkOptionNine.Checked ? "1" : "0";
+            summary += checkOptionEight.Checked ? "1" : "0";
+            summary += checkOptionSix.Checked ? "1" : "0";
+            summary += checkOptionFour.Checked ? "1" : "0";
             return summary;
         }
 
@@ -53,7 +51,7 @@ namespace Customerinfo
             return result;
         }
 
-        private void LoadOptions()
+        private void LoadSearchOptions()
         {
             try
             {
@@ -76,85 +74,85 @@ namespace Customerinfo
                 bool showWarning = Convert.ToBoolean(oDoc.SelectSingleNode("//DisplaySettings/showWarning").InnerText);
                 bool exportUserWithNoTag =Convert.ToBoolean(oDoc.SelectSingleNode("//DisplaySettings/exportUserWithNoTag").InnerText);
                 bool selectbasechar = Convert.ToBoolean(oDoc.SelectSingleNode("//DisplaySettings/SelectBaseChar").InnerText);
-                // Any non-empty isSort value checks CloseToTrayCheck. An empty value leaves the
+                // Any non-empty isSort value checks checkOptionThirteen. An empty value leaves the
                 // box as it was rather than clearing it.
                 if (!(oDoc.SelectSingleNode("//DisplaySettings/isSort").InnerText == ""))
                 {
-                    CloseToTrayCheck.Checked = true;
+                    checkOptionThirteen.Checked = true;
                 }
-                // exportCol is read only after CloseToTrayCheck may already have changed. If it
+                // exportCol is read only after checkOptionThirteen may already have changed. If it
                 // fails to parse, the dialog is left partly updated.
-                ReloadOnStartCheck.Checked = Convert.ToBoolean(oDoc.SelectSingleNode("//DisplaySettings/exportCol").InnerText);
+                checkOptionTwelve.Checked = Convert.ToBoolean(oDoc.SelectSingleNode("//DisplaySettings/exportCol").InnerText);
                 // RetClient 0 selects custom and 1 selects filtered. Any other number, including
                 // negatives, falls through to all.
                 if (coringtem == 0)
                 {
-                    ModeCustomRadio.Checked = true;
+                    hybridModeRadio.Checked = true;
                 }
                 else if (coringtem == 1)
                 {
-                    ModeFilteredRadio.Checked = true;
+                    optionNoneRadio.Checked = true;
                 }
                 else
                 {
-                    ModeAllRadio.Checked = true;
+                    localModeRadio.Checked = true;
                 }
-                ExitConfirmCheck.Checked = filejscx;
-                AutoSaveCheck.Checked = exportUserInfo;
-                StartMinimizedCheck.Checked = selectid;
-                ConfirmDeleteCheck.Checked = selectbasechar;
-                AllowDuplicatesCheck.Checked = exprtWithoutMeter;
-                ShowTipsCheck.Checked = exportUserWithNoAssetTag;
-                EnableLoggingCheck.Checked = exportUserWithNoTag;
-                ShowWarningCheck.Checked = showWarning;
-                SkipExistingCheck.Checked = onlyTag;
+                checkOptionZero.Checked = filejscx;
+                checkOptionEleven.Checked = exportUserInfo;
+                checkOptionTen.Checked = selectid;
+                checkOptionSeven.Checked = selectbasechar;
+                checkOptionFive.Checked = exprtWithoutMeter;
+                checkOptionNine.Checked = exportUserWithNoAssetTag;
+                checkOptionEight.Checked = exportUserWithNoTag;
+                checkOptionFour.Checked = showWarning;
+                checkOptionSix.Checked = onlyTag;
                 // RetType maps in reverse order, 0 to radio 3 and 2 to radio 1. Values outside 0–2
                 // leave the task-mode radios unchanged.
                 if (coringmode == 0)
                 {
-                    TaskModeRadio3.Checked = true;
+                    radioOptionSix.Checked = true;
                 }
                 else if (coringmode == 1)
                 {
-                    TaskModeRadio2.Checked = true;
+                    radioOptionFive.Checked = true;
                 }
                 else if (coringmode == 2)
                 {
-                    TaskModeRadio1.Checked = true;
+                    radioOptionSeven.Checked = true;
                 }
             }
             catch (Exception ex)
             {
                 // Passes the exception message plus a fixed suffix to Basic.insertSysOperateLog,
                 // then shows the full exception text to the user.
-                Basic.insertSysOperateLog(ex.Message + "报表分析本地配置信息失败！");
+                WriteLogMessage(ex.Message + "报表分析本地配置信息失败！");
                 MessageBox.Show(ex.ToString(), "打开文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
-        private void HandleCloseRequest(object sender, EventArgs e)
+        private void OnCancelClick(object sender, EventArgs e)
         {
             this.Close();
         }
 
         /// <summary>
-        /// Unchecking CloseToTrayCheck also unchecks ReloadOnStartCheck, so the dependent option
+        /// Unchecking checkOptionThirteen also unchecks checkOptionTwelve, so the dependent option
         /// cannot stay on by itself.
         /// </summary>
-        private void SyncCheckBoxState(object sender, EventArgs e)
+        private void SyncCheckboxStates(object sender, EventArgs e)
         {
-            if (!CloseToTrayCheck.Checked) ReloadOnStartCheck.Checked = false;
+            if (!checkOptionThirteen.Checked) checkOptionTwelve.Checked = false;
         }
 
         /// <summary>
-        /// The reverse side of the same rule: checking ReloadOnStartCheck forces CloseToTrayCheck
+        /// The reverse side of the same rule: checking checkOptionTwelve forces checkOptionThirteen
         /// on.
         /// </summary>
-        private void ApplyDependentChecks(object sender, EventArgs e)
+        private void ApplyDefaultChecks(object sender, EventArgs e)
         {
-            if (ReloadOnStartCheck.Checked)
+            if (checkOptionTwelve.Checked)
             {
-                CloseToTrayCheck.Checked = true;
+                checkOptionThirteen.Checked = true;
             }
         }
 

@@ -8,7 +8,6 @@
  * Settings go through the XML helpers: load the document, look up nodes, read or replace their
  * InnerText, then save.
  */
-using DevExpress.Utils.ToolTip;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -26,13 +25,6 @@ namespace Customerinfo
         /// NoInlining keeps this and every later wrapper a real method call that the JIT never
         /// merges into its caller, so each one appears in stack traces and can take a breakpoint.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RunStartupTask()
-        {
-            // Forwards to Bootstrapper.Prepare with no arguments and no result, and any exception
-            // it throws reaches the caller unhandled.
-            global::Bootstrap.Bootstrapper.Prepare();
-        }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceObject(int id)
         {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
-using operateHelp;
-using SearchEngine;
 
 
 namespace Customerinfo

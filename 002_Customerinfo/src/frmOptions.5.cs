@@ -36,16 +36,16 @@ namespace Customerinfo
         private Label versionLabel;
         private PictureBox minimizeIcon;
         private PictureBox closeIcon;
-        private Label generalTabLabel;
+        private Label idWindowLabel;
         private Label searchTabLabel;
         private Label pathLabel;
         private Label pathHintLabel;
         private CheckBox checkOptionZero;
         private Label statusLabel;
-        private Panel detailPanel;
+        private Panel optionsPanel;
         private Label detailTitleLabel;
         private Label detailHintLabel;
-        private GroupBox detailGroup;
+        private GroupBox basicGroup;
         private CheckBox checkOptionFour;
         private CheckBox checkOptionFive;
         private CheckBox checkOptionSix;
@@ -55,7 +55,7 @@ namespace Customerinfo
         private CheckBox checkOptionTen;
         private CheckBox checkOptionEleven;
         private Panel searchPanel;
-        private RadioButton radioOptionFour;
+        private RadioButton radioOptionSeven;
         private RadioButton radioOptionFive;
         private RadioButton radioOptionSix;
 
@@ -86,6 +86,20 @@ namespace Customerinfo
         private Label autoDuplicateLabel;
         #endregion
 
+        /// <summary>
+        /// 打开选项窗体并显示第page个选项卡
+        /// </summary>
+        public frmOptions(int page)
+        {
+            InitializeComponent();
+            if (page == 1)
+                this.ShowSecondTab();
+            else if (page == 2)
+                this.ShowThirdTab();
+            else
+                this.ShowFirstTab();
+        }
+
         #region 页面事件
 
         #region frmOptions窗体事件
@@ -94,7 +108,7 @@ namespace Customerinfo
         /// </summary>
         /// <param name="sender">ChildControl对象</param>
         /// <param name="e">System.EventArgs对象</param>
-        private void frmOptions_Load(object sender, System.EventArgs e)
+        private void OnFormLoad(object sender, System.EventArgs e)
         {
             //判断是否开户自动消重
             if (ConfigUtil.m_versionName.Contains("-"))
@@ -164,13 +178,13 @@ namespace Customerinfo
             try
             {
                 //切换页面
-                this.firstTabButton.SetActive();
-                this.thirdTabButton.SetInactive();
-                this.secondTabButton.SetInactive();
+                this.firstTabButton.SetSelectedStatus();
+                this.thirdTabButton.SetUnSelectedStatus();
+                this.secondTabButton.SetUnSelectedStatus();
                 //显示面板
                 this.contentPanel.Dock = DockStyle.Fill;
                 this.contentPanel.Visible = true;
-                this.detailPanel.Visible = false;
+                this.optionsPanel.Visible = false;
                 this.searchPanel.Visible = false;
             }
             catch (Exception ex)
@@ -187,12 +201,12 @@ namespace Customerinfo
             try
             {
                 //切换页面
-                this.firstTabButton.SetInactive();
-                this.thirdTabButton.SetActive();
-                this.secondTabButton.SetInactive();
+                this.firstTabButton.SetUnSelectedStatus();
+                this.thirdTabButton.SetSelectedStatus();
+                this.secondTabButton.SetUnSelectedStatus();
                 //显示面板
-                this.detailPanel.Dock = DockStyle.Fill;
-                this.detailPanel.Visible = true;
+                this.optionsPanel.Dock = DockStyle.Fill;
+                this.optionsPanel.Visible = true;
                 this.contentPanel.Visible = false;
                 this.searchPanel.Visible = false;
             }
@@ -210,13 +224,13 @@ namespace Customerinfo
             try
             {
                 //切换页面
-                this.firstTabButton.SetInactive();
-                this.thirdTabButton.SetInactive();
-                this.secondTabButton.SetActive();
+                this.firstTabButton.SetUnSelectedStatus();
+                this.thirdTabButton.SetUnSelectedStatus();
+                this.secondTabButton.SetSelectedStatus();
                 //显示面板
                 this.searchPanel.Dock = DockStyle.Fill;
                 this.searchPanel.Visible = true;
-                this.detailPanel.Visible = false;
+                this.optionsPanel.Visible = false;
                 this.contentPanel.Visible = false;
             }
             catch (Exception ex)
@@ -252,7 +266,7 @@ namespace Customerinfo
         /// <param name="e">System.EventArgs对象</param>
         private void OnApplyClick(object sender, System.EventArgs e)
         {
-            this.SaveSearchOptions();
+            this.SaveOptions();
         }
         #endregion
     }

@@ -12,7 +12,7 @@ using Customerinfo.operateHelp;
 
 namespace Customerinfo
 {
-    public partial class frmOptions : Customerinfo.operateHelp.FormBase
+    public partial class frmOptions : FormBase
     {
 
         /// <summary>
@@ -25,12 +25,12 @@ namespace Customerinfo
             {
                 // If any of these seven boxes is checked, the user must confirm with OK; Cancel
                 // returns before the file is even loaded.
-                if (AutoSaveCheck.Checked || StartMinimizedCheck.Checked || AllowDuplicatesCheck.Checked || ShowWarningCheck.Checked
-                    || SkipExistingCheck.Checked || EnableLoggingCheck.Checked || ConfirmDeleteCheck.Checked)
+                if (checkOptionEleven.Checked || checkOptionTen.Checked || checkOptionFive.Checked || checkOptionFour.Checked
+                    || checkOptionSix.Checked || checkOptionEight.Checked || checkOptionSeven.Checked)
                 {
                     // Called with null sender and event arguments, just before the confirmation
                     // prompt appears.
-                    OnAdvancedTabClick(null, null);
+                    OnSecondTabClick(null, null);
                     if (MessageBox.Show((string)GetResourceObject(50446), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
                     {
                         return;
@@ -66,23 +66,23 @@ namespace Customerinfo
                 // Each mode maps to a shared code and a report index: custom gives 2 and 0,
                 // filtered gives 4 and 1, all gives 6 and 2. If no radio is checked,
                 // SearchTaskModel keeps its value and searchMode stays 0.
-                if (ModeCustomRadio.Checked)
+                if (hybridModeRadio.Checked)
                 {
                     Customerinfo.operateHelp.PublicData.SearchTaskModel = 2;
                     searchMode = 0;
                 }
-                else if (ModeFilteredRadio.Checked)
+                else if (optionNoneRadio.Checked)
                 {
                     Customerinfo.operateHelp.PublicData.SearchTaskModel = 4;
                     searchMode = 1;
                 }
-                else if (ModeAllRadio.Checked)
+                else if (localModeRadio.Checked)
                 {
                     Customerinfo.operateHelp.PublicData.SearchTaskModel = 6;
                     searchMode = 2;
                 }
 
-                if (ExitConfirmCheck.Checked)
+                if (checkOptionZero.Checked)
                 {
                     exitConfirm = true;
                     exitConfirmFlag = 1;
@@ -96,7 +96,7 @@ namespace Customerinfo
                     AddBehaviorsConfig((string)GetResourceObject(50530) + searchMode, GetResourceObject(50546));
                 }
 
-                if (exitConfirmOld != ExitConfirmCheck.Checked && BasicInfo.UpLoadConfigHelp.m_addBehaviorsRest)
+                if (exitConfirmOld != checkOptionZero.Checked && BasicInfo.UpLoadConfigHelp.m_addBehaviorsRest)
                 {
                     AddBehaviorsConfig((string)GetResourceObject(50564) + exitConfirmFlag, GetResourceObject(50592));
                 }
@@ -104,19 +104,19 @@ namespace Customerinfo
                 // Radio3 gives task mode 0 and sets ExitIsShow to true. Radio2 and Radio1 give 1
                 // and 2 and both set ExitIsShow to false. If no radio is checked, taskMode stays 0
                 // and the node at 45908 is left unchanged.
-                if (TaskModeRadio3.Checked)
+                if (radioOptionSix.Checked)
                 {
                     taskMode = 0;
                     root[(string)GetResourceObject(45908)].InnerText = (string)GetResourceObject(45946);
                     Customerinfo.operateHelp.PublicData.ExitIsShow = true;
                 }
-                else if (TaskModeRadio2.Checked)
+                else if (radioOptionFive.Checked)
                 {
                     taskMode = 1;
                     root[(string)GetResourceObject(45908)].InnerText = (string)GetResourceObject(45932);
                     Customerinfo.operateHelp.PublicData.ExitIsShow = false;
                 }
-                else if (TaskModeRadio1.Checked)
+                else if (radioOptionSeven.Checked)
                 {
                     taskMode = 2;
                     root[(string)GetResourceObject(45908)].InnerText = (string)GetResourceObject(45932);
@@ -145,21 +145,21 @@ namespace Customerinfo
                 root[(string)GetResourceObject(50510)].InnerText = exitConfirm.ToString();
                 root[(string)GetResourceObject(50864)].InnerText = Customerinfo.operateHelp.PublicData.SearchTaskModel.ToString();
 
-                displayNode[(string)GetResourceObject(50638)].InnerText = AutoSaveCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50670)].InnerText = StartMinimizedCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50718)].InnerText = AllowDuplicatesCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50738)].InnerText = ShowTipsCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50780)].InnerText = SkipExistingCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50796)].InnerText = ShowWarningCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50760)].InnerText = EnableLoggingCheck.Checked.ToString();
-                displayNode[(string)GetResourceObject(50694)].InnerText = ConfirmDeleteCheck.Checked.ToString();
+                displayNode[(string)GetResourceObject(50638)].InnerText = checkOptionEleven.Checked.ToString();
+                displayNode[(string)GetResourceObject(50670)].InnerText = checkOptionTen.Checked.ToString();
+                displayNode[(string)GetResourceObject(50718)].InnerText = checkOptionFive.Checked.ToString();
+                displayNode[(string)GetResourceObject(50738)].InnerText = checkOptionNine.Checked.ToString();
+                displayNode[(string)GetResourceObject(50780)].InnerText = checkOptionSix.Checked.ToString();
+                displayNode[(string)GetResourceObject(50796)].InnerText = checkOptionFour.Checked.ToString();
+                displayNode[(string)GetResourceObject(50760)].InnerText = checkOptionEight.Checked.ToString();
+                displayNode[(string)GetResourceObject(50694)].InnerText = checkOptionSeven.Checked.ToString();
 
                 root[(string)GetResourceObject(45874)].InnerText = taskMode.ToString();
-                root[(string)GetResourceObject(48474)].InnerText = ReloadOnStartCheck.Checked.ToString();
+                root[(string)GetResourceObject(48474)].InnerText = checkOptionTwelve.Checked.ToString();
 
                 // The user ID and the EncodeRegCheck output for the password are written only when
                 // this box is checked. Otherwise those nodes keep whatever they already held.
-                if (CloseToTrayCheck.Checked)
+                if (checkOptionThirteen.Checked)
                 {
                     root[(string)GetResourceObject(48378)].InnerText = Customerinfo.operateHelp.PublicData.UserID;
                     root[(string)GetResourceObject(48404)].InnerText = (string)EncodeRegCheck(regCheck, Customerinfo.operateHelp.PublicData.UserPassWord, GetResourceObject(48434), GetResourceObject(48454));
@@ -167,10 +167,10 @@ namespace Customerinfo
 
                 // Acts only when the box is shown and differs from the shared flag, so the memory
                 // value and the file change together.
-                if (AutoDuplicateCheck.Visible && AutoDuplicateCheck.Checked != Customerinfo.operateHelp.PublicData.chkisAutoDuplicate)
+                if (autoDuplicateCheck.Visible && autoDuplicateCheck.Checked != Customerinfo.operateHelp.PublicData.chkisAutoDuplicate)
                 {
-                    Customerinfo.operateHelp.PublicData.chkisAutoDuplicate = AutoDuplicateCheck.Checked;
-                    root[(string)GetResourceObject(50898)].InnerText = AutoDuplicateCheck.Checked.ToString();
+                    Customerinfo.operateHelp.PublicData.chkisAutoDuplicate = autoDuplicateCheck.Checked;
+                    root[(string)GetResourceObject(50898)].InnerText = autoDuplicateCheck.Checked.ToString();
                 }
 
                 // Any node looked up above that is missing from the file returns null, and its
@@ -186,7 +186,7 @@ namespace Customerinfo
             {
                 // Logs and shows the full exception text. The shared PublicData values set earlier
                 // in this method are not rolled back.
-                ExceptionLog(ex.ToString() + "\r\n");
+                WriteLogMessage(ex.ToString() + "\r\n");
                 MessageBox.Show(ex.ToString(), "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
