@@ -1,8 +1,8 @@
 /*
  * Fills the reason-for-purchase combo box from a fixed, coded list with a blank first entry, and
  * loads the customer task list into a DataTable through dbOperate. LoadInfoItems builds a
- * two-column table in memory and binds it to CustomerComboBox. SearchMainTaskList passes an empty
- * string to csSearchTaskList and turns any failure into an empty table. The two methods share no
+ * two-column table in memory and binds it to CustomerComboBox. SearchMainTaskList reads the
+ * CustomerInfo table through ExecuteQuery and turns any failure into an empty table. The two methods share no
  * state and can be called in any order.
  */
 using System;
@@ -14,8 +14,6 @@ using Customerinfo.operateHelp;
 
 namespace Customerinfo
 {
-    [ComVisible(true)]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public partial class frmCsMain : FormBase
     {
 
@@ -44,53 +42,53 @@ namespace Customerinfo
                 List<filedData> imglist = new List<filedData>();
                 // The codes run as strings "1" to "16" in list order. Those strings, not the
                 // labels, are what the combo box returns as its SelectedValue.
-                tmpfiledData = new filedData("一：汽车使用需要");
-                tmpfiledData.fieldContent = "1";
+                tmpfiledData = new filedData { Alias = "一：汽车使用需要" };
+                tmpfiledData.Name = "1";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("二：为子女购车");
-                tmpfiledData.fieldContent = "2";
+                tmpfiledData = new filedData { Alias = "二：为子女购车" };
+                tmpfiledData.Name = "2";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("三：为家人购车");
-                tmpfiledData.fieldContent = "3";
+                tmpfiledData = new filedData { Alias = "三：为家人购车" };
+                tmpfiledData.Name = "3";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("四：备用车辆购买");
-                tmpfiledData.fieldContent = "4";
+                tmpfiledData = new filedData { Alias = "四：备用车辆购买" };
+                tmpfiledData.Name = "4";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("五：炫耀性购车");
-                tmpfiledData.fieldContent = "5";
+                tmpfiledData = new filedData { Alias = "五：炫耀性购车" };
+                tmpfiledData.Name = "5";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("六：炒作");
-                tmpfiledData.fieldContent = "6";
+                tmpfiledData = new filedData { Alias = "六：炒作" };
+                tmpfiledData.Name = "6";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("七：买车送车");
-                tmpfiledData.fieldContent = "7";
+                tmpfiledData = new filedData { Alias = "七：买车送车" };
+                tmpfiledData.Name = "7";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("八：美观/品牌认可");
-                tmpfiledData.fieldContent = "8";
+                tmpfiledData = new filedData { Alias = "八：美观/品牌认可" };
+                tmpfiledData.Name = "8";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("九：产品力－动力");
-                tmpfiledData.fieldContent = "9";
+                tmpfiledData = new filedData { Alias = "九：产品力－动力" };
+                tmpfiledData.Name = "9";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十：产品力－操控");
-                tmpfiledData.fieldContent = "10";
+                tmpfiledData = new filedData { Alias = "十：产品力－操控" };
+                tmpfiledData.Name = "10";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十一：产品力－空间");
-                tmpfiledData.fieldContent = "11";
+                tmpfiledData = new filedData { Alias = "十一：产品力－空间" };
+                tmpfiledData.Name = "11";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十二：产品力－舒适性");
-                tmpfiledData.fieldContent = "12";
+                tmpfiledData = new filedData { Alias = "十二：产品力－舒适性" };
+                tmpfiledData.Name = "12";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十三：产品力－配置高");
-                tmpfiledData.fieldContent = "13";
+                tmpfiledData = new filedData { Alias = "十三：产品力－配置高" };
+                tmpfiledData.Name = "13";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十四：价格优惠");
-                tmpfiledData.fieldContent = "14";
+                tmpfiledData = new filedData { Alias = "十四：价格优惠" };
+                tmpfiledData.Name = "14";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十五：经销商服务");
-                tmpfiledData.fieldContent = "15";
+                tmpfiledData = new filedData { Alias = "十五：经销商服务" };
+                tmpfiledData.Name = "15";
                 imglist.Add(tmpfiledData);
-                tmpfiledData = new filedData("十六：其他");
-                tmpfiledData.fieldContent = "16";
+                tmpfiledData = new filedData { Alias = "十六：其他" };
+                tmpfiledData.Name = "16";
                 imglist.Add(tmpfiledData);
 
                 // The blank row goes first, so the finished table has 17 rows. Index 0 has Value
@@ -102,8 +100,8 @@ namespace Customerinfo
                 foreach (filedData fld in imglist)
                 {
                     tmpRow = dt.NewRow();
-                    tmpRow["Value"] = fld.fieldContent;
-                    tmpRow["DisplayText"] = fld.showText;
+                    tmpRow["Value"] = fld.Name;
+                    tmpRow["DisplayText"] = fld.Alias;
                     dt.Rows.Add(tmpRow);
                 }
                 //下拉列表数据显示赋值
@@ -137,8 +135,8 @@ namespace Customerinfo
             try
             {
                 dbOperate dbo = new dbOperate();
-                strSql = "";
-                dt = dbo.csSearchTaskList(strSql);
+                strSql = "select * from CustomerInfo order by flag,CustomerAge DESC,CustomerSource,CustomerGrade DESC,ProjectAge desc,CustomerName";
+                dt = dbo.ExecuteQuery(strSql);
                 return dt;
             }
             catch (System.Exception err)

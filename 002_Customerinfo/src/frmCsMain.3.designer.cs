@@ -1,15 +1,9 @@
 namespace Customerinfo
 {
-    public partial class frmCsMain : global::Customerinfo.operateHelp.FormBase
+    public partial class frmCsMain : FormBase
     {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RunStartupTask()
-        {
-            global::Bootstrap.Bootstrapper.Prepare();
-        }
-
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object LookupByIndex(int index)
+        internal static string LookupByIndex(int index)
         {
             return global::App.Security.CryptoUtil.DecryptString(index);
         }

@@ -15,11 +15,8 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
-using SearchControl;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using Search.Model.Bean;
-using Search.Module.Mdb;
 
 namespace Customerinfo
 {
@@ -386,7 +383,7 @@ namespace Customerinfo
             // O''Brien; a null taskID concatenates as empty and queries id = ''.
             string sql = "SELECT a.rmk1 FROM dbo.Customer_Customerinfo a  where a.id = '" + (taskID == null ? null : taskID.Replace("'", "''")) + "'";
             dbOperate dbOperate = new dbOperate();
-            DataSet dataTable = dbOperate.GetData(sql);
+            DataSet dataTable = dbOperate.Query(sql);
             int count = 0;
             // Stops at the first row whose trimmed rmk1 is non-empty.
             for (; count < dataTable.Tables[0].Rows.Count; ++count)

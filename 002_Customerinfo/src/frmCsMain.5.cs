@@ -133,7 +133,7 @@ namespace Customerinfo
                 string countSql = LookupByIndex(41930) + strWhere;
                 int count = Convert.ToInt32(dbo.GetSingle(countSql));
                 int startRow = (page - 1) * pageCount;
-                string strSql = string.Format(string.Concat(LookupByIndex(42026), pageCount, LookupByIndex(42168), startRow), queryStr, strWhere);
+                string strSql = string.Format(string.Concat(LookupByIndex(42026), pageCount, LookupByIndex(42168), startRow), ConfigUtil.m_queryStr, strWhere);
                 DataSet ds = (DataSet)dbo.Query(strSql);
                 if (ds.Tables[0].Rows.Count != 0)
                 {

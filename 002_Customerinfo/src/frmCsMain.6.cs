@@ -135,7 +135,7 @@ namespace Customerinfo
                 parts[4] = LookupByIndex(39942);
                 string sql = string.Concat(parts);
                 dbOperate db = new dbOperate();
-                return db.iduSvg(sql);
+                return db.ExecuteSql(sql);
             }
             catch
             {

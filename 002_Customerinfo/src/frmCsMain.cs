@@ -53,46 +53,6 @@ namespace Customerinfo
         private IWorkbook exportWorkbook;
         private FileStream logStream;
 
-        private IContainer components;
-        private Panel mainPanel;
-        private Panel contentPanel;
-        private PictureBox titlePicture;
-        private PictureBox iconPictureRight;
-        private PictureBox helpPicture;
-        private PictureBox skinPicture;
-        private SettingButton settingButton;
-        private MaxButton maxButton;
-        private PictureBox statusPicture;
-        private PictureBox spacerPicture;
-        private SearchCenter searchCenter;
-        private ContextMenuStrip mainContextMenu;
-        private ToolStripMenuItem mainShowItem;
-        private ToolStripSeparator mainSeparatorOne;
-        private ToolStripMenuItem mainSettingsItem;
-        private ToolStripMenuItem mainHelpItem;
-        private ToolStripMenuItem mainUpdateItem;
-        private ToolStripSeparator mainSeparatorTwo;
-        private ToolStripMenuItem mainAboutItem;
-        private ToolStripMenuItem mainExitItem;
-        private ContextMenuStrip trayContextMenu;
-        private MinimizeButton minimizeButton;
-        private CloseButton closeButton;
-        private NotifyIcon trayIcon;
-        private ContextMenuStrip trayMenu;
-        private ToolStripSeparator traySeparatorOne;
-        private ToolStripMenuItem trayShowItem;
-        private ToolStripMenuItem trayHideItem;
-        private ToolStripMenuItem trayOptionsItem;
-        private ToolStripMenuItem trayUpdateItem;
-        private ToolStripSeparator traySeparatorTwo;
-        private ToolStripMenuItem trayExitItem;
-        private Panel viewPanel;
-        private WebBrowser leftBrowser;
-        private WebBrowser rightBrowser;
-        private ToolStripMenuItem closeComputerMenuItem;
-        private PictureBox searchPicture;
-        private ToolStripSeparator menuSeparatorExtra;
-        private ToolStripMenuItem menuItemExtra;
         #endregion
 
         #region Load
@@ -108,14 +68,14 @@ namespace Customerinfo
                 rightBrowser.ObjectForScripting = this;
                 RunFlashBackTest(LookupByIndex(35126));
 
-                if (PublicData.AgentInfo.Trim().ToLower() == LookupByIndex(32594))
+                if (PublicData.AgentInfo.AgentCode.Trim().ToLower() == LookupByIndex(32594))
                 {
-                    contentPanel.BackgroundImage = GetResourceObject01();
+                    contentPanel.BackgroundImage = (Image)GetResourceObject01();
                 }
                 else
                 {
                     string imagePath = Application.StartupPath + LookupByIndex(35190);
-                    Image agentImage = DecryptImageFile(imagePath
+                    Image agentImage = (Image)DecryptImageFile(imagePath
                         , imagePath.Substring(0, imagePath.Length - 4)
                         , LookupByIndex(35226));
                     contentPanel.BackgroundImage = agentImage;
@@ -124,11 +84,11 @@ namespace Customerinfo
                 }
 
                 //设置皮肤
-                this.BackgroundImage = GetResourceObject02();
+                this.BackgroundImage = (Image)GetResourceObject02();
                 UpdateSearchStatusImage();
                 PlatFormTypeClick(null, null);
 
-                if (PublicData.AgentInfo.Trim().ToLower() == LookupByIndex(32594))
+                if (PublicData.AgentInfo.AgentCode.Trim().ToLower() == LookupByIndex(32594))
                 {
                     Thread updateThread = new Thread(new ThreadStart(CheckUpdateWorker));
                     updateThread.Start();
@@ -189,7 +149,7 @@ namespace Customerinfo
                 string updateInfo = ds2[LookupByIndex(35636)][LookupByIndex(35714)].InnerText;
 
                 if (Convert.ToDateTime(remoteDate) > Convert.ToDateTime(localDate)
-                    && PublicData.AgentInfo.Trim().ToLower() == LookupByIndex(32594))
+                    && PublicData.AgentInfo.AgentCode.Trim().ToLower() == LookupByIndex(32594))
                 {
                     string startupPath = Application.StartupPath.EndsWith(LookupByIndex(94))
                         ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1)
@@ -237,7 +197,7 @@ namespace Customerinfo
                 {
                     UpdateSearchStatusImage();
                     UpdateTitleImage(null, null);
-                    this.SetScreeningTips(searchCenter);
+                    SetScreeningTips(searchCenter);
                 }
             }
             catch (Exception e3)
@@ -255,15 +215,15 @@ namespace Customerinfo
             {
                 if (PublicData.SearchTaskModel == 2)
                 {
-                    this.statusPicture.Image = GetResourceObject03();
+                    this.statusPicture.Image = (Image)GetResourceObject03();
                 }
                 else if (PublicData.SearchTaskModel == 4)
                 {
-                    this.statusPicture.Image = GetResourceObject04();
+                    this.statusPicture.Image = (Image)GetResourceObject04();
                 }
                 else if (PublicData.SearchTaskModel == 6)
                 {
-                    this.statusPicture.Image = GetResourceObject05();
+                    this.statusPicture.Image = (Image)GetResourceObject05();
                 }
             }
             catch (Exception e3)
@@ -314,10 +274,10 @@ namespace Customerinfo
             rightBrowser.Visible = false;
 
             searchKeyword = LookupByIndex(35922);
-            titlePicture.Image = GetResourceObject06();
-            skinPicture.Image = GetResourceObject07();
-            helpPicture.Image = GetResourceObject08();
-            iconPictureRight.Image = GetResourceObject09();
+            titlePicture.Image = (Image)GetResourceObject06();
+            skinPicture.Image = (Image)GetResourceObject07();
+            helpPicture.Image = (Image)GetResourceObject08();
+            iconPictureRight.Image = (Image)GetResourceObject09();
 
             this.mainPanel.Dock = DockStyle.Fill;
             mainPanel.Visible = true;
@@ -336,7 +296,7 @@ namespace Customerinfo
             {
                 return;
             }
-            titlePicture.Image = GetResourceObject10();
+            titlePicture.Image = (Image)GetResourceObject10();
         }
 
         /// <summary>
@@ -350,7 +310,7 @@ namespace Customerinfo
             {
                 return;
             }
-            titlePicture.Image = GetResourceObject11();
+            titlePicture.Image = (Image)GetResourceObject11();
         }
         #endregion
     }

@@ -485,7 +485,7 @@ namespace Customerinfo
             this.Padding = new System.Windows.Forms.Padding(1);
             this.Text = "项目管理";
             this.TransparencyKey = System.Drawing.Color.Magenta;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmCsMain_FormClosing);
             this.Load += new System.EventHandler(this.FormLoaded);
             this.SizeChanged += new System.EventHandler(this.LayoutTitleButtons);
             this.mainPanel.ResumeLayout(false);

@@ -380,6 +380,31 @@ namespace Customerinfo.operateHelp
 
 
         /// <summary>
+        /// 执行带参数的SQL语句（参数名@p0、@p1…），返回影响的记录数。
+        /// </summary>
+        public int ExecuteSql(string SqlString, params object[] values)
+        {
+            lock (lockObject)
+            {
+                using (IDbConnection connection = CreateConnection())
+                {
+                    using (IDbCommand cmd = CreateCommand(SqlString, connection))
+                    {
+                        for (int i = 0; i < values.Length; i++)
+                        {
+                            IDbDataParameter para = cmd.CreateParameter();
+                            para.ParameterName = "@p" + i;
+                            para.Value = values[i] ?? DBNull.Value;
+                            cmd.Parameters.Add(para);
+                        }
+                        connection.Open();
+                        return cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// 在共用的SQLite连接上执行SQL语句
         /// </summary>
         /// <param name="SqlString"></param>

@@ -210,5 +210,12 @@ namespace Customerinfo.operateHelp.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static System.Drawing.Bitmap SettingButtonImages {
+            get {
+                object obj = ResourceManager.GetObject("SettingButtonImages", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
