@@ -48,6 +48,10 @@ namespace Customerinfo
             this.bottomPanel.Dock = DockStyle.Bottom;
             switch (this.loginState)
             {
+                case 1:
+                    this.Hide();
+                    new frmCsMain().Show();
+                    break;
                 case -4:
                     Application.Exit();
                     break;
