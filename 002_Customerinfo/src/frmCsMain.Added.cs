@@ -29,7 +29,7 @@ namespace Customerinfo
             LoadInfoItems();
         }
 
-        #region 窗体拖动、最大化
+        #region 窗体拖动、最大化、托盘隐藏
         private void OnContentPanelMouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
@@ -66,6 +66,14 @@ namespace Customerinfo
                 this.WindowState = FormWindowState.Maximized;
                 maxButton.changeStatus(0);
             }
+        }
+
+        /// <summary>
+        /// 托盘菜单：隐藏主窗体
+        /// </summary>
+        private void OnTrayHideClick(object sender, EventArgs e)
+        {
+            this.Hide();
         }
         #endregion
 

@@ -446,6 +446,7 @@ namespace Customerinfo
             this.trayHideItem.Name = "trayHideItem";
             this.trayHideItem.Size = new System.Drawing.Size(136, 22);
             this.trayHideItem.Text = LookupByIndex(45186);
+            this.trayHideItem.Click += new System.EventHandler(this.OnTrayHideClick);
             // 
             // trayUpdateItem
             // 
