@@ -6,14 +6,9 @@
  */
 using System;
 using System.Windows.Forms;
-using Customerinfo.Common;
 using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using DevExpress.XtraTabbedMdi;
-using DevExpress.XtraBars;
-using BasicInfo.StatusInfo.BLL;
-using BasicInfo.StatusInfo.Model;
 using BasicInfo;
 
 namespace Customerinfo
