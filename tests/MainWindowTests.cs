@@ -147,6 +147,23 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
+    public void HeaderTabs_WebTabReplacesSearchBody_TitleTabBringsItBack_MaxBoundsToWorkingArea()
+    {
+        Panel mainPanel = (Panel)Get(main, "mainPanel");
+        Control web = (Control)Get(main, "rightBrowser");
+        Call(main, "OnSkinPictureMouseClick", null, null);
+        Assert.False(mainPanel.Visible);
+        Assert.True(web.Visible);
+        Call(main, "OnTitlePictureMouseDown", null, null);
+        Assert.True(mainPanel.Visible);
+        Assert.False(web.Visible);
+
+        // Without a window manager (Xvfb) the state stays Normal; the bound is the working area.
+        Call(main, "OnMaxButtonClick", null, EventArgs.Empty);
+        Assert.Equal(Screen.PrimaryScreen.WorkingArea.Size, main.MaximumSize);
+    }
+
+    [Fact]
     public void LoginSuccess_HidesLoginAndOpensMainWindow()
     {
         using (frmLogin login = new frmLogin())
