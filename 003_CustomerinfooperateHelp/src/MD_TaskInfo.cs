@@ -16,5 +16,7 @@ namespace Customerinfo.operateHelp
         public int SearchCount { get; set; }
         public int FinishCount { get; set; }
         public int IsFinish { get; set; }
+        /// <summary>The root task's ID for a sub-task; 0 on a root.</summary>
+        public int ParentID { get; set; }
     }
 }

@@ -86,6 +86,8 @@ namespace Customerinfo.operateHelp
         public const string CorPower = "1";
         /// <summary>Line end appended to log messages.</summary>
         public const string STR_RETUEN = "\r\n";
+        /// <summary>Caption of the program's message boxes: the product name from the config.</summary>
+        public static string MsgTitle { get { return ConfigUtil.m_ProdName; } }
 
         static PublicData()
         {
@@ -137,7 +139,7 @@ namespace Customerinfo.operateHelp
             {
                 connstr = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}", GetStartupDirectory() + "\\" + ConfigUtil.m_dataBaseName);
             }
-            else if (dbType == "sqlite")
+            else if (dbType == "sqlite" || dbType == "mysql") // "MySql": this edition's SQLite .data file
             {
                 path = Application.StartupPath + "\\" + ConfigUtil.m_dataBaseName;
                 connstr = string.Format("Data Source={0};Version=3;", path);

@@ -16,6 +16,7 @@ namespace Customerinfo.operateHelp
         public int m_intFocusType; //用来纪录当前焦点节点是根任务节点(1)还是子任务节点(0)
         public UTaskNode m_FocusTask; //用来纪录当前焦点节点为任务节点对象
         public USubTaskNode m_FocusSub;//用来纪录当前焦点节点为子任务节点对象
+        public string m_strListType; //列表类型：0搜索中，1已完成，-1全部
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;

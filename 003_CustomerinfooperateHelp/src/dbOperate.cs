@@ -81,8 +81,8 @@ namespace Customerinfo.operateHelp
         /// </summary>
         public dbOperate()
         {
-            dataBaseType = PublicData.DataBaseType;
-
+            // PublicData.DataBaseType names the data file kind ("MySql" = the SQLite .data file), not a provider:
+            // the provider stays DbType's default, SQLite.
             connectionString = PublicData.getConnStr();
         }
         /// <summary>
@@ -91,8 +91,6 @@ namespace Customerinfo.operateHelp
         /// <param name="connStr">传入正确的字符串</param>
         public dbOperate(string connStr)
         {
-            dataBaseType = PublicData.DataBaseType;
-
             connectionString = PublicData.getConnStr(connStr);
         }
         private string dataBaseType;
@@ -378,6 +376,31 @@ namespace Customerinfo.operateHelp
 
         }
 
+
+        /// <summary>
+        /// 执行带参数的SQL语句（参数名 @p0、@p1 ...），返回影响的记录数。
+        /// </summary>
+        public int ExecuteSql(string SqlString, params object[] values)
+        {
+            lock (lockObject)
+            {
+                using (IDbConnection connection = CreateConnection())
+                {
+                    using (IDbCommand cmd = CreateCommand(SqlString, connection))
+                    {
+                        for (int i = 0; i < values.Length; i++)
+                        {
+                            IDbDataParameter parameter = cmd.CreateParameter();
+                            parameter.ParameterName = "@p" + i;
+                            parameter.Value = values[i];
+                            cmd.Parameters.Add(parameter);
+                        }
+                        connection.Open();
+                        return cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// 在共用的SQLite连接上执行SQL语句

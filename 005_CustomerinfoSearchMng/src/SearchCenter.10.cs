@@ -18,12 +18,12 @@ namespace Customerinfo.SearchMng
             {
                 if (FirstGridFlags[0] == 0)
                 {
-                    BasicInfo.MessageBoxs.Show(@"没有数据可导出!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show(@"没有数据可导出!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
                     return;
                 }
                 else if ((FirstGridFlags[0] == 0) || (leftGrid.SelectedRows.Count == 0))
                 {
-                    BasicInfo.MessageBoxs.Show(@"请先进行检索,再导出Excel!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show(@"请先进行检索,再导出Excel!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
                     return;
                 }
 
@@ -142,18 +142,18 @@ namespace Customerinfo.SearchMng
             }
         }
 
-        private void ExportSecondGridRows()
+        private void ShowTabButtonPage()
         {
             try
             {
                 if (ColumnWidths[0] == 0)
                 {
-                    BasicInfo.MessageBoxs.Show(@"没有数据可导出!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show(@"没有数据可导出!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
                     return;
                 }
                 else if ((ColumnWidths[0] == 0) || (rightGrid.SelectedRows.Count == 0))
                 {
-                    BasicInfo.MessageBoxs.Show(@"请先进行检索,再导出Excel!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show(@"请先进行检索,再导出Excel!", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
                     return;
                 }
                 //导出搜索结果前的数据
@@ -183,7 +183,7 @@ namespace Customerinfo.SearchMng
                             string m_value3 = gridRow.Cells[""].Value.ToString().Replace("'", "''");
 
                             string sql = "" + m_value1 + "" + m_value2 + "" + m_value3 + "";
-                            m_id = dbOperat.ExecuteScalar(sql).ToString();
+                            m_id = dbOperat.GetSingle(sql).ToString();
                             m_select_id += m_id + ",";
                         }
                     }

@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
-using Customerinfo.ProjectMsg;
 using System.Threading;
 using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using NPOI.HSSF.Util;
-using SearchEngine;
 using System.Runtime.CompilerServices;
-using Customerinfo.BasicInfo;
 
 namespace Customerinfo.SearchMng
 {

@@ -43,53 +43,53 @@ namespace Customerinfo.SearchMng
 
                 if (tl.m_intFocusType != 0)
                 {
-                    for (indexN = 0; indexN < tl.m_TaskList.Count; indexN++)
+                    for (indexN = 0; indexN < tl.Nodes.Count; indexN++)
                     {
                         //选中的。
-                        list_S = tl.m_TaskList[indexN].GetSelectSubTask();
+                        list_S = ((UTaskNode)tl.Nodes[indexN]).GetSelectSubTask();
                         if (list_S.Count <= 0)
                             continue;
                         for (indexCount = 0; indexCount < list_S.Count; indexCount++)
                         {
-                            if (list_S[indexCount].m_TaskInfo.TaskID != selectindex)
+                            if (list_S[indexCount].m_TaskInfo.ID != selectindex)
                                 continue;
-                            list = tl.m_TaskList[indexN].m_TaskList;
-                            list[0].RecordCount = list[0].RecordCount - tempN;
-                            list[0].SelectCount = list[0].SelectCount - tempN;
-                            if (list[0].RecordCount < 0)
-                                list[0].RecordCount = 0;
-                            if (list[0].SelectCount < 0)
-                                list[0].SelectCount = 0;
-                            tl.m_TaskList[indexN].m_intShowType = 0;
-                            tl.m_TaskList[indexN].m_TaskList = list;
+                            list = ((UTaskNode)tl.Nodes[indexN]).m_TaskList;
+                            list[0].FinishCount = list[0].FinishCount - tempN;
+                            list[0].SearchCount = list[0].SearchCount - tempN;
+                            if (list[0].FinishCount < 0)
+                                list[0].FinishCount = 0;
+                            if (list[0].SearchCount < 0)
+                                list[0].SearchCount = 0;
+                            ((UTaskNode)tl.Nodes[indexN]).m_intShowType = 0;
+                            ((UTaskNode)tl.Nodes[indexN]).m_TaskList = list;
                             if (this.pageTabButton.Selected)
-                                list_S[indexCount].m_TaskInfo.SelectCount = list_S[indexCount].m_TaskInfo.SelectCount - tempN;
-                            list_S[indexCount].m_TaskInfo.RecordCount = list_S[indexCount].m_TaskInfo.RecordCount - tempN;
-                            if (list_S[indexCount].m_TaskInfo.SelectCount < 0)
-                                list_S[indexCount].m_TaskInfo.SelectCount = 0;
-                            if (list_S[indexCount].m_TaskInfo.RecordCount < 0)
-                                list_S[indexCount].m_TaskInfo.RecordCount = 0;
-                            tl.m_TaskList[indexN].RefreshTitle();
+                                list_S[indexCount].m_TaskInfo.SearchCount = list_S[indexCount].m_TaskInfo.SearchCount - tempN;
+                            list_S[indexCount].m_TaskInfo.FinishCount = list_S[indexCount].m_TaskInfo.FinishCount - tempN;
+                            if (list_S[indexCount].m_TaskInfo.SearchCount < 0)
+                                list_S[indexCount].m_TaskInfo.SearchCount = 0;
+                            if (list_S[indexCount].m_TaskInfo.FinishCount < 0)
+                                list_S[indexCount].m_TaskInfo.FinishCount = 0;
+                            ((UTaskNode)tl.Nodes[indexN]).ReflashTask();
                             break;
                         }
                     }
                 }
                 else
                 {
-                    for (indexN = 0; indexN < tl.m_TaskList.Count; indexN++)
+                    for (indexN = 0; indexN < tl.Nodes.Count; indexN++)
                     {
-                        if (tl.m_TaskList[indexN].TaskID != selectindex)
+                        if (((UTaskNode)tl.Nodes[indexN]).GetRootTaskID() != selectindex)
                             continue;
-                        list = tl.m_TaskList[indexN].m_TaskList;
-                        list[0].RecordCount = list[0].RecordCount - tempN;
+                        list = ((UTaskNode)tl.Nodes[indexN]).m_TaskList;
+                        list[0].FinishCount = list[0].FinishCount - tempN;
                         if (this.pageTabButton.Selected)
-                            list[0].SelectCount = list[0].SelectCount - tempN;
-                        if (list[0].RecordCount < 0)
-                            list[0].RecordCount = 0;
-                        if (list[0].SelectCount < 0)
-                            list[0].SelectCount = 0;
-                        tl.m_TaskList[indexN].m_TaskList = list;
-                        tl.m_TaskList[indexN].RefreshTitle();
+                            list[0].SearchCount = list[0].SearchCount - tempN;
+                        if (list[0].FinishCount < 0)
+                            list[0].FinishCount = 0;
+                        if (list[0].SearchCount < 0)
+                            list[0].SearchCount = 0;
+                        ((UTaskNode)tl.Nodes[indexN]).m_TaskList = list;
+                        ((UTaskNode)tl.Nodes[indexN]).ReflashTask();
                         break;
                     }
                 }

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
-using Customerinfo.Model;
-using Customerinfo.BasicInfoMng;
 using System.Threading;
 
 namespace Customerinfo.SearchMng
@@ -47,7 +45,7 @@ namespace Customerinfo.SearchMng
                         string sqla = "";
                         sqla = "select count(Cid) as numa from CustomerMng_TaskList where UserId='" + UserId1.Replace("'", "''") + "' and Ctime<='" + CreatTime1.Replace("'", "''") + "' and CloTime>='" + CloTime1.Replace("'", "''") + "'";
 
-                        string result = operate.GetOperato(sqla).ToString();
+                        string result = operate.GetSingle(sqla).ToString();
                         sql = sql + result + ",";
 
                         for (int i = 0; i < rightData.Tables[0].Rows.Count; i++)
@@ -155,7 +153,7 @@ namespace Customerinfo.SearchMng
         #region 执行分布
         private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-             XbyNAckq8l.samllPlan(sender, 2);
+             m_setOptionsRef(sender, 2);
         }
         #endregion
        

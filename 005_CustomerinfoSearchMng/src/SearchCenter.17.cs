@@ -68,7 +68,7 @@ namespace Customerinfo.SearchMng
         {
             int UserPower = 0;
             RegCheck rc = new RegCheck();
-            if (PublicData.UserType != rc.GetUnRegCheck(PublicData.CorPower + PublicData.souCode, PublicData.souKev, PublicData.souIV))
+            if (PublicData.UserType != rc.Encode(PublicData.CorPower + PublicData.souCode, PublicData.souKev, PublicData.souIV))
             {
                 UserPower = 0;
             }
@@ -169,7 +169,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception e)
             {
-                BOLog.Instance().Debug("SearchCenter 编码错误‘：" + e.Message);
+                ClassFileLog.WriteLog("SearchCenter 编码错误‘：" + e.Message);
                 return "";
             }
         }
@@ -194,7 +194,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception e)
             {
-                BOLog.Instance().Debug("SearchCenter 编码错误‘：" + e.Message);
+                ClassFileLog.WriteLog("SearchCenter 编码错误‘：" + e.Message);
                 return "";
             }
         }
@@ -350,7 +350,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception e)
             {
-                BOLog.Instance().Debug("SearchCenter  BeginSearch 错误：" + e.Message);
+                ClassFileLog.WriteLog("SearchCenter  BeginSearch 错误：" + e.Message);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
+using static Customerinfo.FormBase;
 
 namespace Customerinfo.SearchMng
 {

@@ -7,14 +7,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using Customerinfo.operateHelp;
 using BasicInfo;
-using SearchEngine.ArcPly;
-using SearchEngine.SearchPara;
-using SearchEngine.FileConvert;
-using Customerinfo.SearchMng.SearchResultPrint;
 using System.Reflection.Emit;
-using Customerinfo.SearchMng.SearchCondition;
-using NPOI.SS.Util;
-using NPOI.SS.UserModel;
 using Customerinfo.SearchMng;
 using System.Runtime.CompilerServices;
 

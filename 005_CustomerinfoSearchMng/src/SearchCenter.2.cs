@@ -14,6 +14,7 @@ using System.Web;
 
 using System.Xml;
 using NPOI.HSSF.UserModel;
+using static Customerinfo.FormBase;
 
 namespace Customerinfo.SearchMng
 {
@@ -52,12 +53,12 @@ namespace Customerinfo.SearchMng
             {
                 InitializeComponent();
 
-                CreateTabPageImages(tabPageButton3, GetResourceValueA(), 2);
-                CreateTabPageImages(TabButton, GetResourceValueB(), 2);
-                CreateTabPageImages(pageTabButton, GetResourceValueC(), 2);
-                PrimaryButton.BackgroundImage = GetResourceValueD();
-                SecondaryButton.BackgroundImage = GetResourceValueD();
-                CancelButton.BackgroundImage = GetResourceValueD();
+                CreateTabPageImages(tabPageButton3, GetResourceA(), 2);
+                CreateTabPageImages(TabButton, GetResourceB(), 2);
+                CreateTabPageImages(pageTabButton, GetResourceC(), 2);
+                PrimaryButton.BackgroundImage = (Image)GetResourceD();
+                SecondaryButton.BackgroundImage = (Image)GetResourceD();
+                CancelButton.BackgroundImage = (Image)GetResourceD();
 
                 Color activeColor = Color.FromArgb(19, 111, 174);
                 Color normalColor = Color.FromArgb(102, 118, 129);

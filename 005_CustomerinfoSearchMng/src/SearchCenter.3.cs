@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using BasicInfo;
 using Customerinfo.operateHelp;
-using SearchEngine;
 
 namespace Customerinfo.SearchMng
 {
@@ -84,9 +83,9 @@ namespace Customerinfo.SearchMng
                 foreach(filedData fd in list)
                 {             
                     DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-                    column.DataPropertyName = fd.w_filed_Text;
-                    column.HeaderText = fd.w_filed_Name;
-                    column.Name = "HeaderText_"+fd.w_filed_Text;
+                    column.DataPropertyName = fd.Name;
+                    column.HeaderText = fd.Alias;
+                    column.Name = "HeaderText_"+fd.Name;
                     column.Width = GetFiledDataWidth(fd);
                     column.ReadOnly = true;
                     if (GetFiledDataDgvShow(fd) != "1")
@@ -101,9 +100,9 @@ namespace Customerinfo.SearchMng
                     this.rightGrid.Columns.AddRange(column);
 
                     DataGridViewTextBoxColumn columnDataGridViewSelf = new DataGridViewTextBoxColumn();
-                    columnDataGridViewSelf.DataPropertyName = fd.w_filed_Text;
-                    columnDataGridViewSelf.HeaderText = fd.w_filed_Name;
-                    columnDataGridViewSelf.Name  = "HeaderText_" + fd.w_filed_Text;
+                    columnDataGridViewSelf.DataPropertyName = fd.Name;
+                    columnDataGridViewSelf.HeaderText = fd.Alias;
+                    columnDataGridViewSelf.Name  = "HeaderText_" + fd.Name;
                     columnDataGridViewSelf.Width = GetFiledDataWidth(fd);
                     columnDataGridViewSelf.ReadOnly = true;
                     if (GetFiledDataDgvShow(fd) != "1")
@@ -147,8 +146,8 @@ namespace Customerinfo.SearchMng
                     if (GetFiledDataShowQuery(fd) == "必填")
                     {
                         DataRow rowinner = dt.NewRow();
-                        rowinner["filed_tableName"] = fd.w_filed_Name;
-                        rowinner["w_filed_Name"] = fd.w_filed_Text;
+                        rowinner["filed_tableName"] = fd.Alias;
+                        rowinner["w_filed_Name"] = fd.Name;
                         dt.Rows.Add(rowinner);
                     }
                 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Xml;
 using System.Windows.Forms;
+using static Customerinfo.FormBase;
 
 namespace Customerinfo.SearchMng
 {
@@ -51,15 +52,6 @@ namespace Customerinfo.SearchMng
                     if (GetRecordId(record_list.Current) == GetRequestId(m))
                     {
                         SetRecordThreadStatus(record_list.Current, GetObjectByIndex(31100));
-                        SetUnitEmail(GetRecordSubTask(record_list.Current), GetTaskEmail(m));
-                        SetUnitSelected(GetRecordSubTask(record_list.Current), GetTaskSelected(m));
-                        SetUnitLanguage(GetRecordSubTask(record_list.Current), GetTaskLanguage(m));
-                        SetUnitDealType(GetRecordSubTask(record_list.Current), GetTaskDealType(m));
-                        SetUnitLocalSave(GetRecordSubTask(record_list.Current), GetTaskLocalSave(m));
-                        SetUnitSeeState(GetRecordSubTask(record_list.Current), GetTaskSeeState(m));
-                        SetUnitValueAlert(GetRecordSubTask(record_list.Current), GetTaskValueAlert(m));
-                        SetUnitUrgent(GetRecordSubTask(record_list.Current), GetTaskUrgent(m));
-                        SetUnitSearchInGoogle(GetRecordSubTask(record_list.Current), GetTaskSearchInGoogle(m));
                         SetUnitRequestId(GetRecordSubTask(record_list.Current), GetRequestId(m));
                         SetUnitWholeResult(GetRecordSubTask(record_list.Current), GetTaskWholeResult(m));
                         SetUnitTaskId(GetRecordSubTask(record_list.Current), GetTaskId(m));

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
+using static Customerinfo.FormBase;
 
 namespace Customerinfo.SearchMng
 {
@@ -47,12 +48,12 @@ namespace Customerinfo.SearchMng
 
                         if (PublicData.LocalSet == 1)
                         {
-                            SaveXmlDocument(GetRecordXmlDocument(listRecord), ConcatThreeStrings(GetStartupPath(), GetObjectByIndex(32306), GetSubTaskXmlName(subTask)));
+                            LoadXmlDocument(GetRecordXmlDocument(listRecord), ConcatThreeStrings(GetStartupPath(), GetObjectByIndex(32306), GetSubTaskXmlName(subTask)));
                         }
                         else if (GetDocumentElement(GetRecordXmlDocument(listRecord)) == null)
                         {
                             XmlControl xmlDoc = new XmlControl();
-                            SetRecordXmlDocument(listRecord, LoadXmlDocument(xmlDoc, ConcatThreeStrings(PublicData.Corpower_ServerXMLURL, GetObjectByIndex(32338), GetSubTaskXmlName(subTask))));
+                            SetRecordXmlDocument(listRecord, LoadXmlDocument(xmlDoc, ConcatThreeStrings(PublicData.Elrenix_ServerXMLURL, GetObjectByIndex(32338), GetSubTaskXmlName(subTask))));
                         }
 
                         bool isAllowed = GetSubTaskFinishCount(subTask) < 120
@@ -99,7 +100,7 @@ namespace Customerinfo.SearchMng
                     {
                         ReloadAll();
 
-                        if (!deleteSearchTaskButton.InvokeRequired)
+                        if (deleteSearchTaskButton.InvokeRequired)
                         {
                             //停止按钮
                             taskStopButton.Invoke(new MyInvoke(SetTaskStopButtonText), GetObjectByIndex(6792));
@@ -114,7 +115,7 @@ namespace Customerinfo.SearchMng
 
                 if (PublicData.CloseComputer == 1 && runingNum == 0)
                 {
-                    SwitchOnOrShutDown(1);//定时关机
+                    ShoutDown.DoExitWin(1);//定时关机
                 }
             }
             catch (Exception exp)

@@ -17,7 +17,7 @@ namespace Customerinfo.SearchMng
         /// 搜索查询数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadDataSet2()
+        private void LoadDataInBackground()
         {
             try
             {
@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
                 //1、搜索结果总数
                 FirstTotalCount = GetCondition(FirstWhereClause);
                 //2、计算页数
-                pageCount = Customerinfo.operateHelp.PublicData.DataNum * FirstTotalCount;
+                pageCount = BusinessUtil.GetPageCount(FirstTotalCount, Customerinfo.operateHelp.PublicData.DataNum);
                 leftData = GetData(FirstWhereClause);
 
                 //解锁

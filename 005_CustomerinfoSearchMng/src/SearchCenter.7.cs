@@ -134,7 +134,7 @@ namespace Customerinfo.SearchMng {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ResetFilters2() {
+        private void ResetSearchState() {
             try {
                 if (this.SelectAllCheckBox.Visible) {
                     this.SelectAllCheckBox.Checked = false;

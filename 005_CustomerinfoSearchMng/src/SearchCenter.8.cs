@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
 using BasicInfo;
+using static Customerinfo.FormBase;
 
 namespace Customerinfo.SearchMng
 {
@@ -25,10 +26,10 @@ namespace Customerinfo.SearchMng
                         int begin = (CurrentPage - 1) * Customerinfo.operateHelp.PublicData.DataNum;
                         string pageSql = string.Format((string)GetObjectByIndex(37298), FirstWhereClause, begin);
                         Customerinfo.operateHelp.dbOperate dbOpr = new Customerinfo.operateHelp.dbOperate();
-                        lastId = Convert.ToInt32(dbOpr.ExecSql(pageSql));
+                        lastId = Convert.ToInt32(dbOpr.GetSingle(pageSql));
                     }
                     string sql = string.Concat(FirstWhereClause, GetObjectByIndex(37506), lastId);
-                    leftData = (DataSet)Customerinfo.operateHelp.dbOperate.getDataset(sql);
+                    leftData = (DataSet)new Customerinfo.operateHelp.dbOperate().Query(sql);
                 }
                 else
                 {
@@ -58,10 +59,10 @@ namespace Customerinfo.SearchMng
                     int begin = (FailedCount2 - 1) * Customerinfo.operateHelp.PublicData.DataNum;
                     string pageSql = string.Format((string)GetObjectByIndex(37298), ResponseText, begin);
                     Customerinfo.operateHelp.dbOperate dbOpr = new Customerinfo.operateHelp.dbOperate();
-                    lastId = Convert.ToInt32(dbOpr.ExecSql(pageSql));
+                    lastId = Convert.ToInt32(dbOpr.GetSingle(pageSql));
                 }
                 string sql = string.Concat(ResponseText, GetObjectByIndex(37506), lastId);
-                rightData = (DataSet)Customerinfo.operateHelp.dbOperate.getDataset(sql);
+                rightData = (DataSet)new Customerinfo.operateHelp.dbOperate().Query(sql);
                 GridBinding binding = new GridBinding(BindDetailGrid);
                 rightGrid.Invoke(binding, new object[] { rightData });
                 LayoutSearchPanels();

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
+using static Customerinfo.FormBase;
+
 namespace Customerinfo.SearchMng
 {
     public partial class SearchCenter : UserControl
@@ -60,7 +62,7 @@ namespace Customerinfo.SearchMng
                         UTaskNode node = (UTaskNode)taskNodes[i];
                         if (node.m_intIsSelected == 1)
                         {
-                            v = v + node.m_TaskID.ToString() + ",";
+                            v = v + node.GetRootTaskID().ToString() + ",";
                             arrayList.Add(i);
                         }
                     }
@@ -80,12 +82,12 @@ namespace Customerinfo.SearchMng
                         {
                             continue;
                         }
-                        if (list.Count == node.Tasks.Count)
+                        if (list.Count == node.Nodes.Count)
                         {
                             taskNodes.RemoveAt(i);
                             for (int num = 0; num < list.Count; num++)
                             {
-                                v = v + UCommon.GetCityID(list[num]).ToString() + ",";
+                                v = v + list[num].GetSubTaskID().ToString() + ",";
                             }
                             break;
                         }
@@ -94,21 +96,21 @@ namespace Customerinfo.SearchMng
                             int removedCount = 0;
                             for (int k = 0; k < list.Count; k++)
                             {
-                                int subTaskId = UCommon.GetCityID(list[k]);
+                                int subTaskId = list[k].GetSubTaskID();
                                 v = v + subTaskId.ToString() + ",";
-                                node.RemoveSubTask(subTaskId);
-                                removedCount += list[k].m_TaskInfo.m_SubTaskCount;
+                                node.DelSubTaskByID(subTaskId);
+                                removedCount += list[k].m_TaskInfo.FinishCount;
                             }
                             List<MD_TaskInfo> tasklist = node.m_TaskList;
                             if (o.m_strListType == (string)GetObjectByIndex(38484))
                             {
-                                tasklist[0].m_SelectTaskCount = tasklist[0].m_SelectTaskCount - removedCount;
+                                tasklist[0].SearchCount = tasklist[0].SearchCount - removedCount;
                             }
-                            tasklist[0].m_SubTaskCount = tasklist[0].m_SubTaskCount - removedCount;
+                            tasklist[0].FinishCount = tasklist[0].FinishCount - removedCount;
                             node.m_intShowType = 0;
                             node.m_TaskList = tasklist;
-                            node.RefreshNode();
-                            node.SetSelectState(1);
+                            node.ReflashTask();
+                            node.SetSelectTask();
                             break;
                         }
                     }
