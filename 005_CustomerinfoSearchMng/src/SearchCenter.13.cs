@@ -281,6 +281,7 @@ namespace Customerinfo.SearchMng
                 if (rightData.Tables.Count <= 0)
                 {
                     rightData = new DataSet("ds");
+                    rightData.Tables.Add();
                 }
                 else
                 {
@@ -302,6 +303,7 @@ namespace Customerinfo.SearchMng
                 if (leftData.Tables.Count <= 0)
                 {
                     leftData = new DataSet("ds");
+                    leftData.Tables.Add();
                 }
                 else
                 {

@@ -60,14 +60,14 @@ namespace Customerinfo.SearchMng
                 if (pageTabButton.Selected)
                 {
                     kindName = (string)GetObjectByIndex(16878);
-                    strRecord = BuildRecordText(times, option, EnCode(keywordBox.Text), EnCode(cmbFinishFile.SelectedItem.ToString()));
+                    strRecord = BuildRecordText(times, option, EnCode(keywordBox.Text), EnCode(cmbFinishFile.SelectedValue.ToString()));
                     string strSummary = BuildOptionSummary();
                     strRecord = strSummary + strRecord;
                 }
                 else if (TabButton.Selected)
                 {
                     kindName = (string)GetObjectByIndex(35298);
-                    strRecord = BuildRecordText(times, option, EnCode(codeBox.Text), EnCode(cmbStartFile.SelectedItem.ToString()));
+                    strRecord = BuildRecordText(times, option, EnCode(codeBox.Text), EnCode(cmbStartFile.SelectedValue.ToString()));
                 }
 
                 if (option == 1)
