@@ -15,6 +15,7 @@ using System.Web;
 using System.Xml;
 using NPOI.HSSF.UserModel;
 using static Customerinfo.FormBase;
+using static Customerinfo.frmLogin;
 
 namespace Customerinfo.SearchMng
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using static Customerinfo.FormBase;
+using static Customerinfo.frmLogin;
 
 namespace Customerinfo.SearchMng
 {

@@ -602,18 +602,6 @@ namespace Customerinfo.SearchMng
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConcatThreeStrings(object first, object second, object third)
-        {
-            return string.Concat((string)first, (string)second, (string)third);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetStringLength(object text)
-        {
-            return ((string)text).Length;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSubstring(object text, int start, int length)
         {
             return ((string)text).Substring(start, length);
@@ -687,11 +675,6 @@ namespace Customerinfo.SearchMng
             return ((RegCheck)regCheck).UserMd5((string)text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAgentCode(object agent)
-        {
-            return ((Entity_Agent)agent).AgentCode;
-        }
         #endregion
 
         #region Xml、网页
