@@ -89,7 +89,7 @@ namespace Customerinfo.operateHelp
 
         static PublicData()
         {
-            Elrenix_ServerLoginURL = "http://203.0.113.10:10101/CustomerWebService.asmx";
+            Elrenix_ServerLoginURL = System.Configuration.ConfigurationManager.AppSettings["Elrenix_ServerLoginURL"] ?? "http://203.0.113.10:10101/CustomerWebService.asmx";
             SYS_Font = "微软雅黑";
             SYS_Font_EN = "Microsoft YaHei";
             MaxSubThread = 30;
