@@ -110,7 +110,7 @@ namespace Customerinfo
                     DataTable dtPage;
                     do
                     {
-                        sql = (string)FormatSingle(GetResourceString(10560), lastId);
+                        sql = (string)FormatValue(GetResourceString(10560), lastId);
                         dtPage = (DataTable)RunQuery(oper, sql);
                         lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtPage), GetCollectionCount(GetTableRows(dtPage)) - 1), GetResourceString(2178)));
                         ImportCustomerRecords(dtPage);

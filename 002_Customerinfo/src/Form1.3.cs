@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using Customerinfo.operateHelp;
 using System.Collections;
-using BaseInfo.DataManager;
 using NPOI.HSSF.UserModel;
-using SearchEngine.Main;
 using System.Diagnostics;
 using Newtonsoft.Json;
 
@@ -124,7 +122,7 @@ namespace Customerinfo
                     DataTable dtpage;
                     do
                     {
-                        strsql = (string)FormatArg(GetResourceString(13336), lastId);
+                        strsql = (string)FormatValue(GetResourceString(13336), lastId);
                         dtpage = (DataTable)RunQuery(srcdb, strsql);
                         lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtpage), GetCollectionCount(GetTableRows(dtpage)) - 1), GetResourceString(2178)));
                         ImportAccounts(dtpage);

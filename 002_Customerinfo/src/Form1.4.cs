@@ -120,7 +120,7 @@ namespace Customerinfo
 						string text3 = (string)FormatValue(GetResourceString(16246), lastId);
 						dataTable3 = (DataTable)RunQuery(sourceDb, text3);
 						lastId = ToIntValue(dataTable3.Rows[dataTable3.Rows.Count - 1][(string)GetResourceString(2178)]);
-						ProcessCustomerPage(dataTable3);
+						InsertCustomerRows(dataTable3);
 					}
 					while (dataTable3.Rows.Count >= 100000);
 					this.IsFinished = true;

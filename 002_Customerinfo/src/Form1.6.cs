@@ -127,7 +127,7 @@ namespace Customerinfo
 
         private void FlushBatch(Customerinfo.operateHelp.dbOperate sqlhelp, System.Collections.ArrayList sqlList, ObjectCallback callback)
         {
-            sqlhelp.pub_executeStringSqls(sqlList);
+            sqlhelp.ExecuteSqlTran(sqlList);
             m_Count += sqlList.Count;
             statusLabel.Invoke(callback, new object[] { string.Concat(m_Count, GetResourceString(2996), totalRecords.ToString()) });
             sqlList.Clear();

@@ -7,8 +7,6 @@ namespace Customerinfo
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private const int BatchSize = 500;
-
         private static readonly int[] CustomerColumnKeys = new int[]
         {
             20294, 20310, 20330, 20350, 20368, 20386, 20406, 20424, 20438, 20454,
@@ -129,6 +127,41 @@ namespace Customerinfo
                     else if (sqlList.Count == dataTable.Rows.Count)
                     {
                         FlushBatch(operate, sqlList, updateCallback, 2996);
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    throw new Exception(ex.Message);
+                }
+            }
+        }
+
+        // Called as ImportTable by Form1.cs; Form1.Designer.cs holds it as ImportFilteredRecords.
+        private void ImportTable(DataTable dataTable, string catalog)
+        {
+            ObjectCallback updateCallback = new ObjectCallback(UpdateStatus);
+            dbOperate operate = new dbOperate(connectionString, GetResourceString(774));
+            ArrayList sqlList = new ArrayList();
+            for (int rowIndex = 0; rowIndex < dataTable.Rows.Count; rowIndex++)
+            {
+                object[] values = BuildRowValues(dataTable, rowIndex);
+                values[36] = 0;
+                values[37] = 0;
+                values[38] = 0;
+                values[39] = "";
+                values[40] = "";
+                string sql = string.Format(GetResourceString(17836), values);
+                try
+                {
+                    sqlList.Add(sql);
+                    if (sqlList.Count == BatchSize)
+                    {
+                        FlushBatch(operate, sqlList, updateCallback, 28926);
+                    }
+                    if (IsLastPartialBatch(dataTable, sqlList, rowIndex))
+                    {
+                        FlushBatch(operate, sqlList, updateCallback, 28926);
                         return;
                     }
                 }

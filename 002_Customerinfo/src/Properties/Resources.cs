@@ -49,5 +49,6 @@ namespace Customerinfo.Properties
         internal static object ImnZqCB1QA() { return Get("ImnZqCB1QA"); }
         internal static object NQfZEsh0E1() { return Get("NQfZEsh0E1"); }
         internal static object lylljBKwEg() { return Get("lylljBKwEg"); }
+        internal static object qoGcGvhM1j() { return Get("qoGcGvhM1j"); }
     }
 }
