@@ -112,7 +112,8 @@ namespace Customerinfo
                     {
                         sql = (string)FormatValue(GetResourceString(10560), lastId);
                         dtPage = (DataTable)RunQuery(oper, sql);
-                        lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtPage), GetCollectionCount(GetTableRows(dtPage)) - 1), GetResourceString(2178)));
+                        if (GetCollectionCount(GetTableRows(dtPage)) > 0)
+                            lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtPage), GetCollectionCount(GetTableRows(dtPage)) - 1), GetResourceString(2178)));
                         ImportCustomerRecords(dtPage);
                     } while (GetCollectionCount(GetTableRows(dtPage)) >= 100000);
                     IsFinished = true;

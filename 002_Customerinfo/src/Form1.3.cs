@@ -124,7 +124,8 @@ namespace Customerinfo
                     {
                         strsql = (string)FormatValue(GetResourceString(13336), lastId);
                         dtpage = (DataTable)RunQuery(srcdb, strsql);
-                        lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtpage), GetCollectionCount(GetTableRows(dtpage)) - 1), GetResourceString(2178)));
+                        if (GetCollectionCount(GetTableRows(dtpage)) > 0)
+                            lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtpage), GetCollectionCount(GetTableRows(dtpage)) - 1), GetResourceString(2178)));
                         ImportAccounts(dtpage);
                     }
                     while (GetCollectionCount(GetTableRows(dtpage)) >= 100000);

@@ -119,7 +119,8 @@ namespace Customerinfo
 						dataTable3 = new DataTable();
 						string text3 = (string)FormatValue(GetResourceString(16246), lastId);
 						dataTable3 = (DataTable)RunQuery(sourceDb, text3);
-						lastId = ToIntValue(dataTable3.Rows[dataTable3.Rows.Count - 1][(string)GetResourceString(2178)]);
+						if (dataTable3.Rows.Count > 0)
+							lastId = ToIntValue(dataTable3.Rows[dataTable3.Rows.Count - 1][(string)GetResourceString(2178)]);
 						InsertCustomerRows(dataTable3);
 					}
 					while (dataTable3.Rows.Count >= 100000);

@@ -49,7 +49,7 @@ namespace Customerinfo
                         {
                             FlushBatch(sqlhelp, alstr, r);
                         }
-                        if (nRecordcount % BatchSize == alstr.Count && i > nRecordcount / BatchSize * BatchSize)
+                        if (nRecordcount % BatchSize == alstr.Count && i >= nRecordcount / BatchSize * BatchSize)
                         {
                             FlushBatch(sqlhelp, alstr, r);
                             return;
@@ -91,7 +91,7 @@ namespace Customerinfo
                         {
                             FlushBatch(sqlhelp, sqlList, callback);
                         }
-                        if (rowCount % BatchSize == sqlList.Count && rowIndex > rowCount / BatchSize * BatchSize)
+                        if (rowCount % BatchSize == sqlList.Count && rowIndex >= rowCount / BatchSize * BatchSize)
                         {
                             FlushBatch(sqlhelp, sqlList, callback);
                             return;

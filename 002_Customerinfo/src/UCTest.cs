@@ -218,7 +218,7 @@ namespace Customerinfo
             this.lookfileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.usertasklist1 = new Customerinfo.operateHelp.UTaskList();
             this.vscrollBar = new Customerinfo.operateHelp.CustomScrollbar();
-            this.hscrollBar = new Customerinfo.operateHelp.CustomScrollbar2();
+            this.hscrollBar = new Customerinfo.operateHelp.CustomScrollbar();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCustomers)).BeginInit();
             this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -738,10 +738,9 @@ namespace Customerinfo
         private DataTable dt;
         private System.ComponentModel.IContainer components;
         /// <summary>
-        /// The horizontal bar is a CustomScrollbar2 and the vertical one a CustomScrollbar;
-        /// changePos sets the range and value of both.
+        /// Both bars are CustomScrollbars; changePos sets the range and value of both.
         /// </summary>
-        private CustomScrollbar2 hscrollBar;
+        private CustomScrollbar hscrollBar;
         private CustomScrollbar vscrollBar;
         private System.Windows.Forms.DataGridView dgvCustomers;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;

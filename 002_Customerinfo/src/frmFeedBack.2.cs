@@ -22,6 +22,10 @@ namespace Customerinfo
         private CloseButton xbtnClose;
         private MinimizeButton xbtnMinimize;
 
+        public frmFeedBack()
+        {
+            InitializeComponent();
+        }
 
         private void frmFeedBack_Load(object sender, EventArgs e)
         {

@@ -8,10 +8,10 @@ namespace Customerinfo.operateHelp
     {
         protected override void CreateImages()
         {
-            this.normalButtonImages = new ImageCollection();
-            this.normalButtonImages.ImageSize = new Size(75, 21);
+            this.ButtonImages = new ImageCollection();
+            this.ButtonImages.ImageSize = new Size(75, 21);
             Image image = Resources.库存清零;
-            this.normalButtonImages.AddImageStripVertical(image);
+            this.ButtonImages.AddImageStripVertical(image);
         }
 
         public RecordAddCusBtn()

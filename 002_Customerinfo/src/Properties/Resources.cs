@@ -35,6 +35,14 @@ namespace Customerinfo.Properties
         internal static Bitmap black2_ { get { return (Bitmap)Get("black2_"); } }
         internal static Bitmap hidbg { get { return (Bitmap)Get("hidbg"); } }
         internal static Bitmap titlebg { get { return (Bitmap)Get("titlebg"); } }
+        internal static Bitmap form_bg { get { return (Bitmap)Get("form_bg"); } }
+        internal static Bitmap title_bg { get { return (Bitmap)Get("title_bg"); } }
+        internal static Bitmap loading { get { return (Bitmap)Get("loading"); } }
+        internal static Bitmap other_btn_1 { get { return (Bitmap)Get("other_btn_1"); } }
+        internal static Icon main { get { return (Icon)Get("main"); } }
+        internal static Bitmap FeedBackBG { get { return (Bitmap)Get("FeedBackBG"); } }
+        internal static Bitmap FeedBackTitleBG { get { return (Bitmap)Get("FeedBackTitleBG"); } }
+        internal static Icon FeedbackIconn { get { return (Icon)Get("FeedbackIconn"); } }
 
         internal static object ResourceA() { return Get("ResourceA"); }
         internal static object ResourceB() { return Get("ResourceB"); }

@@ -204,6 +204,13 @@ namespace Customerinfo.operateHelp.Properties {
             return ((System.Drawing.Bitmap)(obj));
         }
 
+        internal static System.Drawing.Bitmap 库存清零 {
+            get {
+                object obj = ResourceManager.GetObject("库存清零", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static System.Drawing.Bitmap TabPageButtonImages {
             get {
                 object obj = ResourceManager.GetObject("TabPageButtonImages", resourceCulture);
