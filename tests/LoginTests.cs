@@ -110,6 +110,29 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void RegisterPageFillsTheLoginBoxes()
+        {
+            UiHost.Run(() =>
+            {
+                frmLogin login = OpenLogin();
+                System.Windows.Forms.Timer finish = new System.Windows.Forms.Timer { Interval = 300 };
+                finish.Tick += (s, e) =>
+                {
+                    frmUserReg register = Application.OpenForms.OfType<frmUserReg>().FirstOrDefault();
+                    if (register == null) return;
+                    finish.Stop();
+                    register.regFinish("newuser", "newpass");
+                };
+                finish.Start();
+                Call(login, "OnRegisterLinkClicked", null, null);
+                Assert.Equal("newuser", Field<TextBox>(login, "userIdBox").Text);
+                Assert.Equal("newpass", Field<TextBox>(login, "passwordBox").Text);
+                Assert.True(Field<CheckBox>(login, "rememberPasswordBox").Checked);
+                login.Close();
+            });
+        }
+
+        [Fact]
         public void RememberedLoginSettingsAreWrittenAndReadBack()
         {
             File.Copy(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "002_Customerinfo", "data", "Login.xml"), SettingsFile, true);

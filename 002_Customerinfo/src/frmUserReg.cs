@@ -14,6 +14,9 @@ namespace Customerinfo
     public class frmUserReg : FormBase
     {
         public ReturnPara RRegPara;
+
+        /// <summary>The vendor's register page; App.config's RegisterURL points it at this machine.</summary>
+        private static readonly string RegisterPage = System.Configuration.ConfigurationManager.AppSettings["RegisterURL"] ?? "http://121.41.105.210:8081/home/login/register.html";
         private System.ComponentModel.IContainer components = null;
         private TitlePanel titlePanel1;
         private WebBrowser webBrowser1;
@@ -44,16 +47,16 @@ namespace Customerinfo
             {
                 if (PublicData.SoftCode != "HTHHW")
                 {
-                    webBrowser1.Navigate(string.Concat("http://121.41.105.210:8081/home/login/register.html", "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=", PublicData.LyFlag));
+                    webBrowser1.Navigate(string.Concat(RegisterPage, "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=", PublicData.LyFlag));
                 }
                 else
                 {
-                    webBrowser1.Navigate(string.Concat("http://121.41.105.210:8081/home/login/register.html", "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=hthhw"));
+                    webBrowser1.Navigate(string.Concat(RegisterPage, "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=hthhw"));
                 }
             }
             else
             {
-                webBrowser1.Navigate(string.Concat("http://121.41.105.210:8081/home/login/register.html", "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=hth"));
+                webBrowser1.Navigate(string.Concat(RegisterPage, "?recManCode=", PublicData.AgentInfo.AgentCode, "&WebHardCode=", new RegCheck().GetComputerCode(), "&sourceFlag=hth"));
             }
         }
 
