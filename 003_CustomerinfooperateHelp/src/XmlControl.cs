@@ -313,6 +313,26 @@
 
 
             /// <summary>
+            /// 向服务器POST请求, 返回应答的Xml文档; null when it fails (logged).
+            /// </summary>
+            /// <param name="url">服务器地址(含参数)</param>
+            public XmlDocument POST(string url)
+            {
+                try
+                {
+                    string reply = new SearchEngine.WebHtmlOperator().GetRemoteHtmlCode("", url, "post", 0, "", "");
+                    objXmlDoc = new XmlDocument();
+                    objXmlDoc.LoadXml(reply);
+                    return objXmlDoc;
+                }
+                catch (Exception ex)
+                {
+                    ClassFileLog.WriteLog(ex.Message + "---" + url);
+                    return null;
+                }
+            }
+
+            /// <summary>
             /// 返回解密后的Xml文件
             /// </summary>
             /// <param name="xmlPathAndName">加密过的Xml文件路径（包括文件名）</param>

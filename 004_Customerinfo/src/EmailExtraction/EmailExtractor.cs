@@ -85,7 +85,6 @@ namespace EmailExtraction
                 // same in all four routines, so only the section differs between sources.
                 int section = 5440;
                 WebHtmlOperator webOperator = new WebHtmlOperator();
-                RulesOperator rulesOperator = new RulesOperator();
                 String emails = "";
                 // The keyword passes through webOperator.Encrypt before it is placed between the
                 // two URL settings.
@@ -95,7 +94,7 @@ namespace EmailExtraction
                 // The page count comes from matching a configured pattern against the first page
                 // and stripping a resolved string. A non-numeric match makes Convert.ToInt32
                 // throw, and the catch then returns empty.
-                int pageCount = Convert.ToInt32(rulesOperator.GetRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
+                int pageCount = Convert.ToInt32(RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
                 // Results are turned into pages at ten per page, and counts above 3 are replaced
                 // by EmailNum + 1. For example, 250 results give 25, which becomes 6 when EmailNum
                 // is 5, while 35 results give 3 and stay 3.
@@ -115,7 +114,7 @@ namespace EmailExtraction
                     // wanted, the match is appended with no check.
                     if (PublicData.EmailNum != 1)
                     {
-                        String found = rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        String found = RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                         if (!emails.Contains(found))
                         {
                             emails = emails + found + ResolveString(5546);
@@ -123,7 +122,7 @@ namespace EmailExtraction
                     }
                     else
                     {
-                        emails += rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        emails += RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                     }
                     // Addresses are counted as '@' characters. For example, "a@x b@y" splits into
                     // 3 parts, so it counts as 2 addresses.
@@ -160,12 +159,11 @@ namespace EmailExtraction
             {
                 int section = 5600;
                 WebHtmlOperator webOperator = new WebHtmlOperator();
-                RulesOperator rulesOperator = new RulesOperator();
                 String emails = "";
                 keyword = webOperator.Encrypt(keyword);
                 String searchUrl = ReadSetting(section, 5454) + keyword + ReadSetting(section, 5472);
                 String html = webOperator.GetRemoteHtmlCode("", searchUrl, ReadSetting(section, 2152), 0, "", ResolveString(2206));
-                int pageCount = Convert.ToInt32(rulesOperator.GetRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
+                int pageCount = Convert.ToInt32(RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
                 pageCount /= 10;
                 if (pageCount > 3)
                 {
@@ -178,7 +176,7 @@ namespace EmailExtraction
                 {
                     if (PublicData.EmailNum != 1)
                     {
-                        String found = rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        String found = RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                         if (!emails.Contains(found))
                         {
                             emails = emails + found + ResolveString(5546);
@@ -186,7 +184,7 @@ namespace EmailExtraction
                     }
                     else
                     {
-                        emails += rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        emails += RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                     }
                     if (emails != "" && emails.Split('@').Length - 1 >= PublicData.EmailNum)
                     {
@@ -217,12 +215,11 @@ namespace EmailExtraction
             {
                 int section = 5614;
                 WebHtmlOperator webOperator = new WebHtmlOperator();
-                RulesOperator rulesOperator = new RulesOperator();
                 String emails = "";
                 keyword = webOperator.Encrypt(keyword);
                 String searchUrl = ReadSetting(section, 5454) + keyword + ReadSetting(section, 5472);
                 String html = webOperator.GetRemoteHtmlCode("", searchUrl, ReadSetting(section, 2152), 0, "", ResolveString(2206));
-                int pageCount = Convert.ToInt32(rulesOperator.GetRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
+                int pageCount = Convert.ToInt32(RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
                 pageCount /= 10;
                 // This source caps counts above 4 rather than above 3. For example, 45 results
                 // give 4 pages, which are kept.
@@ -235,7 +232,7 @@ namespace EmailExtraction
                 {
                     if (PublicData.EmailNum != 1)
                     {
-                        String found = rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        String found = RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                         if (!emails.Contains(found))
                         {
                             emails = emails + found + ResolveString(5546);
@@ -243,7 +240,7 @@ namespace EmailExtraction
                     }
                     else
                     {
-                        emails += rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        emails += RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                     }
                     if (emails != "" && emails.Split('@').Length - 1 >= PublicData.EmailNum)
                     {
@@ -273,12 +270,11 @@ namespace EmailExtraction
             {
                 int section = 5626;
                 WebHtmlOperator webOperator = new WebHtmlOperator();
-                RulesOperator rulesOperator = new RulesOperator();
                 String emails = "";
                 keyword = webOperator.Encrypt(keyword);
                 String searchUrl = ReadSetting(section, 5454) + keyword + ReadSetting(section, 5472);
                 String html = webOperator.GetRemoteHtmlCode("", searchUrl, ReadSetting(section, 2152), 0, "", ResolveString(2206));
-                int pageCount = Convert.ToInt32(rulesOperator.GetRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
+                int pageCount = Convert.ToInt32(RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5492), html).Replace(ResolveString(904), ""));
                 pageCount /= 10;
                 // The cap is the same as in the third routine: counts above 4 become EmailNum + 1.
                 if (pageCount > 4)
@@ -290,7 +286,7 @@ namespace EmailExtraction
                 {
                     if (PublicData.EmailNum != 1)
                     {
-                        String found = rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        String found = RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                         if (!emails.Contains(found))
                         {
                             emails = emails + found + ResolveString(5546);
@@ -298,7 +294,7 @@ namespace EmailExtraction
                     }
                     else
                     {
-                        emails += rulesOperator.GetRegValue(ReadSetting(section, 5522), html);
+                        emails += RulesOperatorV2.GetBaiduMapRegValue(ReadSetting(section, 5522), html);
                     }
                     if (emails != "" && emails.Split('@').Length - 1 >= PublicData.EmailNum)
                     {

@@ -241,6 +241,14 @@ namespace TaskData
             }
         }
 
+        /// <summary>Reports a paid user's use of a channel (search type) to the account server; false when it does not answer.</summary>
+        public bool ReportChannelUsage(string channelType)
+        {
+            string url = PublicData.Elrenix_ServerLoginURL + "?ValidatorType=ChannelUsage&SoftCode=" + Uri.EscapeDataString(PublicData.SoftCode ?? "")
+                + "&UserName=" + Uri.EscapeDataString(PublicData.UserName ?? "") + "&ChannelType=" + Uri.EscapeDataString(channelType ?? "");
+            return new WebHtmlOperator().GetRemoteHtmlCode("", url, "", 0, "", "") != "";
+        }
+
         internal static string GetString(int id)
         {
             return CryptoHelper.DecryptStringResource(id);

@@ -290,6 +290,10 @@ namespace Customerinfo.SearchEngine
             }
 
         }
+        /// <summary>
+        /// 本页访问失败次数 (the crawl's per-page failed visits; not stored)
+        /// </summary>
+        public int VisitFailuresCount { get; set; }
         #endregion
         #region:自建任务属性字段
         /// <summary>

@@ -4,7 +4,7 @@
  * DownloadContent, then picks a loop: StartTaskSearch for multi-page listings, or
  * StartTaskSearchSinglePage. Each pass builds the next URL, fetches the page through RulesOperator
  * and hands the HTML on for extraction. Both loops stop on the page limits, a short URL, too many
- * failed visits or a status change. Both always finish with CalculatePageRange, UpdateSubTask and
+ * failed visits or a status change. Both always finish with CalculatePageRange, ValidateSubTask and
  * OnCompleted.
  */
 using System;
@@ -255,13 +255,13 @@ namespace Customerinfo.SearchEngine
 				string strURL = "";
 				while (oThreadStatus == GetString(5736) && PublicData.Searching == 1)
 				{
-					if (SubTask.RecordTotal != 0)
+					if (SubTask.SearchCount != 0)
 					{
 						// With a known total, a page is fetched only while every limit holds. For
-						// example, MaxNum 20 and RecordTotal 95 allow page 5 (80 <= 95) but stop
+						// example, MaxNum 20 and SearchCount 95 allow page 5 (80 <= 95) but stop
 						// at page 6 (100 > 95).
-						if (SubTask.CurrentPage <= MaxPage && oThreadStatus == GetString(5736)
-							&& MaxNum * (SubTask.CurrentPage - 1) <= SubTask.RecordTotal && SubTask.CollectedNum < SubTask.RecordTotal)
+						if (SubTask.PageNum <= MaxPage && oThreadStatus == GetString(5736)
+							&& MaxNum * (SubTask.PageNum - 1) <= SubTask.SearchCount && SubTask.FinishCount < SubTask.SearchCount)
 						{ }
 						else
 						{
@@ -302,16 +302,16 @@ namespace Customerinfo.SearchEngine
 					{
 						GetInfoFromMemberList = ruleEvaluator.GetInfoFromMemberListUrl(XMLdocument, strURL);
 					}
-					// An empty page counts as a failure unless Task_Err shows an end-of-flow or
+					// An empty page counts as a failure unless TaskStatus shows an end-of-flow or
 					// exempt value.
 					if (strReturnHTML == "" && VisitsFailureTotal <= PublicData.ReWebNum)
 					{
-						if (SubTask.Task_Err.Trim() == GetString(5800))
+						if (SubTask.TaskStatus.Trim() == GetString(5800))
 						{
 							SubTask.IsFinish = 1;   //流程结束
 							break;
 						}
-						else if (SubTask.Task_Err.Trim() != GetString(5834))
+						else if (SubTask.TaskStatus.Trim() != GetString(5834))
 						{
 							int i = 0;
 
@@ -325,22 +325,21 @@ namespace Customerinfo.SearchEngine
 							// trip the check above. Stepping back one page cancels the +1 below,
 							// so the same page is retried.
 							VisitsFailureTotal += 15;
-							SubTask.CurrentPage = SubTask.CurrentPage - 1;
+							SubTask.PageNum = SubTask.PageNum - 1;
 						}
 					}
 
 					ProcessListHtml(strReturnHTML);
 					CalculatePageRange();
-					oConnect.UpdateSubTask(SubTask);
-					// Reset only after UpdateSubTask, so the saved record keeps the status from
-					// this pass.
-					SubTask.Status = 0;
+					oConnect.ValidateSubTask(SubTask);
+					// The per-page failure count restarts for the next page.
+					SubTask.VisitFailuresCount = 0;
 
 					if (strURL.Contains(GetString(5870)) && strURL.Contains(GetString(5892)))
 					{
 						// This adds to the normal +1 further down, so such URLs advance two pages
 						// per pass.
-						SubTask.CurrentPage = SubTask.CurrentPage + 1; // 触发增加分页
+						SubTask.PageNum = SubTask.PageNum + 1; // 触发增加分页
 					}
 
 					string url_format = XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5916)).Attributes[GetString(5940)].Value.Trim();
@@ -357,7 +356,7 @@ namespace Customerinfo.SearchEngine
 						}
 					}
 
-					int i_url_format = ruleEvaluator.GetMatchString(XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5916)).InnerText, strURL).Length;
+					int i_url_format = RulesOperatorV2.GetBaiduMapRegValue(XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5916)).InnerText, strURL).Length;
 
 					// The end-format match changes the status, so the loop exits after this pass
 					// completes.
@@ -366,16 +365,16 @@ namespace Customerinfo.SearchEngine
 						oThreadStatus = GetString(5966);
 						SubTask.IsFinish = 1;  //关闭"当前任务"
 					}
-					SubTask.CurrentPage = SubTask.CurrentPage + 1;
+					SubTask.PageNum = SubTask.PageNum + 1;
 					XmlNode oLockNode = XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5978));
 					// When the lock node is enabled and its pattern matches the URL, the page
 					// increment is undone and a failure is counted. The thread then waits up to 61
 					// × 500 ms (about 30 s) and retries the same page.
-					if (oLockNode.Attributes[GetString(5940)].Value.Trim() == GetString(5954) && ruleEvaluator.GetMatchString(oLockNode.InnerText, strURL).Length != 0 && oLockNode.InnerText.Length != 0)
+					if (oLockNode.Attributes[GetString(5940)].Value.Trim() == GetString(5954) && RulesOperatorV2.GetBaiduMapRegValue(oLockNode.InnerText, strURL).Length != 0 && oLockNode.InnerText.Length != 0)
 					{
 						oThreadStatus = GetString(5736);
 						SubTask.IsFinish = 0;
-						SubTask.CurrentPage = SubTask.CurrentPage - 1;
+						SubTask.PageNum = SubTask.PageNum - 1;
 						VisitsFailureTotal += 1;
 						int i = 0;
 
@@ -406,7 +405,7 @@ namespace Customerinfo.SearchEngine
 				// Runs even after an exception, so progress is always saved and completion is
 				// always raised.
 				CalculatePageRange();
-				oConnect.UpdateSubTask(SubTask);
+				oConnect.ValidateSubTask(SubTask);
 				OnCompleted();
 			}
 		}
@@ -422,14 +421,14 @@ namespace Customerinfo.SearchEngine
 				string strURL = "";
 				while (oThreadStatus == GetString(5736) && PublicData.Searching == 1)
 				{
-					if (SubTask.RecordTotal != 0)
+					if (SubTask.SearchCount != 0)
 					{
 						// The limits are read again on every pass, and only when the total record
 						// count is known.
 						int iMaxPage = Convert.ToInt32(XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5746)).InnerText);
 						int iMaxNum = Convert.ToInt32(XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5770)).InnerText);
-						if (SubTask.CurrentPage <= iMaxPage && oThreadStatus == GetString(5736)
-							&& iMaxNum * (SubTask.CurrentPage - 1) <= SubTask.RecordTotal && SubTask.CollectedNum < SubTask.RecordTotal)
+						if (SubTask.PageNum <= iMaxPage && oThreadStatus == GetString(5736)
+							&& iMaxNum * (SubTask.PageNum - 1) <= SubTask.SearchCount && SubTask.FinishCount < SubTask.SearchCount)
 						{
 						}
 						else
@@ -463,16 +462,16 @@ namespace Customerinfo.SearchEngine
 					// URL go straight to ProcessSearchTask.
 					ProcessSearchTask(strReturnHTML, strURL);
 					CalculatePageRange();
-					oConnect.UpdateSubTask(SubTask);
-					SubTask.Status = 0;
+					oConnect.ValidateSubTask(SubTask);
+					SubTask.VisitFailuresCount = 0;
 
-					SubTask.CurrentPage = SubTask.CurrentPage + 1;
+					SubTask.PageNum = SubTask.PageNum + 1;
 					XmlNode oLockNode = XMLdocument.SelectSingleNode(GetString(2662)).SelectSingleNode(GetString(5978));
-					if (oLockNode.Attributes[GetString(5940)].Value.Trim() == GetString(5954) && ruleEvaluator.GetMatchString(oLockNode.InnerText, strURL).Length != 0 && oLockNode.InnerText.Length != 0)
+					if (oLockNode.Attributes[GetString(5940)].Value.Trim() == GetString(5954) && RulesOperatorV2.GetBaiduMapRegValue(oLockNode.InnerText, strURL).Length != 0 && oLockNode.InnerText.Length != 0)
 					{
 						oThreadStatus = GetString(5736);
 						SubTask.IsFinish = 0;
-						SubTask.CurrentPage = SubTask.CurrentPage - 1;
+						SubTask.PageNum = SubTask.PageNum - 1;
 						VisitsFailureTotal += 1;
 						int i = 0;
 
@@ -499,7 +498,7 @@ namespace Customerinfo.SearchEngine
 			finally
 			{
 				CalculatePageRange();
-				oConnect.UpdateSubTask(SubTask);
+				oConnect.ValidateSubTask(SubTask);
 				OnCompleted();
 			}
 		}

@@ -1,6 +1,7 @@
 /*
  * Plain HTTP access for the account server, the update check and the crawl: one fetch,
- * reachable under the three names its callers use, that answers "" on any failure.
+ * reachable under the three names its callers use, that answers "" on any failure; plus the
+ * crawl's keyword encoding, e-mail list cleaning and site login.
  */
 using System;
 using System.IO;
@@ -67,6 +68,64 @@ namespace Customerinfo.SearchEngine
         public string ReplacePattern(string text, string pattern)
         {
             return Regex.Replace(text, pattern, "&amp;");
+        }
+
+        /// <summary>The keyword as it goes into a search address (UTF-8, percent-encoded).</summary>
+        public string Encrypt(string keyword)
+        {
+            return Uri.EscapeDataString(keyword ?? "");
+        }
+
+        /// <summary>Cleans a joined list of found addresses: drops the markup around them and turns the '>' between matches into ','.</summary>
+        public string ReplaceField(string text)
+        {
+            return Regex.Replace(text ?? "", "<[^<>]*>", "").Replace(">", ",").Trim();
+        }
+
+        /// <summary>
+        /// Logs in to a site and returns the cookies it sets ("name=value; ..."), "" on failure. <paramref name="spec"/> is the
+        /// login address, followed by '|' and the form to post when there is one.
+        /// </summary>
+        public string Login(string spec, int channelId)
+        {
+            return LoginWithVerify(spec, channelId, "", "");
+        }
+
+        /// <summary>Login with one more field (e.g. a verify code) added to the posted form.</summary>
+        public string LoginWithVerify(string spec, int channelId, string field, string value)
+        {
+            try
+            {
+                string[] parts = (spec ?? "").Split(new char[] { '|' }, 2);
+                string form = parts.Length > 1 ? parts[1] : "";
+                if (field != "")
+                    form += (form == "" ? "" : "&") + field + "=" + Uri.EscapeDataString(value ?? "");
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(parts[0].Trim());
+                request.Timeout = PublicData.HttpTimeout > 0 ? PublicData.HttpTimeout : 30000;
+                request.CookieContainer = new CookieContainer();
+                request.AllowAutoRedirect = false;
+                if (form != "")
+                {
+                    byte[] body = Encoding.UTF8.GetBytes(form);
+                    request.Method = "POST";
+                    request.ContentType = "application/x-www-form-urlencoded";
+                    request.ContentLength = body.Length;
+                    using (Stream s = request.GetRequestStream())
+                        s.Write(body, 0, body.Length);
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    StringBuilder cookies = new StringBuilder();
+                    foreach (Cookie cookie in response.Cookies)
+                        cookies.Append(cookies.Length == 0 ? "" : "; ").Append(cookie.Name).Append('=').Append(cookie.Value);
+                    return cookies.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassFileLog.WriteLog(ex.Message + "---" + spec);
+                return "";
+            }
         }
 
         private static Encoding PickEncoding(string name, string charset)

@@ -5,7 +5,7 @@
  * oThreadStatus is shared state: Stop sets it to 线程停止, which ends the loop and cuts its waits
  * short, and rule matches inside the loop set or reset it. Page limits and the final-position and
  * timeout rules all come from the Records node of XMLdocument. EnsureLoggedIn fills
- * SubTask.loginCookie, and DownloadContent fills CDSBuffer and CDSindex.
+ * SubTask.Cookie, and DownloadContent fills CDSBuffer and CDSindex.
  */
 using System;
 using System.Collections.Generic;
@@ -44,16 +44,16 @@ namespace Customerinfo.SearchEngine
                     // ProcessSubTask runs before the page-limit check so that check sees the
                     // updated SubTask values.
                     ProcessSubTask(strKeyWords);
-                    if (SubTask.PageInterval != 0)
+                    if (SubTask.SearchCount != 0)
                     {
                         // Paging continues only while all of these hold. For example, with
-                        // spidertype 10 and PageInterval 30, page 3 gives 10*2=20 and goes on, but
+                        // spidertype 10 and SearchCount 30, page 3 gives 10*2=20 and goes on, but
                         // page 5 gives 40 and stops. A keyword string of exactly 10 characters
                         // passes the length check above but fails the Length > 10 test here.
-                        if (!(SubTask.nowPageIndex <= Convert.ToInt32(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("TotalPageSpider").InnerText)
+                        if (!(SubTask.PageNum <= Convert.ToInt32(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("TotalPageSpider").InnerText)
                             && strKeyWords.Length > 10 && this.oThreadStatus == "正在采集..."
-                            && Convert.ToInt32(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("TotalPageSpider/@spidertype").InnerText) * (SubTask.nowPageIndex - 1) <= SubTask.PageInterval
-                            && SubTask.Pipei < SubTask.PageInterval))
+                            && Convert.ToInt32(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("TotalPageSpider/@spidertype").InnerText) * (SubTask.PageNum - 1) <= SubTask.SearchCount
+                            && SubTask.FinishCount < SubTask.SearchCount))
                         {
                             break;
                         }
@@ -79,13 +79,13 @@ namespace Customerinfo.SearchEngine
                     CalculatePageRange();
                     // Saving after every page means a stopped or crashed run keeps the progress it
                     // has made.
-                    taskRepository.SaveSubTask(SubTask);
+                    taskRepository.ValidateSubTask(SubTask);
 
                     // With searchType 5, the run stops when the final-position rule is non-empty
                     // and does not match the keyword string. With searchType 1, it stops when the
                     // rule does match.
                     if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").Attributes["searchType"].Value.ToLower() == "5"
-                        && this.ruleEvaluator.MatchRule(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length == 0
+                        && RulesOperatorV2.GetBaiduMapRegValue(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length == 0
                         && this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText.Length != 0)
                     {
                         this.oThreadStatus = "线程停止";
@@ -94,14 +94,14 @@ namespace Customerinfo.SearchEngine
                         DonecacheData(SubTask, 1);
                     }
                     else if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").Attributes["searchType"].Value.ToLower() == "1"
-                        && this.ruleEvaluator.MatchRule(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length != 0
+                        && RulesOperatorV2.GetBaiduMapRegValue(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length != 0
                         && this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText.Length != 0)
                     {
                         this.oThreadStatus = "线程停止";
                         DonecacheData(SubTask, 1);
                     }
                     if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").Attributes["searchType"].Value.ToLower() == "1"
-                        && this.ruleEvaluator.MatchRule(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length != 0
+                        && RulesOperatorV2.GetBaiduMapRegValue(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText, strKeyWords).Length != 0
                         && this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FinalPosition").InnerText.Length != 0)
                     {
                         this.oThreadStatus = "线程停止";
@@ -109,12 +109,12 @@ namespace Customerinfo.SearchEngine
                     // The per-page failure count restarts for each page, while VisitsFailureTotal
                     // keeps counting across pages.
                     SubTask.VisitFailuresCount = 0;
-                    SubTask.nowPageIndex++;
+                    SubTask.PageNum++;
 
                     // When the timeout rule (searchType 5) matches, the page counts as failed and
                     // is retried.
                     if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FilterWebConnectionTimeOut").Attributes["searchType"].Value.ToLower() == "5"
-                        && this.ruleEvaluator.MatchRule(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FilterWebConnectionTimeOut").InnerText, strKeyWords).Length != 0
+                        && RulesOperatorV2.GetBaiduMapRegValue(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FilterWebConnectionTimeOut").InnerText, strKeyWords).Length != 0
                         && this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("Rule_FilterWebConnectionTimeOut").InnerText.Length != 0)
                     {
                         // The status is reset to collecting, which overrides a stop set by the
@@ -123,7 +123,7 @@ namespace Customerinfo.SearchEngine
                         DonecacheData(SubTask, 0);
                         // This undoes the increment made above, so the next pass requests the same
                         // page again.
-                        this.SubTask.nowPageIndex--;
+                        this.SubTask.PageNum--;
                         this.VisitsFailureTotal += 1;
                         // This waits about 30 seconds (61 steps of 500 ms) before retrying. Stop
                         // ends the wait early.
@@ -135,7 +135,7 @@ namespace Customerinfo.SearchEngine
                         }
                     }
                 }
-                taskRepository.SaveSubTask(SubTask);
+                taskRepository.ValidateSubTask(SubTask);
                 return;
             }
             catch (ThreadAbortException)
@@ -153,7 +153,7 @@ namespace Customerinfo.SearchEngine
                 // Page range and save run again here so that the state of an aborted or failed run
                 // is also stored. OnCompleted fires exactly once per call.
                 CalculatePageRange();
-                taskRepository.SaveSubTask(SubTask);
+                taskRepository.ValidateSubTask(SubTask);
                 OnCompleted();
             }
         }
@@ -181,12 +181,11 @@ namespace Customerinfo.SearchEngine
                 }
                 RegCheck RegCheck = new RegCheck();
 
-                // Usage is reported only when Pipei is above 183 and PublicData.UserType equals
-                // the value that RegCheck.Decrypt returns for these inputs.
-                if (this.SubTask.Pipei > 183 && PublicData.UserType == RegCheck.Decrypt(PublicData.CorPower + PublicData.souCode, PublicData.souKev, PublicData.souIV)) //满足条件执行
+                // Usage is reported only for a paid user past 183 records.
+                if (this.SubTask.FinishCount > 183 && PublicData.UserType == RegCheck.Encode(PublicData.CorPower + PublicData.souCode, PublicData.souKev, PublicData.souIV)) //满足条件执行
                 {
                     TaskRepository TaskHelp = new TaskRepository();
-                    TaskHelp.ReportChannelUsage(SubTask.ChannelType.ToString());
+                    TaskHelp.ReportChannelUsage(SubTask.CodeName.ToString());
                 }
                 foreach (DetailRecord TheRecord in DetailRecordQueue)
                 {
@@ -215,8 +214,8 @@ namespace Customerinfo.SearchEngine
             int loopCon = 0;
             try
             {
-                // The login attempts run only when the LoginStatus text, once trimmed, is empty.
-                if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText.Trim() == "")
+                // The login attempts run only when the rule names a login.
+                if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText.Trim() != "")
                 {
                     loopCon = 0;
                     while (loopCon < 3) //允许失败3次
@@ -226,38 +225,38 @@ namespace Customerinfo.SearchEngine
                         // login otherwise.
                         if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText.ToLower() == "cookie")
                         {
-                            SubTask.loginCookie = this.webHtmlOperator.Login(SubTask.CaseId, SubTask.ChannelID);
+                            SubTask.Cookie = this.webHtmlOperator.Login(SubTask.PostPara, SubTask.WebsiteName);
                         }
                         else if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").Attributes["loginType"] == null)
                         {
-                            SubTask.loginCookie = this.webHtmlOperator.Login(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.ChannelID);
+                            SubTask.Cookie = this.webHtmlOperator.Login(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.WebsiteName);
                         }
                         else if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").Attributes["loginType"].Value.ToLower() == "verify")
                         {
-                            SubTask.loginCookie = this.webHtmlOperator.LoginWithVerify(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.ChannelID,
+                            SubTask.Cookie = this.webHtmlOperator.LoginWithVerify(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.WebsiteName,
                                 "verify", this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").Attributes["verifyCode"].Value.ToString());
                         }
                         else
                         {
-                            SubTask.loginCookie = this.webHtmlOperator.Login(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.ChannelID);
+                            SubTask.Cookie = this.webHtmlOperator.Login(this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText, SubTask.WebsiteName);
                         }
-                        // An empty CaptureOpMessage ends the retries; any other value leads to
+                        // An empty TaskStatus ends the retries; any other value leads to
                         // another attempt, up to three in total.
-                        if (SubTask.CaptureOpMessage == "")
+                        if (SubTask.TaskStatus == "")
                             break;
                         loopCon++;
                     }
                 }
-                // Falls back to the shared PublicData.m_LoginCookie under this condition.
-                if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText.Trim() == "" && PublicData.m_LoginCookie == "")
+                // Without a site login, the shared PublicData.m_LoginCookie is used when there is one.
+                if (this.XMLdocument.SelectSingleNode("Records").SelectSingleNode("LoginStatus").InnerText.Trim() == "" && PublicData.m_LoginCookie != "")
                 {
-                    SubTask.loginCookie = PublicData.m_LoginCookie;
+                    SubTask.Cookie = PublicData.m_LoginCookie;
                 }
                 return;
             }
             catch
             {
-                // Login errors are swallowed, so SubTask.loginCookie may be left unchanged.
+                // Login errors are swallowed, so SubTask.Cookie may be left unchanged.
                 return;
             }
         }
