@@ -51,8 +51,8 @@ namespace Customerinfo.SearchEngine
         }
 
         /// <summary>
-        /// The address of page PageNum (from 1). A SoUrl without {page} is a single page, so once it has been asked
-        /// this gives "", which ends the loop.
+        /// The address of page PageNum (from 1). A SoUrl without {page} is a single page: once it has been asked the
+        /// sub-task is finished and this gives "", which ends the loop.
         /// </summary>
         private string BuildSubTaskMessage(string previous)
         {
@@ -62,6 +62,7 @@ namespace Customerinfo.SearchEngine
             }
             if (previous != "" && !SubTask.SoUrl.Contains("{page}"))
             {
+                SubTask.IsFinish = 1;
                 return "";
             }
             return SubTask.SoUrl.Replace("{keyword}", webHtmlOperator.Encrypt(SubTask.ItemContext)).Replace("{page}", SubTask.PageNum.ToString());
@@ -75,8 +76,7 @@ namespace Customerinfo.SearchEngine
             int wait = engine.JudgeInterval(SubTask.XMLName, PublicData.SearchTaskModel);
             if (wait > 0)
             {
-                string status = oThreadStatus;
-                for (int waited = 0; waited < wait && oThreadStatus == status; waited += 500)
+                for (int waited = 0; waited < wait && oThreadStatus == GetString(5736); waited += 500)
                 {
                     Thread.Sleep(500);
                 }
@@ -136,7 +136,8 @@ namespace Customerinfo.SearchEngine
 
         /// <summary>
         /// Runs the records, no more than the sub-task still lacks (PublicData.RuningLinkNum at a time over all
-        /// sub-tasks), and waits for them; a status change stops them. Each failed one counts a failed visit.
+        /// sub-tasks), and waits for them; they are stopped once the status is no longer the running one Start set.
+        /// Each failed one counts a failed visit.
         /// </summary>
         private void RunDetailRecords(List<DetailRecord> records)
         {
@@ -145,7 +146,6 @@ namespace Customerinfo.SearchEngine
                 records = records.GetRange(0, Math.Max(0, SubTask.SearchCount - SubTask.FinishCount));
             }
             MaxDetailRecordRuning = PublicData.RuningLinkNum;
-            string status = oThreadStatus;
             lock (DetailRecordList)
             {
                 DetailRecordList.AddRange(records);
@@ -159,7 +159,7 @@ namespace Customerinfo.SearchEngine
             {
                 while (record.IsRunning)
                 {
-                    if (oThreadStatus != status)
+                    if (oThreadStatus != GetString(5736))
                     {
                         record.Stop();
                     }
