@@ -365,19 +365,5 @@
             }
             #endregion
 
-            /// <summary>
-            /// 向服务器地址发出POST请求，返回应答的Xml
-            /// </summary>
-            public XmlDocument POST(string url)
-            {
-                using (System.Net.WebClient client = new System.Net.WebClient())
-                {
-                    client.Encoding = Encoding.UTF8;
-                    XmlDocument document = new XmlDocument();
-                    document.LoadXml(client.UploadString(url, "POST", ""));
-                    return document;
-                }
-            }
-
 		}
 	}
