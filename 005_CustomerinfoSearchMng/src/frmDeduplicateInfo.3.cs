@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Customerinfo.BasicInfo;
 using Customerinfo.SearchEngine;
 using Customerinfo.operateHelp;
 using NPOI.HSSF.UserModel;
@@ -26,7 +25,7 @@ namespace Customerinfo.SearchMng
                 {
                     str = (string)GetBoxedInt(7302);
                 }
-                count = dbOperate.DBToInt(dataAccess.getFirstData(str));
+                count = ConvertToInt(dataAccess.GetSingle(str));
                 return count;
             }
             catch (Exception ex) {
@@ -68,10 +67,10 @@ namespace Customerinfo.SearchMng
                             values[4] = (string)GetBoxedInt(7782);
                             values[5] = dt.Rows[m][(string)GetBoxedInt(6020)].ToString().Replace("'", "''");
                             sql = System.String.Concat(values);
-                            dataAccess.execCommand(sql);
+                            dataAccess.ExecuteSql(sql);
                         }
                         sql = (string)GetBoxedInt(7808) + dt.Rows[k][(string)GetBoxedInt(6020)].ToString().Replace("'", "''");
-                        dataAccess.execCommand(sql);
+                        dataAccess.ExecuteSql(sql);
                         m_delTotal++;
                     }
                     dedupCount++;
@@ -114,7 +113,7 @@ namespace Customerinfo.SearchMng
                             if (n >= 200)
                             {
                                 sql = (string)GetBoxedInt(1926) + sIds.Substring(0, sIds.Length - 1) + (string)GetBoxedInt(438);
-                                dataAccess.execCommand(sql);
+                                dataAccess.ExecuteSql(sql);
                                 n = 0;
                                 sIds = "";
                             }
@@ -130,7 +129,7 @@ namespace Customerinfo.SearchMng
                 if (n > 0)
                 {
                     sql = (string)GetBoxedInt(7886) + sIds.Substring(0, sIds.Length - 1) + (string)GetBoxedInt(438);
-                    dataAccess.execCommand(sql);
+                    dataAccess.ExecuteSql(sql);
                 }
                 if (sKey == "")
                 {
@@ -153,7 +152,7 @@ namespace Customerinfo.SearchMng
             try
             {
                 int count = CountDuplicateRows();
-                woCGrEUxd = new DedupContext(UpdateHintLabel);
+                woCGrEUxd = new DedupContext(ShowHintLabel);
                 this.hintLabel2.Invoke(woCGrEUxd, new System.Object[1]
 				{
 					""
@@ -171,7 +170,7 @@ namespace Customerinfo.SearchMng
                 sSelect = "";
                 dSql = "";
                 sWhere = "";
-                sQuery = GetQueryString();
+                sQuery = (string)GetQueryString();
                 for (i = 0; i < pageCount; i++)
                 {
                     dt = new System.Data.DataTable();
@@ -187,7 +186,7 @@ namespace Customerinfo.SearchMng
                         }
                         sSelect = string.Format((string)GetBoxedInt(9170), sKeyCol);
                         dSql = string.Format((string)GetBoxedInt(9230), iCount, sSelect, sWhere);
-                        dt = dataAccess.getDataTable(dSql);
+                        dt = dataAccess.ExecuteQuery(dSql);
                         sLastKey = BuildKeyList(dt, sKeyCol, count);
                     }
                     else
@@ -204,14 +203,14 @@ namespace Customerinfo.SearchMng
                         {
                             sSelect = string.Format((string)GetBoxedInt(8792), sKeyCol);
                             dSql = string.Format((string)GetBoxedInt(8854), sSelect, sWhere, iCount);
-                            dt = dataAccess.getDataTable(dSql);
+                            dt = dataAccess.ExecuteQuery(dSql);
                             sLastKey = BuildKeyList(dt, sKeyCol, count);
                         }
                         else
                         {
                             sSelect = (string)GetBoxedInt(8700) + sQuery;
                             dSql = string.Format((string)GetBoxedInt(8710), sSelect, sWhere, iCount);
-                            dt = dataAccess.getDataTable(dSql);
+                            dt = dataAccess.ExecuteQuery(dSql);
                             sLastKey = BuildDuplicateCondition(sKeyCol, dt, count);
                         }
                     }
@@ -226,9 +225,9 @@ namespace Customerinfo.SearchMng
                 if (m_delTotal > 0)
                 {
                     dSql = (string)GetBoxedInt(3550);
-                    dataAccess.execCommand(dSql);
+                    dataAccess.ExecuteSql(dSql);
                     dSql = (string)GetBoxedInt(9364);
-                    dataAccess.execCommand(dSql);
+                    dataAccess.ExecuteSql(dSql);
                     RunDeduplication2();
                 }
                 WireEventHandlers();

@@ -12,13 +12,17 @@ using Customerinfo.operateHelp;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
-using SearchMng1;
 using System.Threading;
 
 namespace Customerinfo.SearchMng
 {
     public partial class frmDeduplicateInfo : FormBase
     {
+        internal static object GetBoxedInt(int id)
+        {
+            return App.Security.CryptoUtil.DecryptString(id);
+        }
+
         internal static void SetControlTextValue(object control, object text)
         {
             ((Control)control).Text = (string)text;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Customerinfo.BasicInfo;
 using Customerinfo.operateHelp;
 using Customerinfo.SearchMng.Properties;
 

@@ -67,6 +67,24 @@ namespace Customerinfo.SearchMng
         private RadioButton keepFirstRadio;
         private RadioButton keepLastRadio;
         private RadioButton keepNoneRadio;
+        private LinkLabel expandLink;
+        private bool lyeWINRV94;
+
+        public frmDeduplicateInfo()
+        {
+            InitializeLayout();
+            try
+            {
+                this.commonOperate = new CommonOperateClass();
+                LoadTaskList();
+                PopulateFieldCombo(LoadRepeatFields());
+                LoadSettings();
+            }
+            catch (Exception exception)
+            {
+                WriteFileLog(exception.Message);
+            }
+        }
 
         private void PopulateFieldCombo(List<filedData> o)
         {
@@ -113,7 +131,7 @@ namespace Customerinfo.SearchMng
         {
             try
             {
-                this.BackgroundImage = this.GetResourceItemA();
+                this.BackgroundImage = (Image)GetResourceItemA();
                 this.ClientSize = new Size(0x232, 0xca);
                 this.contentPanel.Visible = false;
                 this.resultPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -151,7 +169,7 @@ namespace Customerinfo.SearchMng
 
         private void ApplyCompactLayout(object o, EventArgs v)
         {
-            this.BackgroundImage = this.GetResourceItemA();
+            this.BackgroundImage = (Image)GetResourceItemA();
             this.ClientSize = new Size(0x232, 0xca);
             this.contentPanel.Visible = false;
             this.resultPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -160,7 +178,7 @@ namespace Customerinfo.SearchMng
 
         private void ApplyExpandedLayout(object o, EventArgs v)
         {
-            this.BackgroundImage = this.GetResourceItemB();
+            this.BackgroundImage = (Image)GetResourceItemB();
             this.ClientSize = new Size(0x232, 0x1c4);
             this.resultPanel.Visible = false;
             this.contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;

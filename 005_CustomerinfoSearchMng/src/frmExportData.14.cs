@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Customerinfo.operateHelp;
-using SearchEngine;
 using BasicInfo;
 using NPOI.SS.UserModel;
 namespace Customerinfo.SearchMng

@@ -9,7 +9,7 @@ namespace Customerinfo.SearchMng
     /// <summary>
     /// 数据导出
     /// </summary>
-    public partial class frmExportData : Customerinfo.operateHelp.FormBase
+    public partial class frmExportData : FormBase
     {
         #region 分页显示
         private void ApplyFormLayout(object sender, EventArgs e)

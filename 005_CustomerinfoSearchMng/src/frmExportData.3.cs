@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using BasicInfo;
-using Customerinfo.searchEngine;
 using Customerinfo.operateHelp;
 
 

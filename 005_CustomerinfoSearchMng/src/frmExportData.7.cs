@@ -7,7 +7,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Data;
 using NPOI.HSSF.Util;
-using SearchEngine;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
