@@ -176,7 +176,7 @@ namespace Customerinfo.SearchMng
                     MessageBox.Show(GetString(18070), GetString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
                     this.ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     this.resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
-                    this.closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+                    this.daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
                     return;
                 }
                 #endregion
@@ -195,7 +195,7 @@ namespace Customerinfo.SearchMng
                     array.Add(exportName);
                     if (strWhere == "")
                     {
-                        dtExport = (DataTable)GetPageRows((page - 1) * pagesize, page * pagesize - 1, this.dsRegisteredcapital.Tables[0]);
+                        dtExport = (DataTable)DtSelectTop((page - 1) * pagesize, page * pagesize - 1, this.dsRegisteredcapital.Tables[0]);
                         SaveVcard(dtExport, filepath);
                         break;
                     }

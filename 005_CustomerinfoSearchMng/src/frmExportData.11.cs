@@ -36,7 +36,7 @@ namespace Customerinfo.SearchMng
                 {
                     where = "<row id condition prefix>" + m_selectRowIds + "<row id condition suffix>";
                     sqlstr = "select count(*) from Zhixing_Base_frm where " + where;
-                    m_ExportTotal = Convert.ToInt32(Database.GetValue(sqlstr));
+                    m_ExportTotal = Convert.ToInt32(Database.GetSingle(sqlstr));
                 }
                 else
                 {
@@ -68,7 +68,7 @@ namespace Customerinfo.SearchMng
 
                         sqlstr = "select count(*) from Zhixing_Base_frm where " + where;
                     }
-                    m_ExportTotal = Convert.ToInt32(Database.GetValue(sqlstr));
+                    m_ExportTotal = Convert.ToInt32(Database.GetSingle(sqlstr));
                 }
 
                 if (m_ExportTotal == 0)
@@ -92,7 +92,7 @@ namespace Customerinfo.SearchMng
                 {
                     mt = new Mutex();
                     mt.WaitOne();
-                    filename = BuildFileName(pageIndex, 3, exportName);
+                    filename = BuildFileName(pageIndex, 2, exportName);
                     obmp.Add(exportName);
 
                     if (where == "")

@@ -22,7 +22,7 @@ namespace Customerinfo.SearchMng
                     MessageBox.Show((string)DecodeString(18914), (string)DecodeString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
                     ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
-                    btnexit.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+                    daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
                     return;
                 }
 
@@ -39,19 +39,19 @@ namespace Customerinfo.SearchMng
                 DataTable source = new DataTable();
                 if (ExportFilePath == (string)DecodeString(4978))
                 {
-                    source = (DataTable)SelectRowsByColumns(dsRegisteredcapital.Tables[0], ColumnList);
+                    source = (DataTable)DtSelectByComns(dsRegisteredcapital.Tables[0].Copy(), ColumnList);
                 }
 
                 while ((pageindex - 1) * pageSize < m_ExportTotal)
                 {
                     Mutex mutex = new Mutex();
                     mutex.WaitOne();
-                    string filepath = BuildFileName(pageindex, 1, folder);
+                    string filepath = BuildFileName(pageindex, 3, folder);
                     fileList.Add(filepath);
                     DataTable dTablenew = new DataTable();
                     if (ExportFilePath == (string)DecodeString(4978))
                     {
-                        dTablenew = (DataTable)SelectTopDataRows((pageindex - 1) * pageSize, pageindex * pageSize - 1, source);
+                        dTablenew = (DataTable)DtSelectTop((pageindex - 1) * pageSize, pageindex * pageSize - 1, source);
                         regTableToExcel(dTablenew, filepath);
                     }
                     else if (ExportFilePath == "")

@@ -22,9 +22,9 @@ namespace Customerinfo.SearchMng
             this.Cursor = Cursors.Default;
             this.Size = new System.Drawing.Size(562, 262);
             SetDock(SummaryPanel, DockStyle.Fill);
-            SetVisile(DetailPanel, false);
-            SetVisile(FileOptionsPanel, false);
-            SetVisile(TabContentPanel, false);
+            SetVisile(panelBasicPath, false);
+            SetVisile(panelFields, false);
+            SetVisile(panelTemplatePath, false);
             SetVisile(SummaryPanel, true);
         }
 

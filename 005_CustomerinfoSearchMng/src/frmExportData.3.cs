@@ -96,19 +96,19 @@ namespace Customerinfo.SearchMng
                     chk.UseVisualStyleBackColor = true;
                     chk.BackColor = Color.Transparent;
                     chk.Location = new Point(xposts[lineNum], yposts[lineWide]); //设置显示的位置
-                    chk.Name = "chk" + p.getTableAndFiledTyj().ToString();//内容为列名的翻译（英文）
+                    chk.Name = "chk" + p.Name;//内容为列名的翻译（英文）
                     chk.Tag = (k + 1);
 
-                    if (p.getFiledZn().ToString().Length == 2)
+                    if (p.Alias.Length == 2)
                         nControlWide = 48;
-                    else if (p.getFiledZn().ToString().Length >= 5 || p.getFiledZn().ToString().Length <= 2)
+                    else if (p.Alias.Length >= 5 || p.Alias.Length <= 2)
                         nControlWide = 84;
                     else
                         nControlWide = 72;
 
                     chk.Size = new Size(nControlWide, lableHeight);
                     chk.TabIndex = 0;
-                    chk.Text = p.getFiledZn().ToString(); //内容为列名的描述（中文）
+                    chk.Text = p.Alias; //内容为列名的描述（中文）
                     chk.Enabled = true;
                     chk.Checked = xd.SelectSingleNode("behaviorsConfig").SelectSingleNode("exportData").SelectSingleNode("columns").SelectSingleNode("chk" + (k + 1).ToString()).InnerText.ToLower() == "true";
 

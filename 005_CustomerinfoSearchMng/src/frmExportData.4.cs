@@ -45,12 +45,12 @@ namespace Customerinfo.SearchMng
 				else if (where.Contains(UvK5NkKliB7lnFFEcLB(13760)))
 				{
 					string sqlText = string.Format(UvK5NkKliB7lnFFEcLB(13822), where);
-					result = Convert.ToInt32(Database.ExecuteScalar(sqlText));
+					result = Convert.ToInt32(Database.GetSingle(sqlText));
 				}
 				else
 				{
 					string sqlText = string.Format(UvK5NkKliB7lnFFEcLB(13938), where);
-					result = Convert.ToInt32(Database.ExecuteScalar(sqlText));
+					result = Convert.ToInt32(Database.GetSingle(sqlText));
 				}
 				return result;
 			}

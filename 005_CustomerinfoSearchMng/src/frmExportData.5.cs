@@ -172,7 +172,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception ex)
             {
-                MessageBoxExpand.Show(ex.Message + UvK5NkKliB7lnFFEcLB(14356));
+                MessageBox.Show(ex.Message + UvK5NkKliB7lnFFEcLB(14356));
             }
         }
 
@@ -183,7 +183,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception ex)
             {
-                MessageBoxExpand.Show(ex.Message + UvK5NkKliB7lnFFEcLB(14356));
+                MessageBox.Show(ex.Message + UvK5NkKliB7lnFFEcLB(14356));
             }
         }
 

@@ -27,15 +27,15 @@ namespace Customerinfo.SearchMng
                 DataRow[] oDRArr;
                 int i;
 
-                if (oDT.Rows.Count < endTtem)
+                if (oDT.Rows.Count <= endTtem)
                 {
-                    endTtem = oDT.Rows.Count;
+                    endTtem = oDT.Rows.Count - 1;
                 }
                 //得到列
                 oDTnew = oDT.Clone();
                 oDRArr = oDT.Select();
                 //添加行
-                for (i = startItem; i < endTtem; i++)
+                for (i = startItem; i <= endTtem; i++)
                 {
                     oDTnew.ImportRow(oDRArr[i]);
                 }
@@ -203,7 +203,7 @@ namespace Customerinfo.SearchMng
                             if (cellname[j].Contains(fieldName))
                             {
                                 cellname[j] = cellname[j].Replace("+", " ");
-                                string[] names = cellname[j].Split(',');
+                                string[] names = cellname[j].Split(new string[] { " as " }, StringSplitOptions.None);
                                 dt.Columns[i].ColumnName = names[0];
                                 this.dsRegisteredcapital.Tables[0].Columns[i].ColumnName = names[0];
                                 break;
@@ -244,7 +244,7 @@ namespace Customerinfo.SearchMng
                     for (int k = 0; k < comnsStr.Length; k++)
                     {
                         comnsStr[k] = comnsStr[k].Replace("+", " ");
-                        string[] splits = comnsStr[k].Split(',');
+                        string[] splits = comnsStr[k].Split(new string[] { " as " }, StringSplitOptions.None);
                         if (splits[0].ToLower() == oDT.Columns[j].ToString().Trim().ToLower())
                         {
                             oDT.Columns[j].ColumnName = splits[1] + "工商年报";

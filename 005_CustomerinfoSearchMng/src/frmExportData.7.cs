@@ -147,7 +147,7 @@ namespace Customerinfo.SearchMng
                     if (count >= 200)
                     {
                         sql = "UPDATE MT_CUSTOMER SET IS_EXPORT = 0 WHERE cust_no in (" + Ids.Substring(0, Ids.Length - 1) + ")";
-                        Database.ExecSql(sql);
+                        Database.ExecuteSql(sql);
                         count = 0;
                         Ids = "";
                     }
@@ -156,7 +156,7 @@ namespace Customerinfo.SearchMng
                 if (count > 0)
                 {
                     sql = "UPDATE MT_CUSTOMER SET IS_EXPORT = 0 WHERE cust_no in (" + Ids.Substring(0, Ids.Length - 1) + ")";
-                    Database.ExecSql(sql);
+                    Database.ExecuteSql(sql);
                 }
 
 

@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
                     ActionHandler panelHandler = new ActionHandler(UpdateContentPanel);
                     resultPanel.Invoke(panelHandler, new object[] { "" });
                     ActionHandler closeHandler = new ActionHandler(UpdateCloseButton);
-                    closeButton1.Invoke(closeHandler, new object[] { "" });
+                    daffI6C1WC.Invoke(closeHandler, new object[] { "" });
                     return;
                 }
                 #endregion
@@ -47,7 +47,7 @@ namespace Customerinfo.SearchMng
                 if (ExportFilePath == "列表页")
                 {
                     DataTable dtToSplit = (DataTable)dsRegisteredcapital.Tables[0];
-                    dtOriginalData = (DataTable)UpdateDataTableColumns(dtToSplit, ColumnList);
+                    dtOriginalData = (DataTable)updateDataTableComns(dtToSplit, ColumnList);
                 }
                 #endregion
 
@@ -63,20 +63,20 @@ namespace Customerinfo.SearchMng
                     #region 循环获得数据
                     if (ExportFilePath == "列表页")
                     {
-                        getData = (DataTable)SelectTopDataRows((pageIndex - 1) * pageRows, pageIndex * pageRows - 1, dtOriginalData);
+                        getData = (DataTable)DtSelectTop((pageIndex - 1) * pageRows, pageIndex * pageRows - 1, dtOriginalData);
                     }
                     else if (ExportFilePath == "")
                     {
                         condition = "where id>" + lastId;
                         strSearchCriteria = string.Format("select top {0} {1} from Registeredcapital {2} order by id", pageRows, ColumnList, condition);
-                        getData = (DataTable)Database.GetView(strSearchCriteria);
+                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
                         strSearchCriteria = string.Format("select max(id) from (select top {0} id from Registeredcapital {1} order by id) t", topRows, condition);
-                        lastId = Convert.ToInt32(Database.GetScalar(strSearchCriteria));
+                        lastId = Convert.ToInt32(Database.GetSingle(strSearchCriteria));
                     }
                     else if (!ExportFilePath.Contains("where"))
                     {
                         strSearchCriteria = string.Format("select {0} from Registeredcapital {1}", ColumnList, condition);
-                        getData = (DataTable)Database.GetView(strSearchCriteria);
+                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
                     }
                     else
                     {
@@ -85,9 +85,9 @@ namespace Customerinfo.SearchMng
                             topRows = pageIndex * pageRows;
                         }
                         strSearchCriteria = string.Format("select top {0} {1} from Registeredcapital {2} order by id", pageRows, ColumnList, condition);
-                        getData = (DataTable)Database.GetView(strSearchCriteria);
+                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
                         strSearchCriteria = string.Format("select max(id) from (select top {0} id from Registeredcapital {1} order by id) t", topRows, ExportFilePath);
-                        lastId = Convert.ToInt32(Database.GetScalar(strSearchCriteria));
+                        lastId = Convert.ToInt32(Database.GetSingle(strSearchCriteria));
                         condition = ExportFilePath + " and id>" + lastId;
                         strSearchCriteria = "";
                     }
@@ -121,7 +121,7 @@ namespace Customerinfo.SearchMng
                         }
                         strSearchCriteria = string.Format("update Registeredcapital set Exported=1 {0}", updateCondition);
                     }
-                    Database.ExecuteSqlCommand(strSearchCriteria);
+                    Database.ExecuteSql(strSearchCriteria);
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace Customerinfo.SearchMng
                 }
                 else if (m == 4)
                 {
-                    extension = ".xlsx";
+                    extension = ".vcf";
                 }
 
                 if (pageIndex == 1)

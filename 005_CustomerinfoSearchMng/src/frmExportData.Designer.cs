@@ -50,10 +50,10 @@ namespace Customerinfo.SearchMng
 
         protected override void Dispose( bool disposing)
         {
-            bool allDisposing = disposing && Components != null;
+            bool allDisposing = disposing && components != null;
             if (allDisposing)
             {
-                ((IDisposable)(Components)).Dispose();
+                ((IDisposable)(components)).Dispose();
             }
             base.Dispose((bool)(disposing));
         }

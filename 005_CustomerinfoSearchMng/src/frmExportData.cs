@@ -17,41 +17,41 @@ namespace Customerinfo.SearchMng
 	public partial class frmExportData : FormBase
 	{
 		private string m_querySql;
-		private List<filedData> m_fieldList;
+		private List<filedData> ExportRows;
 		public DataSet dsRegisteredcapital;
 		public string m_ExPortWhere;
 		public int m_ExportTotal;
-		private string m_exportSql;
+		private string ColumnList;
 		public string m_selectRowIds;
-		private string m_fileName;
-		private string m_filePath;
+		private string ExportFileName;
+		private string ExportFilePath;
 		public bool m_IsSuccess;
 		public int m_selectMethod;
-		private string m_templateName;
+		private string ComboSelectionCode;
 		private string m_templatePath;
 		public string m_exportName;
-		private string m_fieldSelectionText;
-		private string m_selectedFieldList;
-		private Thread m_exportThread;
-		private dbOperate m_dbOperate;
+		private string CustomTitle;
+		private string DefaultExportPath;
+		private Thread ExportThread;
+		private dbOperate Database;
 		private IContainer components;
-		private TitlePanel titlePanel;
-		private Panel panelMain;
+		private TitlePanel TitleBarPanel;
+		private Panel MainPanel;
 		private Panel panelFields;
 		private Label lblRange;
-		private RadioButton rbExportSelected;
-		private RadioButton rbExportResult;
-		private TextBox txtFileName;
+		private RadioButton RadioSelected;
+		private RadioButton AllRecordsRadio;
+		private TextBox SearchTextBox;
 		private Label lblFileName;
-		private GroupBox grpRange;
-		private RadioButton rbExportCurrentPage;
+		private GroupBox ExportScopeGroup;
+		private RadioButton FilterRadio;
 		private LinkLabel lnkSelectAll;
-		private ComboBox cmbTemplate;
+		private ComboBox FormatComboBox;
 		private Label lblTemplate;
 		private Panel panelBasicPath;
-		private Panel panelProgress;
-		private TextBox txtBasicPath;
-		private TextBox txtTemplateFile;
+		private Panel resultPanel;
+		private TextBox PathTextBox;
+		private TextBox ExportNameTextBox;
 		private Label lblBasicPath;
 		private Label lblTemplatePath;
 		private Label lblExportTotal;
@@ -59,12 +59,12 @@ namespace Customerinfo.SearchMng
 		private LinkLabel lnkSelectFields;
 		private Panel panelTemplatePath;
 		private LinkLabel lnkChangePath;
-		private TextBox txtTemplatePath;
+		private TextBox ExportPathTextBox;
 		private Label label11;
 		private Label label12;
-		private TabPageButton tabTemplate;
-		private TabPageButton tabOther;
-		private TabPageButton tabBasic;
+		private TabPageButton ThirdTabButton;
+		private TabPageButton SecondTabButton;
+		private TabPageButton FirstTabButton;
 		private TextPicButton textPicButton1;
 		private TextPicButton textPicButton2;
 		private TextPicButton textPicButton3;
@@ -77,34 +77,36 @@ namespace Customerinfo.SearchMng
 		private TextPicButton textPicButton10;
 		private TextPicButton textPicButton11;
 		private MinimizeButton btnMinimize;
-		private CloseButton btnClose;
-		private Panel panel1;
-		private Label label1;
-		private TextPicButton textPicButton12;
+		private CloseButton daffI6C1WC;
+		private Panel ToolbarPanel;
+		private Label ButtonCaptionLabel;
+		private new TextPicButton HelpButton;
 		private PictureBox pictureBox1;
-		private Panel panel2;
-		private LinkLabel linkLabel1;
-		private Label label2;
+		private Panel FooterPanel;
+		private LinkLabel OpenFolderLink;
+		private Label PageLabel;
 		private Label label3;
 		private Label label4;
-		private CheckBox checkBox1;
-		private ActionButton actionButton1;
+		private CheckBox HeaderCheckBox;
+		private ActionButton ExportButton;
 		private PictureBox pictureBox2;
 		private Label label5;
-		private Panel panel3;
-		private Panel panel4;
+		private Panel ButtonPanel;
+		private Panel SummaryPanel;
 		private Label label6;
 		private PictureBox pictureBox3;
 		private PictureBox pictureBox4;
 		private Label label7;
 		private Label label8;
-		private LinkLabel linkLabel2;
-		private LinkLabel linkLabel3;
-		private LinkLabel linkLabel4;
+		private LinkLabel ExportNowLink;
+		private LinkLabel ReselectLink;
+		private LinkLabel CancelLink;
 		private Label label9;
 		private Label label10;
-		private RadioButton radioButton1;
-		private RadioButton radioButton2;
+		private RadioButton CsvFormatRadio;
+		private RadioButton ExcelFormatRadio;
+		private LinkLabel lnkClearAll;
+		private LinkLabel lnkInvertSelect;
 
 		private void frmExportData_Load(object o, EventArgs v)
 		{
@@ -116,33 +118,33 @@ namespace Customerinfo.SearchMng
 				panelBasicPath.Visible = true;
 				panelTemplatePath.Visible = false;
 				panelFields.Visible = false;
-				panelProgress.Visible = false;
-				tabBasic.CheckChanged(Properties.Resources.tab_basic, 2);
-				tabTemplate.CheckChanged(Properties.Resources.tab_template, 2);
-				tabOther.CheckChanged(Properties.Resources.tab_other, 2);
-				tabBasic.SetSelected();
-				tabTemplate.SetUnselected();
-				tabOther.SetUnselected();
+				resultPanel.Visible = false;
+				FirstTabButton.CreateImages(Properties.Resources.tab_basic, 2);
+				ThirdTabButton.CreateImages(Properties.Resources.tab_template, 2);
+				SecondTabButton.CreateImages(Properties.Resources.tab_other, 2);
+				FirstTabButton.SetSelectedStatus();
+				ThirdTabButton.SetUnSelectedStatus();
+				SecondTabButton.SetUnSelectedStatus();
 				if (m_selectRowIds != "")
 				{
-					rbExportResult.Enabled = false;
+					AllRecordsRadio.Enabled = false;
 					lblExportTotal.Text = "共导出 " + m_ExportTotal + " 条记录。";
 				}
 				else
 				{
-					rbExportResult.Checked = true;
+					AllRecordsRadio.Checked = true;
 					lblExportTotal.Text = "共导出 " + m_ExportTotal + " 条记录！";
 				}
 				if (ConfigUtil.m_versionName == "DP_NM_YZ")
 				{
-					tabOther.Visible = false;
+					SecondTabButton.Visible = false;
 				}
 				lblTip.Text = "";
-				txtBasicPath.Text = PublicData.ExportPath + "\\" + m_exportName + "(请修改导出路径)";
+				PathTextBox.Text = PublicData.ExportPath + "\\" + m_exportName + "(请修改导出路径)";
 				LayoutFieldCheckBoxes();
 				LoadExportOptions();
-				m_fieldSelectionText = BuildFieldSelectionText();
-				m_selectedFieldList = BuildSelectedFieldList();
+				CustomTitle = BuildFieldSelectionText();
+				DefaultExportPath = BuildSelectedFieldList();
 			}
 			catch (Exception ex)
 			{
@@ -160,7 +162,7 @@ namespace Customerinfo.SearchMng
 			panelFields.Dock = DockStyle.Fill;
 			panelFields.Visible = true;
 			lblTemplate.Visible = false;
-			cmbTemplate.Visible = false;
+			FormatComboBox.Visible = false;
 		}
 
 		private void btnTemplateFields_Click(object o, EventArgs v)
@@ -173,12 +175,12 @@ namespace Customerinfo.SearchMng
 			panelFields.Dock = DockStyle.Fill;
 			panelFields.Visible = true;
 			lblTemplate.Visible = true;
-			cmbTemplate.Visible = true;
+			FormatComboBox.Visible = true;
 		}
 
 		private void btnFieldsReturn_Click(object o, EventArgs v)
 		{
-			if (tabBasic.Selected)
+			if (FirstTabButton.Selected)
 			{
 				m_querySql = m_querySql.Replace("1=0", "1=1");
 				BackgroundImage = Properties.Resources.export_bg_small;
@@ -187,9 +189,9 @@ namespace Customerinfo.SearchMng
 				panelTemplatePath.Visible = false;
 				panelFields.Visible = false;
 				panelBasicPath.Dock = DockStyle.Fill;
-				panelProgress.Visible = false;
+				resultPanel.Visible = false;
 			}
-			else if (tabTemplate.Selected)
+			else if (ThirdTabButton.Selected)
 			{
 				m_querySql = m_querySql.Replace("1=1", "1=0");
 				BackgroundImage = Properties.Resources.export_bg_small;
@@ -198,15 +200,15 @@ namespace Customerinfo.SearchMng
 				panelTemplatePath.Dock = DockStyle.Fill;
 				panelBasicPath.Visible = false;
 				panelFields.Visible = false;
-				panelProgress.Visible = false;
+				resultPanel.Visible = false;
 			}
 		}
 
 		private void tabBasic_Click(object o, EventArgs v)
 		{
-			tabBasic.SetSelected();
-			tabTemplate.SetUnselected();
-			tabOther.SetUnselected();
+			FirstTabButton.SetSelectedStatus();
+			ThirdTabButton.SetUnSelectedStatus();
+			SecondTabButton.SetUnSelectedStatus();
 			lnkSelectFields.Visible = true;
 			lnkChangePath.Visible = true;
 			if (!m_querySql.Contains("1=1"))
@@ -218,7 +220,7 @@ namespace Customerinfo.SearchMng
 				panelTemplatePath.Visible = false;
 				panelBasicPath.Visible = false;
 				lblTemplate.Visible = false;
-				cmbTemplate.Visible = false;
+				FormatComboBox.Visible = false;
 			}
 			else
 			{
@@ -229,14 +231,14 @@ namespace Customerinfo.SearchMng
 				panelTemplatePath.Visible = false;
 				panelFields.Visible = false;
 			}
-			UpdatePathTexts(txtBasicPath.Text.Trim());
+			UpdatePathTexts(PathTextBox.Text.Trim());
 		}
 
 		private void tabTemplate_Click(object o, EventArgs v)
 		{
-			tabTemplate.SetSelected();
-			tabBasic.SetUnselected();
-			tabOther.SetUnselected();
+			ThirdTabButton.SetSelectedStatus();
+			FirstTabButton.SetUnSelectedStatus();
+			SecondTabButton.SetUnSelectedStatus();
 			lnkSelectFields.Visible = true;
 			lnkChangePath.Visible = true;
 			if (!m_querySql.Contains("1=0"))
@@ -246,7 +248,7 @@ namespace Customerinfo.SearchMng
 				panelFields.Dock = DockStyle.Fill;
 				panelFields.Visible = true;
 				lblTemplate.Visible = true;
-				cmbTemplate.Visible = true;
+				FormatComboBox.Visible = true;
 				panelTemplatePath.Visible = false;
 				panelBasicPath.Visible = false;
 			}
@@ -259,7 +261,7 @@ namespace Customerinfo.SearchMng
 				panelBasicPath.Visible = false;
 				panelFields.Visible = false;
 			}
-			UpdatePathTexts(txtTemplatePath.Text.Trim());
+			UpdatePathTexts(ExportPathTextBox.Text.Trim());
 		}
 	}
 }
