@@ -45,7 +45,7 @@ namespace Customerinfo.SearchMng
                 {
                     if (dt.Rows[k][str].ToString().Trim() != sKey)
                     {
-                        sKey = dt.Rows[k][str].ToString();
+                        sKey = dt.Rows[k][str].ToString().Trim();
                         m = k;
                     }
                     else
