@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using Customerinfo.operateHelp;
 using System.Collections;
-using BaseInfo.DataManager;
 using NPOI.HSSF.UserModel;
-using SearchEngine.Main;
 using System.Diagnostics;
 using Newtonsoft.Json;
 
@@ -124,9 +122,10 @@ namespace Customerinfo
                     DataTable dtpage;
                     do
                     {
-                        strsql = (string)FormatArg(GetResourceString(13336), lastId);
+                        strsql = (string)FormatValue(GetResourceString(13336), lastId);
                         dtpage = (DataTable)RunQuery(srcdb, strsql);
-                        lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtpage), GetCollectionCount(GetTableRows(dtpage)) - 1), GetResourceString(2178)));
+                        if (GetCollectionCount(GetTableRows(dtpage)) > 0)
+                            lastId = ToIntValue(GetRowValue(GetRowAt(GetTableRows(dtpage), GetCollectionCount(GetTableRows(dtpage)) - 1), GetResourceString(2178)));
                         ImportAccounts(dtpage);
                     }
                     while (GetCollectionCount(GetTableRows(dtpage)) >= 100000);
