@@ -7,7 +7,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Data;
 using NPOI.HSSF.Util;
-using SearchEngine;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
@@ -148,7 +147,7 @@ namespace Customerinfo.SearchMng
                     if (count >= 200)
                     {
                         sql = "UPDATE MT_CUSTOMER SET IS_EXPORT = 0 WHERE cust_no in (" + Ids.Substring(0, Ids.Length - 1) + ")";
-                        Database.ExecSql(sql);
+                        Database.ExecuteSql(sql);
                         count = 0;
                         Ids = "";
                     }
@@ -157,7 +156,7 @@ namespace Customerinfo.SearchMng
                 if (count > 0)
                 {
                     sql = "UPDATE MT_CUSTOMER SET IS_EXPORT = 0 WHERE cust_no in (" + Ids.Substring(0, Ids.Length - 1) + ")";
-                    Database.ExecSql(sql);
+                    Database.ExecuteSql(sql);
                 }
 
 
