@@ -2,230 +2,226 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using App.Security;
 using Customerinfo.operateHelp;
 using Customerinfo.SearchMng;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
 
-// Export (frmExportData) and deduplicate (frmDeduplicateInfo), opened the way the search centre opens them.
-// The settings files the dialogs read beside the program are written first; paths joined with "\\" need MONO_IOMAP=all.
-[Collection("ExportDedup")]
-public class ExportDedupTests : IDisposable
+namespace Customerinfo.Tests
 {
-    private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "exportdedup_" + Guid.NewGuid().ToString("N"));
-
-    // Application.StartupPath is the test host's folder: the files written there are put back as they were afterwards.
-    private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
-
-    public ExportDedupTests()
+    /// <summary>
+    /// Export (frmExportData) and deduplicate (frmDeduplicateInfo), opened as the search centre opens them, with the shipped
+    /// product config and the settings files beside the program (those the tests change are put back afterwards).
+    /// </summary>
+    public class ExportDedupTests : IDisposable
     {
-        Directory.CreateDirectory(dir);
-        Put("exportdedup.xml",
-            "<configuration><navigation><软件简称>t</软件简称><dataName>t.db</dataName><软件名称>t</软件名称><Gid>Name</Gid><url/><数据云端地址/><帮助文档/>"
-            + "<软件全称>t</软件全称><整体配置/><客户端配置/></navigation><filedList>"
-            + Field("Name", "名称", 1, 1) + Field("Phone", "电话", 2, 0) + Field("Address", "地址", 3, 1) + "</filedList></configuration>");
-        ConfigUtil.LoadConfig("exportdedup");
-        Put("data/BehaviorsREST.xml",
-            "<behaviorsConfig><exportData><columns><chk1>True</chk1><chk2>False</chk2><chk3>True</chk3></columns>"
-            + "<exportSetting><exportFormat>0</exportFormat><showHeader>True</showHeader></exportSetting></exportData></behaviorsConfig>");
-        Put("InstData.xml", "<config><systemconfig></systemconfig></config>");
-        Put("AppConfig.xml", "<AppConfig><UserMode><add>False</add><DealMode>0</DealMode></UserMode></AppConfig>");
-    }
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "exportdedup_" + Guid.NewGuid().ToString("N"));
+        private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
 
-    private void Put(string name, string text)
-    {
-        string path = Path.Combine(Application.StartupPath, name);
-        saved[path] = File.Exists(path) ? File.ReadAllText(path) : null;
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllText(path, text);
-    }
-
-    public void Dispose()
-    {
-        foreach (KeyValuePair<string, string> f in saved)
+        public ExportDedupTests()
         {
-            if (f.Value != null)
-                File.WriteAllText(f.Key, f.Value);
-            else
-                File.Delete(f.Key);
+            Directory.CreateDirectory(dir);
+            ConfigUtil.LoadConfig(CryptoUtil.DecryptString(34826));
+            // export fields 1 (ComName) and 3 (Phone) ticked
+            Put("data/BehaviorsREST.xml", "<behaviorsConfig><exportData><columns><chk1>True</chk1><chk2>False</chk2><chk3>True</chk3><chk4>False</chk4>"
+                + "<chk5>False</chk5><chk6>False</chk6><chk7>False</chk7><chk8>False</chk8></columns>"
+                + "<exportSetting><exportFormat>0</exportFormat><showHeader>True</showHeader></exportSetting></exportData></behaviorsConfig>");
+            Put("InstData.xml", null);
+            Put("AppConfig.xml", null);
         }
-        string data = Path.Combine(Application.StartupPath, "data");
-        if (Directory.GetFileSystemEntries(data).Length == 0)
-            Directory.Delete(data);
-        Directory.Delete(dir, true);
-    }
 
-    private static string Field(string name, string alias, int order, int rapid)
-    {
-        return "<" + name + " name=\"" + name + "\" alias=\"" + alias + "\" gradeorder=\"" + order + "\" exportorder=\"" + order + "\">"
-            + "<dgvshow>1</dgvshow><width>80</width><isexportshow>1</isexportshow><israpidshow>" + rapid + "</israpidshow><isqueryshow>1</isqueryshow>"
-            + "<isdetailedshow>1</isdetailedshow><isclientFld>1</isclientFld><sysField>0</sysField></" + name + ">";
-    }
-
-    private static T Get<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, Any).GetValue(o);
-    }
-
-    private static object Call(object o, string name, params object[] args)
-    {
-        try
+        /// <summary>Keeps a file beside the program to put it back afterwards, and writes <paramref name="text"/> into it if given.</summary>
+        private void Put(string name, string text)
         {
-            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+            string path = Path.Combine(Application.StartupPath, name);
+            saved[path] = File.Exists(path) ? File.ReadAllText(path) : null;
+            if (text != null)
+                File.WriteAllText(path, text);
         }
-        catch (TargetInvocationException e)
+
+        public void Dispose()
         {
-            throw e.InnerException;
+            foreach (KeyValuePair<string, string> file in saved)
+            {
+                if (file.Value != null)
+                    File.WriteAllText(file.Key, file.Value);
+                else
+                    File.Delete(file.Key);
+            }
+            ConfigUtil.m_dataBaseName = "data.db";
+            Directory.Delete(dir, true);
         }
-    }
 
-    private static void Click(TextPicButton button)
-    {
-        Call(button, "TextPicButton_Click", button, EventArgs.Empty);
-    }
-
-    /// <summary>Pumps the dialog's messages until its worker thread ends.</summary>
-    private static void WaitFor(Thread worker)
-    {
-        DateTime end = DateTime.Now.AddSeconds(120);
-        while (worker.IsAlive && DateTime.Now < end)
+        private static T Get<T>(object o, string name)
         {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(name, Any).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static void Click(TextPicButton button)
+        {
+            Call(button, "TextPicButton_Click", button, EventArgs.Empty);
+        }
+
+        /// <summary>The grid's page as SearchCenter hands it over (cust_no blank: no customer row to flag).</summary>
+        private static DataSet GridPage(int rows)
+        {
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "ComName", "LinkMan", "Phone", "cust_no" })
+                table.Columns.Add(column);
+            for (int i = 0; i < rows; i++)
+                table.Rows.Add("公司" + i, "张" + i, "0571-" + i, "");
+            DataSet page = new DataSet();
+            page.Tables.Add(table);
+            return page;
+        }
+
+        /// <summary>SearchCenter.ExportFirstGridRows's fields, then the Excel page's path and its export button.</summary>
+        private frmExportData ExportToExcel(DataSet page, string file)
+        {
+            frmExportData frm = new frmExportData();
+            frm.dsRegisteredcapital = page;
+            frm.m_ExPortWhere = "";
+            frm.m_selectRowIds = "";
+            frm.m_ExportTotal = page.Tables[0].Rows.Count;
+            frm.m_exportName = "建材";
+            frm.Show();
+            Get<TextBox>(frm, "ExportPathTextBox").Text = dir + "\\" + file;
+            Click(Get<TextPicButton>(frm, "textPicButton3"));
+            Assert.True(UiHost.PumpUntil(() => !Get<Thread>(frm, "ExportThread").IsAlive, 120), "the export did not end");
             Application.DoEvents();
-            Thread.Sleep(10);
+            return frm;
         }
-        Application.DoEvents();
-        Assert.False(worker.IsAlive, "the worker did not end (a message box may be waiting)");
-    }
 
-    /// <summary>The grid's current page, as SearchCenter hands it over (cust_no left blank: no customer row to flag).</summary>
-    private static DataSet GridPage(int rows)
-    {
-        DataTable t = new DataTable();
-        t.Columns.Add("Name");
-        t.Columns.Add("Phone");
-        t.Columns.Add("Address");
-        t.Columns.Add("cust_no");
-        for (int i = 0; i < rows; i++)
-            t.Rows.Add("公司" + i, "0571-" + i, "路" + i, "");
-        DataSet ds = new DataSet();
-        ds.Tables.Add(t);
-        return ds;
-    }
+        private static ISheet Sheet(string path)
+        {
+            using (FileStream stream = File.OpenRead(path))
+                return new HSSFWorkbook(stream).GetSheetAt(0);
+        }
 
-    /// <summary>Opens the export dialog with the fields SearchCenter.ExportFirstGridRows sets, and exports to Excel.</summary>
-    private frmExportData ExportToExcel(DataSet page, string file)
-    {
-        frmExportData frm = new frmExportData();
-        frm.dsRegisteredcapital = page;
-        frm.m_ExPortWhere = "";
-        frm.m_selectRowIds = "";
-        frm.m_ExportTotal = page.Tables[0].Rows.Count;
-        frm.m_exportName = "task";
-        frm.Show();
-        Get<TextBox>(frm, "ExportPathTextBox").Text = dir + "\\" + file;
-        Click(Get<TextPicButton>(frm, "textPicButton3"));
-        WaitFor(Get<Thread>(frm, "ExportThread"));
-        return frm;
-    }
+        [Fact]
+        public void ExportWritesTheTickedFieldsOfThePageToAnXls()
+        {
+            UiHost.Run(() =>
+            {
+                frmExportData frm = ExportToExcel(GridPage(3), "out.xls");
+                Assert.True(frm.m_IsSuccess);
+                Assert.Equal(2, frm.m_selectMethod);
+                ISheet sheet = Sheet(Path.Combine(dir, "out.xls"));
+                Assert.Equal(new[] { "公司名称", "电话" }, sheet.GetRow(0).Cells.Select(c => c.StringCellValue));
+                Assert.Equal(3, sheet.LastRowNum);
+                Assert.Equal(new[] { "公司2", "0571-2" }, sheet.GetRow(3).Cells.Select(c => c.StringCellValue));
+                Assert.Equal("ComName", frm.dsRegisteredcapital.Tables[0].Columns[0].ColumnName);
+                Assert.Equal(dir, PublicData.ExportPath);
+                frm.Dispose();
+            });
+        }
 
-    private static ISheet Sheet(string path)
-    {
-        using (FileStream s = File.OpenRead(path))
-            return new HSSFWorkbook(s).GetSheetAt(0);
-    }
+        [Fact]
+        public void ExportSplitsAt60000RowsIntoNumberedFilesEachWithItsHeader()
+        {
+            UiHost.Run(() =>
+            {
+                frmExportData frm = ExportToExcel(GridPage(60001), "big.xls");
+                Assert.True(frm.m_IsSuccess);
+                ISheet first = Sheet(Path.Combine(dir, "big.xls"));
+                ISheet second = Sheet(Path.Combine(dir, "big_2.xls"));
+                Assert.Equal(60000, first.LastRowNum);
+                Assert.Equal("公司59999", first.GetRow(60000).GetCell(0).StringCellValue);
+                Assert.Equal("公司名称", second.GetRow(0).GetCell(0).StringCellValue);
+                Assert.Equal(1, second.LastRowNum);
+                Assert.Equal("公司60000", second.GetRow(1).GetCell(0).StringCellValue);
+                frm.Dispose();
+            });
+        }
 
-    [Fact]
-    public void Export_writes_the_checked_fields_of_the_page_to_an_xls()
-    {
-        frmExportData frm = ExportToExcel(GridPage(3), "out.xls");
-        try
+        [Fact]
+        public void DeduplicateFromTheSearchCentreListsTheTasksAndStopsAtTheHiddenCountQuery()
         {
-            Assert.True(frm.m_IsSuccess);
-            Assert.Equal(2, frm.m_selectMethod);
-            ISheet sheet = Sheet(Path.Combine(dir, "out.xls"));
-            Assert.Equal("名称", sheet.GetRow(0).GetCell(0).StringCellValue);
-            Assert.Equal("地址", sheet.GetRow(0).GetCell(1).StringCellValue);
-            Assert.Null(sheet.GetRow(0).GetCell(2));
-            Assert.Equal(3, sheet.LastRowNum);
-            Assert.Equal("公司2", sheet.GetRow(3).GetCell(0).StringCellValue);
-            Assert.Equal("路2", sheet.GetRow(3).GetCell(1).StringCellValue);
-            Assert.Equal("Name", frm.dsRegisteredcapital.Tables[0].Columns[0].ColumnName);
+            ConfigUtil.m_dataBaseName = "dedup-test.db";
+            Put("dedup-test.db", null);
+            File.Copy(Path.Combine(Application.StartupPath, "data.db"), Path.Combine(Application.StartupPath, "dedup-test.db"), true);
+            string insert = "insert into whlbk(id,parentId,TaskName,WebsiteName,IsFinish,CreateDateTime) values(@p0,@p1,@p2,@p3,1,'2024-05-06 10:00')";
+            new dbOperate().ExecuteSql(insert, 4, 0, "五金", "");
+            new dbOperate().ExecuteSql(insert, 5, 4, "五金", "siteA");
+            int tasks = -1, deleted = -1;
+            bool failedPanel = false;
+            UiHost.Run(() =>
+            {
+                Form host = new Form();
+                SearchCenter center = new SearchCenter();
+                host.Controls.Add(center);
+                host.Show();
+                Application.DoEvents();
+                // the modal dialog: tick the task, start "deduplicate the ticked tasks", close it once the worker has ended
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    frmDeduplicateInfo frm = Application.OpenForms.OfType<frmDeduplicateInfo>().FirstOrDefault(f => f.Visible);
+                    if (frm == null)
+                        return;
+                    UTaskList list = Get<UTaskList>(frm, "taskList");
+                    Thread worker = Get<Thread>(frm, "WorkerThread");
+                    if (worker == null)
+                    {
+                        tasks = list.Nodes.Count;
+                        ((UTaskNode)list.Nodes[0]).SetCheckStatus(true);
+                        Click(Get<TextPicButton>(frm, "startButton"));
+                    }
+                    else if (!worker.IsAlive)
+                    {
+                        answer.Stop();
+                        Application.DoEvents();
+                        deleted = frm.m_delTotal;
+                        failedPanel = Get<Panel>(frm, "deletePanel").Visible;
+                        frm.Close();
+                    }
+                };
+                answer.Start();
+                Call(Get<object>(center, "recordQCBtn1"), "OnClick", EventArgs.Empty);
+                host.Close();
+            });
+            Assert.Equal(1, tasks);
+            Assert.Equal(0, deleted);
+            Assert.True(failedPanel);
         }
-        finally
-        {
-            frm.Dispose();
-        }
-    }
 
-    [Fact]
-    public void Export_splits_at_60000_rows_into_numbered_files_with_headers()
-    {
-        frmExportData frm = ExportToExcel(GridPage(60001), "big.xls");
-        try
+        [Fact]
+        public void DeduplicateMergesALaterDuplicateIntoTheEmptyCellsOfTheFirst()
         {
-            Assert.True(frm.m_IsSuccess);
-            ISheet first = Sheet(Path.Combine(dir, "big.xls"));
-            ISheet second = Sheet(Path.Combine(dir, "big_2.xls"));
-            Assert.Equal(60000, first.LastRowNum);
-            Assert.Equal("公司59999", first.GetRow(60000).GetCell(0).StringCellValue);
-            Assert.Equal("名称", second.GetRow(0).GetCell(0).StringCellValue);
-            Assert.Equal(1, second.LastRowNum);
-            Assert.Equal("公司60000", second.GetRow(1).GetCell(0).StringCellValue);
-        }
-        finally
-        {
-            frm.Dispose();
-        }
-    }
-
-    [Fact]
-    public void Deduplicate_over_the_whole_table_stops_at_the_hidden_count_query()
-    {
-        // SearchContor.OnDeduplicateClicked: new frmDeduplicateInfo(), shown; the whole-table button starts the job.
-        frmDeduplicateInfo frm = new frmDeduplicateInfo();
-        try
-        {
-            frm.Show();
-            Assert.Equal("Name", Get<ComboBox>(frm, "fieldComboBox").SelectedValue);
-            Click(Get<TextPicButton>(frm, "stopButton"));
-            WaitFor(Get<Thread>(frm, "WorkerThread"));
-            Assert.Equal(0, frm.m_delTotal);
-            Assert.True(Get<Panel>(frm, "deletePanel").Visible);
-            Assert.True(Get<CloseButton>(frm, "closeButton").Enabled);
-        }
-        finally
-        {
-            frm.Dispose();
-        }
-    }
-
-    [Fact]
-    public void Deduplicate_merges_a_later_duplicate_into_the_empty_cells_of_the_first()
-    {
-        frmDeduplicateInfo frm = new frmDeduplicateInfo();
-        try
-        {
-            frm.Show();
-            DataTable t = new DataTable();
-            t.Columns.Add(App.Security.CryptoUtil.DecryptString(6020));
-            t.Columns.Add("Name");
-            t.Columns.Add("Phone");
-            t.Columns.Add("Address");
-            t.Rows.Add("1", "甲公司 ", "0571-1", "");
-            t.Rows.Add("2", "甲公司 ", "0571-2", "西湖路");
-            // the merged cell is written back by a hidden UPDATE, which has no database here
-            Assert.ThrowsAny<Exception>(() => Call(frm, "BuildDuplicateCondition", "Name", t, 2));
-            Assert.Equal("0571-1", t.Rows[0]["Phone"]);
-            Assert.Equal("西湖路", t.Rows[0]["Address"]);
-        }
-        finally
-        {
-            frm.Dispose();
+            UiHost.Run(() =>
+            {
+                frmDeduplicateInfo frm = new frmDeduplicateInfo();
+                frm.Show();
+                DataTable table = new DataTable();
+                foreach (string column in new[] { CryptoUtil.DecryptString(6020), "ComName", "Phone", "Address" })
+                    table.Columns.Add(column);
+                table.Rows.Add("1", "甲公司 ", "0571-1", "");
+                table.Rows.Add("2", "甲公司 ", "0571-2", "西湖路");
+                // the merged cell is written back by a hidden UPDATE, which the data file refuses
+                Assert.ThrowsAny<Exception>(() => Call(frm, "BuildDuplicateCondition", "ComName", table, 2));
+                Assert.Equal("0571-1", table.Rows[0]["Phone"]);
+                Assert.Equal("西湖路", table.Rows[0]["Address"]);
+                frm.Dispose();
+            });
         }
     }
 }

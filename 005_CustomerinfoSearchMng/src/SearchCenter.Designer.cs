@@ -394,6 +394,7 @@ namespace Customerinfo.SearchMng
             this.btn_TaskOver.Click += new EventHandler(this.OnFinishClicked);
             this.taskHBBtn1.Click += new EventHandler(this.OnMergeTaskClick);
             this.exRecordButton1.Click += new EventHandler(this.OnSearchTabChecked);
+            this.recordQCBtn1.Click += new EventHandler(this.OnDeduplicateClicked);
             this.headerUpButton.Click += new EventHandler(this.OnViewChanged);
             this.headerDownButton.Click += new EventHandler(this.OnViewChanged);
             this.footerUpButton.Click += new EventHandler(this.OnBlankChanged);

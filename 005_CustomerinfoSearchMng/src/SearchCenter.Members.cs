@@ -580,6 +580,27 @@ namespace Customerinfo.SearchMng
         {
             return ((Form)o).ShowDialog();
         }
+
+        /// <summary>
+        /// 数据去重（同 SearchContor.OnDeduplicateClicked）：有删除时重置筛选条件
+        /// </summary>
+        private void OnDeduplicateClicked(object o, EventArgs v)
+        {
+            try
+            {
+                frmDeduplicateInfo frmDeduplicateInfo = new frmDeduplicateInfo();
+                SetFrmStyle(frmDeduplicateInfo);
+                if (frmDeduplicateInfo.m_delTotal <= 0)
+                {
+                    return;
+                }
+                ResetSearchState();
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ex.Message + "去重出现异常");
+            }
+        }
         #endregion
 
         #region 通用

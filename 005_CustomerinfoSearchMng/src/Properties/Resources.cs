@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Globalization;
 using System.Resources;
 
@@ -5,7 +6,7 @@ namespace Customerinfo.SearchMng.Properties
 {
     /// <summary>
     /// The search centre's images, read from Resources.resx (blank placeholder images: the art is not in the files).
-    /// The members are methods returning object; their callers cast.
+    /// The members named as methods return object; their callers cast.
     /// </summary>
     internal class Resources
     {
@@ -35,5 +36,16 @@ namespace Customerinfo.SearchMng.Properties
         internal static object ENG7LXvoF9() { return Get("ENG7LXvoF9"); }
         internal static object mjx744DQS1() { return Get("mjx744DQS1"); }
         internal static object Irr7N6fXLt() { return Get("Irr7N6fXLt"); }
+        internal static object z6k7Ac5gNU() { return Get("z6k7Ac5gNU"); }
+        internal static object xAe7cWhH8O() { return Get("xAe7cWhH8O"); }
+        internal static object urk77mDKTN() { return Get("urk77mDKTN"); }
+        internal static object DAW7Cwo3gE() { return Get("DAW7Cwo3gE"); }
+        internal static object LF4qDgtccb() { return Get("LF4qDgtccb"); }
+        internal static object RLQ75M5O5O() { return Get("RLQ75M5O5O"); }
+        internal static Bitmap export_bg_small { get { return (Bitmap)Get("export_bg_small"); } }
+        internal static Bitmap export_bg_large { get { return (Bitmap)Get("export_bg_large"); } }
+        internal static Bitmap tab_basic { get { return (Bitmap)Get("tab_basic"); } }
+        internal static Bitmap tab_template { get { return (Bitmap)Get("tab_template"); } }
+        internal static Bitmap tab_other { get { return (Bitmap)Get("tab_other"); } }
     }
 }
