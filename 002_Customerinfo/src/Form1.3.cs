@@ -159,6 +159,7 @@ namespace Customerinfo
                 {
                     ShowMessage(GetResourceString(8578));
                     ExitApplication();
+                    return;
                 }
                 ResetEnvironment();
                 ImportRecords();

@@ -144,6 +144,7 @@ namespace Customerinfo
 				{
 					ShowMessage(GetResourceString(8578));
 					ExitApplication();
+					return;
 				}
 				this.ResetEnvironment();
 				this.ImportCustomerData();

@@ -166,6 +166,7 @@ namespace Customerinfo
                 {
                     ShowMessage(GetResourceString(8578));
                     ExitApplication();
+                    return;
                 }
                 ResetEnvironment();
                 ProcessRecords();
