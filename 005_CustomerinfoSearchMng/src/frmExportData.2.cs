@@ -9,7 +9,7 @@ namespace Customerinfo.SearchMng
     /// <summary>
     /// 数据导出
     /// </summary>
-    public partial class frmExportData : Customerinfo.operateHelp.FormBase
+    public partial class frmExportData : FormBase
     {
         #region 分页显示
         private void ApplyFormLayout(object sender, EventArgs e)
@@ -22,9 +22,9 @@ namespace Customerinfo.SearchMng
             this.Cursor = Cursors.Default;
             this.Size = new System.Drawing.Size(562, 262);
             SetDock(SummaryPanel, DockStyle.Fill);
-            SetVisile(DetailPanel, false);
-            SetVisile(FileOptionsPanel, false);
-            SetVisile(TabContentPanel, false);
+            SetVisile(panelBasicPath, false);
+            SetVisile(panelFields, false);
+            SetVisile(panelTemplatePath, false);
             SetVisile(SummaryPanel, true);
         }
 
