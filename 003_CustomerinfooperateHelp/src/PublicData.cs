@@ -82,6 +82,8 @@ namespace Customerinfo.operateHelp
         public static bool chkisAutoDuplicate;
         public static int AutoDuplicateCount;
         public static int AutoDelTaskCount;
+        /// <summary>Colour of a marked result row.</summary>
+        public static Color SelectRow = Color.FromArgb(202, 232, 255);
         /// <summary>The paid account type; a user is paid when UserType equals Encode(CorPower + souCode).</summary>
         public const string CorPower = "1";
         /// <summary>Line end appended to log messages.</summary>

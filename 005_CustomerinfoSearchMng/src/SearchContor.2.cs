@@ -150,7 +150,7 @@ namespace Customerinfo.SearchMng
 					return;
 				}
 				TaskLabel.Text = a.m_TaskInfo.ToString();
-				if (a.GetIndex() == PageRange[0])
+				if (a.GetSubTaskID() == PageRange[0])
 				{
 					return;
 				}
@@ -158,7 +158,7 @@ namespace Customerinfo.SearchMng
 				ResetSearchFields();
 				InitDatabase();
 				currentPage = 1;
-				PageRange[0] = a.GetIndex();
+				PageRange[0] = a.GetSubTaskID();
 				PageRange[1] = 2;
 				SearchKey = BuildSearchSql(PageRange[0], PageRange[1]);
 				Thread t = new Thread(new ThreadStart(LoadData));
@@ -179,7 +179,7 @@ namespace Customerinfo.SearchMng
 			{
 				return;
 			}
-			Customerinfo.operateHelp.ConfigUtil.m_dataBaseName = SerializeString(PageComboBox.SelectedItem.ToString());
+			Customerinfo.operateHelp.ConfigUtil.m_dataBaseName = PageComboBox.SelectedItem.ToString();
 			dataOperator = new dbOperate();
 		}
 	}

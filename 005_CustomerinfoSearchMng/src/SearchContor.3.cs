@@ -36,16 +36,16 @@ namespace Customerinfo.SearchMng
                 {
                     PageRange[1] = 2;
                     totalsub = 0;
-                    for (j = 0; j < uTaskListFinish.m_Items.Count; j++)
+                    for (j = 0; j < uTaskListFinish.Nodes.Count; j++)
                     {
-                        UTaskNode node = (UTaskNode)uTaskListFinish.m_Items[j];
+                        UTaskNode node = (UTaskNode)uTaskListFinish.Nodes[j];
                         subTaskList = node.GetSelectSubTask();
-                        if (subTaskList.Count == node.m_SubTaskItems.Count)
+                        if (subTaskList.Count == node.Nodes.Count)
                         {
-                            uTaskListFinish.m_Items.RemoveAt(j);
+                            uTaskListFinish.Nodes.RemoveAt(j);
                             for (k = 0; k < subTaskList.Count; k++)
                             {
-                                result = result + subTaskList[k].m_intTaskID.ToString() + ",";
+                                result = result + subTaskList[k].GetSubTaskID().ToString() + ",";
                             }
                             break;
                         }
@@ -53,16 +53,16 @@ namespace Customerinfo.SearchMng
                             continue;
                         for (k = 0; k < subTaskList.Count; k++)
                         {
-                            result = result + subTaskList[k].m_intTaskID.ToString() + ",";
-                            node.RemoveSubTask(subTaskList[k].m_intTaskID);
-                            totalsub = totalsub + subTaskList[k].m_TaskInfo.InfoCount;
+                            result = result + subTaskList[k].GetSubTaskID().ToString() + ",";
+                            node.DelSubTaskByID(subTaskList[k].GetSubTaskID());
+                            totalsub = totalsub + subTaskList[k].m_TaskInfo.FinishCount;
                         }
                         taskarry = node.m_TaskList;
-                        taskarry[0].InfoCount = taskarry[0].InfoCount - totalsub;
-                        taskarry[0].DataCount = taskarry[0].DataCount - totalsub;
+                        taskarry[0].FinishCount = taskarry[0].FinishCount - totalsub;
+                        taskarry[0].SearchCount = taskarry[0].SearchCount - totalsub;
                         node.m_intShowType = 0;
                         node.m_TaskList = taskarry;
-                        node.RefreshSubTask();
+                        node.ReflashTask();
                         break;
                     }
                 }
@@ -70,16 +70,16 @@ namespace Customerinfo.SearchMng
                 {
                     PageRange[1] = 1;
                     array = new ArrayList();
-                    for (j = 0; j < uTaskListFinish.m_Items.Count; j++)
+                    for (j = 0; j < uTaskListFinish.Nodes.Count; j++)
                     {
-                        if (((UTaskNode)uTaskListFinish.m_Items[j]).m_intIsSelected != 1)
+                        if (((UTaskNode)uTaskListFinish.Nodes[j]).m_intIsSelected != 1)
                             continue;
-                        result = result + ((UTaskNode)uTaskListFinish.m_Items[j]).m_intTaskID.ToString() + ",";
+                        result = result + ((UTaskNode)uTaskListFinish.Nodes[j]).GetRootTaskID().ToString() + ",";
                         array.Add(j);
                     }
                     for (j = 0; j < array.Count; j++)
                     {
-                        uTaskListFinish.m_Items.RemoveAt((int)array[j] - j);
+                        uTaskListFinish.Nodes.RemoveAt((int)array[j] - j);
                     }
                 }
                 if (result != "")
@@ -185,7 +185,7 @@ namespace Customerinfo.SearchMng
                         condition = string.Format(" AND TaskInfoID = {0} AND {1} NOT IN ({2}) ORDER BY {1}", taskId, keyColumn, columns);
                     }
                     orderInfo = string.Format("{0}{1}", baseSql, condition);
-                    dataTable = db.GetDataTable(orderInfo);
+                    dataTable = db.ExecuteQuery(orderInfo);
                     columns = BuildColumnList(dataTable, keyColumn);
                     round++;
                     if (dataTable.Rows.Count < 10000)

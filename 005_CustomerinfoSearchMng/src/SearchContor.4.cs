@@ -3,7 +3,6 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
-using Customerinfo.BasicInfo;
 using Customerinfo.SearchEngine;
 
 
@@ -65,11 +64,11 @@ namespace Customerinfo.SearchMng
                 mut_con.WaitOne();
                 Thread.Sleep(10);
                 string createsql = string.Format("select count(*) from customer where {0}", SearchKey);
-                int ct = Convert.ToInt32(dataOperator.ExecuteScalar(createsql));
+                int ct = Convert.ToInt32(dataOperator.GetSingle(createsql));
                 PageSize = ct;
-                CurrentPage = PageSize / PublicData.DataNum;
+                CurrentPage = BusinessUtil.GetPageCount(PageSize, PublicData.DataNum);
                 createsql = string.Format("{0} where {1} limit {2}", ConfigUtil.m_queryStr, SearchKey, PublicData.DataNum);
-                DataSet dst = (DataSet)dataOperator.ExecuteDateset(createsql);
+                DataSet dst = (DataSet)dataOperator.Query(createsql);
                 dataSet = dst;
                 mut_con.ReleaseMutex();
                 UpdatePageControls();
@@ -135,10 +134,10 @@ namespace Customerinfo.SearchMng
                 {
                     begin = (currentPage - 1) * PublicData.DataNum;
                     string query = string.Format("select id from customer where {0} limit {1},1", SearchKey, begin);
-                    rowCount = Convert.ToInt32(dataOperator.ExecuteScalar(query));
+                    rowCount = Convert.ToInt32(dataOperator.GetSingle(query));
                 }
                 string queryStr = SearchKey + " limit " + rowCount;
-                dataSet = (System.Data.DataSet)dataOperator.ExecuteDateset(queryStr);
+                dataSet = (System.Data.DataSet)dataOperator.Query(queryStr);
                 CallbackHandler loadHandler = new CallbackHandler(LoadResultGrid);
                 resultGrid.Invoke(loadHandler, new object[] { dataSet });
                 BindOperateEvents();
@@ -237,7 +236,7 @@ namespace Customerinfo.SearchMng
                 {
                     string whereStr = "1=1";
                     string sql = string.Format("{0} where {1} limit {2}", ConfigUtil.m_queryStr, whereStr, PublicData.DataNum);
-                    dataSet = (DataSet)dataOperator.ExecuteDateset(sql);
+                    dataSet = (DataSet)dataOperator.Query(sql);
                     BindGridPage(resultGrid, dataSet, currentPage);
                 }
                 pageSelector.Items.Clear();

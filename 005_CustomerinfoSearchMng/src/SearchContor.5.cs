@@ -71,14 +71,14 @@ namespace Customerinfo.SearchMng
                     count = 0;
                     ids = "";
                     arys = IDs.Split(',');
-                    for (int i = 0; i < arys.Length - 1; i++)
+                    for (int i = 0; i < arys.Length; i++)
                     {
                         count++;
                         ids = ids + FormatCustomerId(arys[i]) + ",";
                         if (count > 20)
                         {
                             strSQL = "update customer set [InWebFlag2]=1 where [客户编号] in (" + ids.Substring(0, ids.LastIndexOf(',')) + ")";
-                            this.dataOperator.sendTostring(strSQL);
+                            this.dataOperator.ExecuteSql(strSQL);
                             count = 0;
                             ids = "";
                         }
@@ -86,7 +86,7 @@ namespace Customerinfo.SearchMng
                     if (count > 0)
                     {
                         strSQL = "update customer set [InWebFlag2]=1 where [客户编号] in (" + ids.Substring(0, ids.LastIndexOf(',')) + ")";
-                        this.dataOperator.sendTostring(strSQL);
+                        this.dataOperator.ExecuteSql(strSQL);
                     }
                 }
             }
@@ -112,7 +112,6 @@ namespace Customerinfo.SearchMng
             {
                 String datafinal = d.ToString();
                 ExecuteSplitQueries(datafinal);
-                Array.Sort(PageRange);
 
                 noRefresh = dataSet.Tables[0].Rows.Count != 0 || CurrentPage <= 0;
                 if (!noRefresh)
@@ -139,17 +138,17 @@ namespace Customerinfo.SearchMng
             {
                 if (PublicData.Searching == 1)
                 {
-                    MessageBox.Show("查询中不能导出！", PublicData.productName, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show("查询中不能导出！", PublicData.MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Question);
                     return;
                 }
                 this.StatusLabel2.Text = "查询中...";
 
                 if (resultGrid.SelectedRows.Count < 1)
                 {
-                    MessageBox.Show("没有可导出的客户信息！", PublicData.productName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("没有可导出的客户信息！", PublicData.MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                if (MessageBox.Show("确认导出选中客户及相关信息吗?", PublicData.productName, 
+                if (MessageBox.Show("确认导出选中客户及相关信息吗?", PublicData.MsgTitle, 
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
                     return;

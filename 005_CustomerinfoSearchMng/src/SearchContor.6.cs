@@ -23,62 +23,62 @@ namespace Customerinfo.SearchMng
                 selectID = PageRange[0];
                 if (o.m_intFocusType == 0)
                 {
-                    isIndex = j < o.m_TaskNodeList.Count;
+                    isIndex = j < o.Nodes.Count;
                     while (isIndex)
                     {
-                        if (((UTaskNode)o.m_TaskNodeList[j]).m_TaskID == selectID)
+                        if (((UTaskNode)o.Nodes[j]).GetRootTaskID() == selectID)
                         {
-                            tasklist = ((UTaskNode)o.m_TaskNodeList[j]).m_TaskList;
-                            tasklist[0].m_CounterNum = tasklist[0].m_CounterNum - v;
-                            tasklist[0].m_TotalNum = tasklist[0].m_TotalNum - v;
-                            if (tasklist[0].m_CounterNum < 0)
-                                tasklist[0].m_CounterNum = 0;
-                            if (tasklist[0].m_TotalNum < 0)
-                                tasklist[0].m_TotalNum = 0;
-                            ((UTaskNode)o.m_TaskNodeList[j]).m_TaskList = tasklist;
-                            ((UTaskNode)o.m_TaskNodeList[j]).RefreshCounter();
+                            tasklist = ((UTaskNode)o.Nodes[j]).m_TaskList;
+                            tasklist[0].FinishCount = tasklist[0].FinishCount - v;
+                            tasklist[0].SearchCount = tasklist[0].SearchCount - v;
+                            if (tasklist[0].FinishCount < 0)
+                                tasklist[0].FinishCount = 0;
+                            if (tasklist[0].SearchCount < 0)
+                                tasklist[0].SearchCount = 0;
+                            ((UTaskNode)o.Nodes[j]).m_TaskList = tasklist;
+                            ((UTaskNode)o.Nodes[j]).ReflashTask();
                             return;
                         }
                         j++;
-                        isIndex = j < o.m_TaskNodeList.Count;
+                        isIndex = j < o.Nodes.Count;
                     }
                 }
                 else
                 {
-                    isIndex = j < o.m_TaskNodeList.Count;
+                    isIndex = j < o.Nodes.Count;
                     while (isIndex)
                     {
-                        SubTaskList = ((UTaskNode)o.m_TaskNodeList[j]).GetSelectSubTask();
+                        SubTaskList = ((UTaskNode)o.Nodes[j]).GetSelectSubTask();
                         SubIndex = 0;
                         isIndex = SubIndex < SubTaskList.Count;
                         while (isIndex)
                         {
-                            if (SubTaskList[SubIndex].m_TaskInfo.m_TaskID == selectID)
+                            if (SubTaskList[SubIndex].m_TaskInfo.ID == selectID)
                             {
-                                tasklist = ((UTaskNode)o.m_TaskNodeList[j]).m_TaskList;
-                                tasklist[0].m_CounterNum = tasklist[0].m_CounterNum - v;
-                                tasklist[0].m_TotalNum = tasklist[0].m_TotalNum - v;
-                                if (tasklist[0].m_CounterNum < 0)
-                                    tasklist[0].m_CounterNum = 0;
-                                if (tasklist[0].m_TotalNum < 0)
-                                    tasklist[0].m_TotalNum = 0;
-                                ((UTaskNode)o.m_TaskNodeList[j]).m_intShowType = 0;
-                                ((UTaskNode)o.m_TaskNodeList[j]).m_TaskList = tasklist;
+                                tasklist = ((UTaskNode)o.Nodes[j]).m_TaskList;
+                                tasklist[0].FinishCount = tasklist[0].FinishCount - v;
+                                tasklist[0].SearchCount = tasklist[0].SearchCount - v;
+                                if (tasklist[0].FinishCount < 0)
+                                    tasklist[0].FinishCount = 0;
+                                if (tasklist[0].SearchCount < 0)
+                                    tasklist[0].SearchCount = 0;
+                                ((UTaskNode)o.Nodes[j]).m_intShowType = 0;
+                                ((UTaskNode)o.Nodes[j]).m_TaskList = tasklist;
 
-                                SubTaskList[SubIndex].m_TaskInfo.m_TotalNum = SubTaskList[SubIndex].m_TaskInfo.m_TotalNum - v;
-                                SubTaskList[SubIndex].m_TaskInfo.m_CounterNum = SubTaskList[SubIndex].m_TaskInfo.m_CounterNum - v;
-                                if (SubTaskList[SubIndex].m_TaskInfo.m_TotalNum < 0)
-                                    SubTaskList[SubIndex].m_TaskInfo.m_TotalNum = 0;
-                                if (SubTaskList[SubIndex].m_TaskInfo.m_CounterNum < 0)
-                                    SubTaskList[SubIndex].m_TaskInfo.m_CounterNum = 0;
-                                ((UTaskNode)o.m_TaskNodeList[j]).RefreshCounter();
+                                SubTaskList[SubIndex].m_TaskInfo.SearchCount = SubTaskList[SubIndex].m_TaskInfo.SearchCount - v;
+                                SubTaskList[SubIndex].m_TaskInfo.FinishCount = SubTaskList[SubIndex].m_TaskInfo.FinishCount - v;
+                                if (SubTaskList[SubIndex].m_TaskInfo.SearchCount < 0)
+                                    SubTaskList[SubIndex].m_TaskInfo.SearchCount = 0;
+                                if (SubTaskList[SubIndex].m_TaskInfo.FinishCount < 0)
+                                    SubTaskList[SubIndex].m_TaskInfo.FinishCount = 0;
+                                ((UTaskNode)o.Nodes[j]).ReflashTask();
                                 break;
                             }
                             SubIndex++;
                             isIndex = SubIndex < SubTaskList.Count;
                         }
                         j++;
-                        isIndex = j < o.m_TaskNodeList.Count;
+                        isIndex = j < o.Nodes.Count;
                     }
                 }
             }
@@ -102,7 +102,7 @@ namespace Customerinfo.SearchMng
             catch (Exception exp)
             {
                 BindOperateEvents();
-                ShowException(exp.ToString() + "");
+                ClassFileLog.WriteLog(exp.ToString() + "");
             }
         }
 
@@ -113,15 +113,15 @@ namespace Customerinfo.SearchMng
                 string Level = "";
                 string TaskID = "";
                 string[] Str = message.ToString().Split('+');
-                TaskID = SearchHelper.GetTaskID(Str[0]);
+                TaskID = System.Web.HttpUtility.UrlEncode(Str[0]);
                 Level = Str[1];
-                SearchHelper.SetSearchTask(TaskID, Level);
+                InterfaceHelp.FinishTask(TaskID, Level);
                 LoadResultsAsync();
             }
             catch (Exception exp)
             {
                 BindOperateEvents();
-                ShowException(exp.ToString() + "");
+                ClassFileLog.WriteLog(exp.ToString() + "");
                 MessageBox.Show("", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -139,7 +139,7 @@ namespace Customerinfo.SearchMng
                     currentPage = 0;
                     CurrentPage = 0;
                     PageSize = 0;
-                    dataSet = SearchHelper.GetDataSet("");
+                    dataSet = BusinessUtil.QueryDataBySelectTaskId("");
                     BindGridPage(resultGrid, dataSet, currentPage);
 
                     this.pageSelector.Items.Clear();
@@ -223,7 +223,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception exp)
             {
-                ShowException(exp.ToString() + "");
+                ClassFileLog.WriteLog(exp.ToString() + "");
             }
         }
 

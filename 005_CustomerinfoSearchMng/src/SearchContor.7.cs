@@ -116,11 +116,11 @@ namespace Customerinfo.SearchMng
                         {
                             if (i != TemplateComboBox.Items.Count - 1)
                             {
-                                filter = filter + " " + dt.Rows[i]["ColumnName"] + " like '%" + keyword + "%' or";
+                                filter = filter + " " + dt.Rows[i]["real_name"] + " like '%" + keyword + "%' or";
                             }
                             else
                             {
-                                filter = filter + " " + dt.Rows[i]["ColumnName"] + " like '%" + keyword + "%')";
+                                filter = filter + " " + dt.Rows[i]["real_name"] + " like '%" + keyword + "%')";
                                 break;
                             }
                         }
@@ -229,7 +229,7 @@ namespace Customerinfo.SearchMng
                 }
                 Customerinfo.operateHelp.dbOperate db = new Customerinfo.operateHelp.dbOperate(Connect);
                 string str = MessageInfo.SqlString.sqlComboType;
-                ResultTable = db.getDataTable(str) as DataTable;
+                ResultTable = db.ExecuteQuery(str);
                 PageComboBox.DisplayMember = MessageInfo.Column.ColTitle;
                 PageComboBox.ValueMember = MessageInfo.Column.ColTitle;
                 PageComboBox.DataSource = ResultTable.DefaultView;

@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
 
                     sql = "select * from apiconfig where Name = 'sync'";
 
-                    dbObj.Execute(sql);
+                    dbObj.ExecuteQuery(sql);
                 }
 
                 // 查询上次同步时间，默认7天进行一次自动同步
@@ -41,7 +41,7 @@ namespace Customerinfo.SearchMng
 
                 if (!needSync)
                 {
-                    WriteLog("系统提示，未设置索引同步日志存放路径。");
+                    ClassFileLog.WriteLog("系统提示，未设置索引同步日志存放路径。");
                     return;
                 }
 
@@ -69,7 +69,7 @@ namespace Customerinfo.SearchMng
 
                 this.LoadPageData();
 
-                WriteLog("系统提示，索引数据已重置。");
+                ClassFileLog.WriteLog("系统提示，索引数据已重置。");
             }
 
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception ex)
             {
-                WriteLog(ex.ToString());
+                ClassFileLog.WriteLog(ex.ToString());
             }
 
         }
@@ -124,7 +124,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception)
             {
-                WriteLog("系统提示，搜索控件加载时出现异常！");
+                ClassFileLog.WriteLog("系统提示，搜索控件加载时出现异常！");
             }
         }
 

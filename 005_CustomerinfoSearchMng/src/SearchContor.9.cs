@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Customerinfo.BasicInfo;
 using Customerinfo.operateHelp;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -338,7 +337,7 @@ namespace Customerinfo.SearchMng
 			// SaveButton
 			// 
 			this.SaveButton.BackColor = this.GetButtonBackColor();
-			this.SaveButton.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectA();
+			this.SaveButton.BackgroundImage = (System.Drawing.Image)LoadResourceObjectA();
 			this.SaveButton.Location = new System.Drawing.Point(165, 7);
 			this.SaveButton.Name = (string)this.ResolveString(50114);
 			this.SaveButton.Size = new System.Drawing.Size(55, 22);
@@ -376,7 +375,7 @@ namespace Customerinfo.SearchMng
 			// ResetButton
 			// 
 			this.ResetButton.BackColor = this.GetButtonBackColor();
-			this.ResetButton.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectA();
+			this.ResetButton.BackgroundImage = (System.Drawing.Image)LoadResourceObjectA();
 			this.ResetButton.Location = new System.Drawing.Point(429, 7);
 			this.ResetButton.Name = (string)this.ResolveString(50148);
 			this.ResetButton.Size = new System.Drawing.Size(55, 22);
@@ -386,7 +385,7 @@ namespace Customerinfo.SearchMng
 			// PrintButton
 			// 
 			this.PrintButton.BackColor = this.GetButtonBackColor();
-			this.PrintButton.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectA();
+			this.PrintButton.BackgroundImage = (System.Drawing.Image)LoadResourceObjectA();
 			this.PrintButton.Location = new System.Drawing.Point(322, 7);
 			this.PrintButton.Name = (string)this.ResolveString(50186);
 			this.PrintButton.Size = new System.Drawing.Size(55, 22);
@@ -396,7 +395,7 @@ namespace Customerinfo.SearchMng
 			// NextPageButton
 			// 
 			this.NextPageButton.BackColor = this.GetButtonBackColor();
-			this.NextPageButton.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectA();
+			this.NextPageButton.BackgroundImage = (System.Drawing.Image)LoadResourceObjectA();
 			this.NextPageButton.Location = new System.Drawing.Point(376, 7);
 			this.NextPageButton.Name = (string)this.ResolveString(50222);
 			this.NextPageButton.Size = new System.Drawing.Size(55, 22);
@@ -406,7 +405,7 @@ namespace Customerinfo.SearchMng
 			// SearchTextButton
 			// 
 			this.SearchTextButton.BackColor = this.GetButtonBackColor();
-			this.SearchTextButton.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectA();
+			this.SearchTextButton.BackgroundImage = (System.Drawing.Image)LoadResourceObjectA();
 			this.SearchTextButton.Location = new System.Drawing.Point(269, 7);
 			this.SearchTextButton.Name = (string)this.ResolveString(50260);
 			this.SearchTextButton.Size = new System.Drawing.Size(55, 22);
@@ -425,7 +424,7 @@ namespace Customerinfo.SearchMng
 			// 
 			// ToolPanel
 			// 
-			this.ToolPanel.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectB();
+			this.ToolPanel.BackgroundImage = (System.Drawing.Image)LoadResourceObjectB();
 			this.ToolPanel.Controls.Add(this.MoveUpButton);
 			this.ToolPanel.Controls.Add(this.MoveDownButton);
 			this.ToolPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -479,7 +478,7 @@ namespace Customerinfo.SearchMng
 			// ActionPanel
 			// 
 			this.ActionPanel.BackColor = this.GetPanelBackColor();
-			this.ActionPanel.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectC();
+			this.ActionPanel.BackgroundImage = (System.Drawing.Image)LoadResourceObjectC();
 			this.ActionPanel.Controls.Add(this.ListPanel);
 			this.ActionPanel.Controls.Add(this.uTaskListFinish);
 			this.ActionPanel.Controls.Add(this.DeleteTaskButton);
@@ -492,7 +491,7 @@ namespace Customerinfo.SearchMng
 			// 
 			// ListPanel
 			// 
-			this.ListPanel.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectD();
+			this.ListPanel.BackgroundImage = (System.Drawing.Image)LoadResourceObjectD();
 			this.ListPanel.Controls.Add(this.TaskLabel);
 			this.ListPanel.Controls.Add(this.DescriptionLabel);
 			this.ListPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -505,7 +504,7 @@ namespace Customerinfo.SearchMng
 			// 
 			this.TaskLabel.BackColor = this.GetButtonBackColor();
 			this.TaskLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.TaskLabel.ForeColor = this.GetControlDarkDarkColor();
+			this.TaskLabel.ForeColor = GetControlDarkDarkColor();
 			this.TaskLabel.Location = new System.Drawing.Point(4, 27);
 			this.TaskLabel.Name = (string)this.ResolveString(47762);
 			this.TaskLabel.Size = new System.Drawing.Size(290, 35);
@@ -516,7 +515,7 @@ namespace Customerinfo.SearchMng
 			this.DescriptionLabel.AutoSize = true;
 			this.DescriptionLabel.BackColor = this.GetButtonBackColor();
 			this.DescriptionLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.DescriptionLabel.ForeColor = this.GetControlDarkDarkColor();
+			this.DescriptionLabel.ForeColor = GetControlDarkDarkColor();
 			this.DescriptionLabel.Location = new System.Drawing.Point(4, 9);
 			this.DescriptionLabel.Name = (string)this.ResolveString(21092);
 			this.DescriptionLabel.Size = new System.Drawing.Size(68, 17);
@@ -533,8 +532,8 @@ namespace Customerinfo.SearchMng
 			this.uTaskListFinish.Name = (string)this.ResolveString(38484);
 			this.uTaskListFinish.Size = new System.Drawing.Size(297, 309);
 			this.uTaskListFinish.TabIndex = 10;
-			this.AttachSearchClick(this.uTaskListFinish, new Customerinfo.operateHelp.UTaskList.UserHandler(this.OnTaskNodeClick));
-			this.AttachSubSearchClick(this.uTaskListFinish, new Customerinfo.operateHelp.UTaskList.SubUserHandler(this.ProcessSubTask));
+			AttachSearchClick(this.uTaskListFinish, new Customerinfo.operateHelp.UTaskList.UserHandler(this.OnTaskNodeClick));
+			AttachSubSearchClick(this.uTaskListFinish, new Customerinfo.operateHelp.UTaskList.SubUserHandler(this.ProcessSubTask));
 			// 
 			// GridMenu
 			// 
@@ -650,7 +649,7 @@ namespace Customerinfo.SearchMng
 			// 
 			// LogoPictureBox
 			// 
-			this.LogoPictureBox.Image = (System.Drawing.Image)this.LoadResourceObjectE();
+			this.LogoPictureBox.Image = (System.Drawing.Image)LoadResourceObjectE();
 			this.LogoPictureBox.Location = new System.Drawing.Point(10, 39);
 			this.LogoPictureBox.Name = (string)this.ResolveString(27180);
 			this.LogoPictureBox.Size = new System.Drawing.Size(211, 15);
@@ -659,7 +658,7 @@ namespace Customerinfo.SearchMng
 			// 
 			// HeaderPanel
 			// 
-			this.HeaderPanel.BackgroundImage = (System.Drawing.Image)this.LoadResourceObjectF();
+			this.HeaderPanel.BackgroundImage = (System.Drawing.Image)LoadResourceObjectF();
 			this.HeaderPanel.Controls.Add(this.RepeatButton);
 			this.HeaderPanel.Controls.Add(this.PageComboBox);
 			this.HeaderPanel.Controls.Add(this.DataMoveButton);
@@ -728,14 +727,14 @@ namespace Customerinfo.SearchMng
 			// 
 			// OperationHelper
 			// 
-			this.SetAlpha(this.OperationHelper, 1);
-			this.OperationHelper.BackColor = this.GetControlColor();
+			SetAlpha(this.OperationHelper, 1);
+			this.OperationHelper.BackColor = GetControlColor();
 			this.OperationHelper.Location = new System.Drawing.Point(4, 42);
 			this.OperationHelper.Name = (string)this.ResolveString(10784);
 			this.OperationHelper.Size = new System.Drawing.Size(85, 18);
 			this.OperationHelper.TabIndex = 25;
 			this.OperationHelper.Text = (string)this.ResolveString(10784);
-			this.SetTransparentBackground(this.OperationHelper, true);
+			SetTransparentBackground(this.OperationHelper, true);
 			this.OperationHelper.Visible = false;
 			// 
 			// SearchContor

@@ -14,11 +14,11 @@ namespace Customerinfo.SearchMng
             {
                 operate = new global::Customerinfo.operateHelp.dbOperate();
                 sql = "select GUID from t_file where caseguid='" + caseId;
-                global::System.Data.DataTable fileTable = operate.executeQuery(sql);
+                global::System.Data.DataTable fileTable = operate.ExecuteQuery(sql);
                 for (int i = 0; i < fileTable.Rows.Count; i++)
                 {
                     sql = "" + fileTable.Rows[i][0].ToString();
-                    count = global::System.Convert.ToInt32(operate.Count(sql));
+                    count = global::System.Convert.ToInt32(operate.GetSingle(sql));
                     if (!(fileTable.Rows[i][""].ToString() == ""))
                     {
                         parts = new object[7];
@@ -40,15 +40,15 @@ namespace Customerinfo.SearchMng
                         parts[4] = "')";
                     }
                     sql = string.Concat(parts);
-                    operate.ExecSql(sql);
+                    operate.ExecuteSql(sql);
                 }
 
                 sql = "select count(1) from t_files where caseguid=" + caseId;
-                global::System.Data.DataTable folderTable = operate.executeQuery(sql);
+                global::System.Data.DataTable folderTable = operate.ExecuteQuery(sql);
                 for (int i = 0; i < folderTable.Rows.Count; i++)
                 {
                     sql = "" + folderTable.Rows[i][0].ToString() + "";
-                    count = global::System.Convert.ToInt32(operate.Count(sql));
+                    count = global::System.Convert.ToInt32(operate.GetSingle(sql));
                     if (!(folderTable.Rows[i][""].ToString() == ""))
                     {
                         parts = new object[7];
@@ -70,7 +70,7 @@ namespace Customerinfo.SearchMng
                         parts[4] = "')";
                     }
                     sql = string.Concat(parts);
-                    operate.ExecSql(sql);
+                    operate.ExecuteSql(sql);
                 }
             }
             catch (global::System.Exception ex) { throw new global::System.Exception(ex.Message); }
@@ -90,7 +90,7 @@ namespace Customerinfo.SearchMng
                 string lastValue = "";
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    if (!(table.Rows[i][columnName].ToString().Trim() == ""))
+                    if (table.Rows[i][columnName].ToString().Trim() == "")
                         continue;
                     if (!(table.Rows[i][columnName].ToString().Trim() == lastValue))
                     {
@@ -102,7 +102,7 @@ namespace Customerinfo.SearchMng
                     if (!(batchCount < 200))
                     {
                         sql = "" + idList.Substring(0, idList.Length - 1) + "";
-                        this.dataOperator.ExecSql(sql);
+                        this.dataOperator.ExecuteSql(sql);
                         batchCount = 0;
                         idList = "";
                     }
@@ -110,7 +110,7 @@ namespace Customerinfo.SearchMng
                 if (!(batchCount <= 0))
                 {
                     sql = "" + idList.Substring(0, idList.Length - 1) + "";
-                    this.dataOperator.ExecSql(sql);
+                    this.dataOperator.ExecuteSql(sql);
                 }
                 if (lastValue == "")
                     return table.Rows[table.Rows.Count - 1][columnName].ToString();
@@ -191,7 +191,7 @@ namespace Customerinfo.SearchMng
             global::System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
             global::System.Collections.Generic.List<Customerinfo.operateHelp.filedData> fieldList = global::Customerinfo.operateHelp.ConfigUtil.m_AllFiledData;
-            BusinessUtil.WriteToWeb(this.resultGrid, this.m4bKxthoum, fieldList);
+            BusinessUtil.WriteToWeb(this.resultGrid, this.Browser, fieldList);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(

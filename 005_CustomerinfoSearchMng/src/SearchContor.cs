@@ -25,9 +25,9 @@ namespace Customerinfo.SearchMng
             this.PrintButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.PrintButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.PrintButton.Text = "内容";
-            this.RemarkButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.RemarkButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
-            this.RemarkButton.Text = "备注";
+            this.NextPageButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.NextPageButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
+            this.NextPageButton.Text = "备注";
             this.ResetButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.ResetButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.ResetButton.Text = "任务";
@@ -71,7 +71,7 @@ namespace Customerinfo.SearchMng
         private Customerinfo.operateHelp.TextPicButton SearchTextButton;
         private Customerinfo.operateHelp.TextPicButton ResetButton;
         private Customerinfo.operateHelp.TextPicButton PrintButton;
-        private Customerinfo.operateHelp.TextPicButton RemarkButton;
+        private Customerinfo.operateHelp.TextPicButton NextPageButton;
         private System.Windows.Forms.WebBrowser Browser;
         private System.Windows.Forms.ComboBox pageSelector;
         private System.Windows.Forms.TextBox searchTextBox;
@@ -128,16 +128,16 @@ namespace Customerinfo.SearchMng
                 foreach (filedData field in ConfigUtil.m_AllFiledData)
                 {
                     DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-                    column.Name = field.m_show_name;
-                    column.DataPropertyName = field.m_real_name;
-                    if (field.m_real_name == @"name")
+                    column.Name = field.Alias;
+                    column.DataPropertyName = field.Name;
+                    if (field.Name == @"name")
                     {
                         column.Frozen = true;
                     }
                     else
                     {
                         column.ReadOnly = true;
-                        if (field.m_AllowSort == false)
+                        if (field.ShowQuery != "1")
                         {
                             column.SortMode = DataGridViewColumnSortMode.NotSortable;
                         }
@@ -151,7 +151,7 @@ namespace Customerinfo.SearchMng
             }
             catch (System.Exception excep)
             {
-                throw new Exception(myRunTime.GetExceptionMessage(excep));
+                throw new Exception(excep.Message);
             }
         }
 
@@ -172,11 +172,11 @@ namespace Customerinfo.SearchMng
                 templateTable.Rows.Add(row);
                 foreach (filedData field in fields)
                 {
-                    if (field.m_AllowEdit == false)
+                    if (field.ShowQuery != "1")
                         continue;
                     row = templateTable.NewRow();
-                    row["show_name"] = field.m_show_name;
-                    row["real_name"] = field.m_real_name;
+                    row["show_name"] = field.Alias;
+                    row["real_name"] = field.Name;
                     templateTable.Rows.Add(row);
                 }
                 this.TemplateComboBox.DataSource = templateTable;
@@ -186,7 +186,7 @@ namespace Customerinfo.SearchMng
             }
             catch (System.Exception excep)
             {
-                throw new Exception(myRunTime.GetExceptionMessage(excep));
+                throw new Exception(excep.Message);
             }
         }
         
@@ -209,7 +209,7 @@ namespace Customerinfo.SearchMng
             }
             catch (System.Exception excep)
             {
-                MessageBox.Show(myRunTime.GetExceptionMessage(excep) + @"[SearchContor][SearchContor_Load]");
+                MessageBox.Show(excep.Message + @"[SearchContor][SearchContor_Load]");
             }
         }
 
@@ -221,18 +221,18 @@ namespace Customerinfo.SearchMng
                     return;
 
                 if (uTaskListFinish.m_intFocusType != 0 || taskNode.m_TaskList.Count <= 1)
-                    this.TaskLabel.Text = taskNode.m_TaskList[0].m_strTaskNo;
+                    this.TaskLabel.Text = taskNode.m_TaskList[0].TaskName;
                 else
-                    this.TaskLabel.Text = taskNode.m_TaskList[0].m_giveUpTaskNo;
+                    this.TaskLabel.Text = taskNode.m_TaskList[0].TaskName;
 
-                if (taskNode.GetTaskNumForYJ() == PageRange[0])
+                if (taskNode.GetRootTaskID() == PageRange[0])
                     return;
 
                 LayoutControls();
                 ResetSearchFields();
                 currentPage = 1;
                 InitDatabase();
-                PageRange[0] = taskNode.GetTaskNumForYJ();
+                PageRange[0] = taskNode.GetRootTaskID();
                 PageRange[1] = 1;
                 SearchKey = BuildSearchSql(PageRange[0], PageRange[1]);
 
@@ -243,7 +243,7 @@ namespace Customerinfo.SearchMng
             {
                 //显示错误
                 BindOperateEvents();
-                MessageBox.Show(myRunTime.GetExceptionMessage(excep) + @"[SearchContor][showTaskNode]");
+                MessageBox.Show(excep.Message + @"[SearchContor][showTaskNode]");
             }
         }
 

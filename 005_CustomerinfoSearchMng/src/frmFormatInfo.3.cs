@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Customerinfo.BasicInfo;
 
 namespace Customerinfo.SearchMng
 {
@@ -45,16 +44,16 @@ namespace Customerinfo.SearchMng
                 source = source.Replace("<strip5>", "");
                 if (formatStatus == 1)
                 {
-                    if (source.Length > 8 && source.Substring(0, 1) != "<mark>" && pattern != "<excluded>")
+                    if (source.Length > 8 && !source.StartsWith("<mark>") && pattern != "<excluded>")
                     {
                         source = "<mark>" + source;
                     }
                 }
                 else if (formatStatus == 2)
                 {
-                    if (source.Length > 0 && source.Substring(0, 1) == "<mark>")
+                    if (source.Length > 0 && source.StartsWith("<mark>"))
                     {
-                        source = source.Substring(1);
+                        source = source.Substring("<mark>".Length);
                     }
                 }
             }
@@ -146,18 +145,7 @@ namespace Customerinfo.SearchMng
                 }
                 if (Encoding.Default.GetByteCount(source) > source.Length)
                 {
-                    char[] chars = source.ToCharArray();
-                    for (int i = 0; i < chars.Length; i++)
-                    {
-                        byte[] bytes = Encoding.Unicode.GetBytes(chars, i, 1);
-                        if (bytes.Length == 2 && bytes[1] == 255)
-                        {
-                            bytes[0] = (byte)(bytes[0] + 32);
-                            bytes[1] = 0;
-                            chars[i] = Encoding.Unicode.GetChars(bytes)[0];
-                        }
-                    }
-                    source = new string(chars);
+                    source = ConvertToHalf(source);
                 }
                 source = Regex.Match(source, pattern).Groups[1].Value;
                 if (source == "" && fallback != "")
@@ -172,7 +160,7 @@ namespace Customerinfo.SearchMng
                 result = result.Replace("<strip3>", "");
                 result = result.Replace("<strip4>", "");
                 result = result.Replace("<strip5>", "");
-                if (mode == 2 && result.Substring(0, 1) != "<mark>")
+                if (mode == 2 && result.Length > 0 && !result.StartsWith("<mark>"))
                 {
                     result = "<mark>" + result;
                 }
@@ -182,6 +170,26 @@ namespace Customerinfo.SearchMng
             {
                 return "";
             }
+        }
+
+
+        /// <summary>
+        /// ConvertToHalf 全角字符转半角
+        /// </summary>
+        private string ConvertToHalf(string source)
+        {
+            char[] chars = source.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
+            {
+                byte[] bytes = Encoding.Unicode.GetBytes(chars, i, 1);
+                if (bytes.Length == 2 && bytes[1] == 255)
+                {
+                    bytes[0] = (byte)(bytes[0] + 32);
+                    bytes[1] = 0;
+                    chars[i] = Encoding.Unicode.GetChars(bytes)[0];
+                }
+            }
+            return new string(chars);
         }
 
 
@@ -196,9 +204,9 @@ namespace Customerinfo.SearchMng
             {
                 text = "";
             }
-            else if (text.Length > 0 && text.Substring(0, 1) == "<mark>")
+            else if (text.Length > 0 && text.StartsWith("<mark>"))
             {
-                text = text.Substring(1);
+                text = text.Substring("<mark>".Length);
             }
             return text;
         }
@@ -217,7 +225,7 @@ namespace Customerinfo.SearchMng
                 {
                     text = "";
                 }
-                else if (text.Length > 0 && text.Substring(0, 1) != "<mark>")
+                else if (text.Length > 0 && !text.StartsWith("<mark>"))
                 {
                     text = "<mark>" + text;
                 }

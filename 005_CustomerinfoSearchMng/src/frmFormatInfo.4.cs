@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Web.UI;
-using Customerinfo.BasicInfo;
 using Customerinfo.operateHelp;
 namespace Customerinfo.SearchMng
 {

@@ -42,10 +42,14 @@ namespace Customerinfo.SearchMng.Properties
         internal static object DAW7Cwo3gE() { return Get("DAW7Cwo3gE"); }
         internal static object LF4qDgtccb() { return Get("LF4qDgtccb"); }
         internal static object RLQ75M5O5O() { return Get("RLQ75M5O5O"); }
+        internal static object iNb7Terq4B() { return Get("iNb7Terq4B"); }
+        internal static object IWrqfQbo4O() { return Get("IWrqfQbo4O"); }
         internal static Bitmap export_bg_small { get { return (Bitmap)Get("export_bg_small"); } }
         internal static Bitmap export_bg_large { get { return (Bitmap)Get("export_bg_large"); } }
         internal static Bitmap tab_basic { get { return (Bitmap)Get("tab_basic"); } }
         internal static Bitmap tab_template { get { return (Bitmap)Get("tab_template"); } }
         internal static Bitmap tab_other { get { return (Bitmap)Get("tab_other"); } }
+        internal static Bitmap StateImage { get { return (Bitmap)Get("StateImage"); } }
+        internal static Bitmap FlagImage { get { return (Bitmap)Get("FlagImage"); } }
     }
 }
