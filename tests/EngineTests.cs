@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
+using App.Security;
 using Customerinfo.operateHelp;
 using Customerinfo.SearchEngine;
 using Xunit;
@@ -39,6 +40,7 @@ namespace Customerinfo.Tests
             PublicData.RuningLinkNum = 2;
             PublicData.GetEmail = false;
             PublicData.Elrenix_ServerLoginURL = site + "account.asmx";
+            PublicData.Elrenix_ServerXMLURL = site + "xml";
 
             Serve("list_1.html", "<a class=\"co\" href=\"d1.html\">1</a> <a class=\"co\" href=\"/d2.html\">2</a>");
             Serve("list_2.html", "<a class=\"co\" href=\"d3.html\">3</a> <a class=\"co\" href=\"d4.html\">4</a>");
@@ -59,14 +61,14 @@ namespace Customerinfo.Tests
         public void Crawl_StartedAsSearchCenterDoes_SavesEachItemWithEmailAndEndsAtThePageLimit()
         {
             // SearchCenter loads the e-mail settings from the vendor XML server when the settings ask for e-mail.
-            Serve("email.xml", EmailXml().ToString());
+            Serve("xml", EmailXml().ToString());
             Serve("search.html", "<p>About 25 results</p><p>write to <b>info@acme.test</b></p>");
             PublicData.GetEmail = true;
             PublicData.EmailNum = 1;
-            PublicData.Elrenix_ServerXMLURL = site + "email.xml";
             PublicData.EmailXml = new XmlControl().POST(PublicData.Elrenix_ServerXMLURL + "?method=writeEmail");
 
-            ListRecord record = StartRecord("crawl.xml", "_5662", site + "list_{page}.html", 10, "2,5,3,100,0");
+            // A sub-task as SearchCenter makes it has no address of its own: the site's rule gives it.
+            ListRecord record = StartRecord("crawl", T(5662), "", 10, "2,5,3,100,0", null, 0, site + "list_{page}.html?kw={keyword}");
             List<Entity_DataList_Customer> saved = Collect(record);
 
             Assert.True(WaitCompleted(record));
@@ -79,14 +81,15 @@ namespace Customerinfo.Tests
             Assert.Contains("info@acme.test", first.Email);
             Assert.Equal(4, record.SubTask.FinishCount);
             Assert.Equal(1, record.SubTask.IsFinish);
+            Assert.Contains("/list_2.html?kw=acme%20trading", server.Requests);
             Assert.Contains("/d2.html", server.Requests);
-            Assert.DoesNotContain("/list_3.html", server.Requests);
+            Assert.DoesNotContain(server.Requests, r => r.StartsWith("/list_3.html"));
         }
 
         [Fact]
         public void Crawl_StopsInsidePageOnceSearchCountIsReached()
         {
-            ListRecord record = StartRecord("count.xml", "_5662", site + "list_{page}.html", 3, "2,5,3,100,0");
+            ListRecord record = StartRecord("count", T(5662), site + "list_{page}.html", 3, "2,5,3,100,0");
             List<Entity_DataList_Customer> saved = Collect(record);
 
             Assert.True(WaitCompleted(record));
@@ -100,21 +103,21 @@ namespace Customerinfo.Tests
         public void Crawl_SingleLevelListingAtOneAddress_TakesRecordsFromTheListAndFinishes()
         {
             Serve("shops.html", "<div class=\"co\"><h1>North Shop</h1>Tel: 1</div><div class=\"co\"><h1>South Shop</h1>Tel: 2</div>");
-            ListRecord record = StartRecord("single.xml", "_5672", site + "shops.html", 0, "2,5,3,100,0",
+            ListRecord record = StartRecord("single", T(5672), site + "shops.html", 0, "2,5,3,100,0",
                 "<div class=\"co\">.*?</div>");
             List<Entity_DataList_Customer> saved = Collect(record);
 
             Assert.True(WaitCompleted(record));
             Assert.Equal(new[] { "North Shop", "South Shop" }, saved.Select(r => r.ComName).OrderBy(n => n).ToArray());
             Assert.Equal(1, record.SubTask.IsFinish);
-            Assert.Equal(new[] { "/shops.html" }, server.Requests.Where(r => r != "/rule.xml").ToArray());
+            Assert.Equal(new[] { "/shops.html" }, server.Requests.Where(r => !r.StartsWith("/xml")).ToArray());
         }
 
         [Fact]
         public void Stop_EndsACrawlWaitingForDetailSlots_AndSendsNoUsageReportForAnUnpaidUser()
         {
             // A detail limit of 0 for this site keeps every item waiting for a slot.
-            ListRecord record = StartRecord("stop.xml", "_5662", site + "list_{page}.html", 0, "2,5,0,100,0", null, 184);
+            ListRecord record = StartRecord("stop", T(5662), site + "list_{page}.html", 0, "2,5,0,100,0", null, 184);
             Assert.True(SpinWait.SpinUntil(() => record.DetailRecordList.Count == 2, 10000));
 
             Assert.True(record.Stop());
@@ -135,7 +138,7 @@ namespace Customerinfo.Tests
                 Assert.Equal("paid?", PublicData.UserType);
 
                 Repository("ValidateSubTask", new Entity_SubTask { FinishCount = 986 });
-                Assert.Equal("_1238", PublicData.UserType);
+                Assert.Equal(T(1238), PublicData.UserType);
             }
             finally
             {
@@ -167,7 +170,7 @@ namespace Customerinfo.Tests
         [Fact]
         public void GetInfoFromMemberListUrl_GivesEachItemWithItsLink_AndNothingForAMissingPage()
         {
-            Serve("rule.xml", Rule("_5662", "<a class=\"co\" href=\"([^\"]+)\"").ToString());
+            Serve("rule.xml", Rule(T(5662), ItemLink, null).ToString());
             XmlDocument rules = new XmlControl().POST(site + "rule.xml");
             RulesOperator rulesOperator = new RulesOperator();
 
@@ -185,16 +188,26 @@ namespace Customerinfo.Tests
             Assert.Equal(0, rulesOperator.CheckFilePre("task", Path.Combine("out", "task2(5).xls")));
         }
 
-        /// <summary>What SearchCenter does for a selected sub-task: rule XML from the server, the site's engine slot, Start.</summary>
+        private const string ItemLink = "<a class=\"co\" href=\"([^\"]+)\"";
+
+        /// <summary>
+        /// What SearchCenter does for a selected sub-task: a record as initListRecordList makes it, the site's rule XML from
+        /// the vendor XML server (RunSearch3), the site's engine slot, Start.
+        /// </summary>
         private ListRecord StartRecord(string xmlName, string taskType, string soUrl, int searchCount, string taskValue,
-            string listItem = null, int finishCount = 0)
+            string listItem = null, int finishCount = 0, string ruleAddress = null)
         {
-            Serve("rule.xml", Rule(taskType, listItem ?? "<a class=\"co\" href=\"([^\"]+)\"").ToString());
+            Serve("xml" + T(32338) + xmlName, Rule(taskType, listItem ?? ItemLink, ruleAddress).ToString());
             ListRecord record = new ListRecord();
             record.ID = 7;
-            record.TaskID = 3;
-            record.SubTask = new Entity_SubTask { ID = 7, RootID = 3, XMLName = xmlName, SoUrl = soUrl, SearchCount = searchCount, FinishCount = finishCount };
-            record.XMLdocument = new XmlControl().POST(site + "rule.xml");
+            record.SubTask.ID = 7;
+            record.SubTask.RootID = 3;
+            record.SubTask.TaskName = "acme trading";
+            record.SubTask.XMLName = xmlName;
+            record.SubTask.SearchCount = searchCount;
+            record.SubTask.FinishCount = finishCount;
+            record.SubTask.SoUrl = soUrl;
+            record.XMLdocument = new XmlControl().POST(PublicData.Elrenix_ServerXMLURL + T(32338) + xmlName);
             EngineControl engine = new EngineControl();
             Assert.True(engine.JudgeBeginTask(xmlName, PublicData.SearchTaskModel, taskValue));
             engine.TaskCumulate(xmlName);
@@ -219,12 +232,13 @@ namespace Customerinfo.Tests
             return saved;
         }
 
-        /// <summary>Rule XML: pages of 2 items, 2 pages at most, end-format and lock rules off.</summary>
-        private static XElement Rule(string taskType, string listItem)
+        /// <summary>Rule XML: pages of 2 items, 2 pages at most, end-format and lock rules off, the page address when given.</summary>
+        private static XElement Rule(string taskType, string listItem, string address)
         {
-            return new XElement("_2662", new XAttribute("encoding", "utf-8"),
-                new XElement("_5640", taskType), new XElement("_5746", 2), new XElement("_5770", 2),
-                new XElement("_5916", new XAttribute("_5940", "_5954")), new XElement("_5978", new XAttribute("_5940", "0")),
+            return new XElement(T(2662), new XAttribute("encoding", "utf-8"),
+                new XElement(T(5640), taskType), new XElement(T(5746), 2), new XElement(T(5770), 2),
+                new XElement(T(5916), new XAttribute(T(5940), T(5954))), new XElement(T(5978), new XAttribute(T(5940), "0")),
+                address == null ? null : new XElement("NextPage_Next_Page", new XElement("Url", address)),
                 new XElement("Rule_ListItem", listItem),
                 new XElement("Rule_Detail", new XElement("ComName", "<h1>(.*?)</h1>"), new XElement("Phone", @"Tel:\s*([\d-]+)")));
         }
@@ -232,9 +246,15 @@ namespace Customerinfo.Tests
         /// <summary>E-mail settings: the four search sources alike, all pointing at search.html.</summary>
         private XElement EmailXml()
         {
-            return new XElement("_2662", new[] { "_5440", "_5600", "_5614", "_5626" }.Select(source => new XElement(source,
-                new XElement("_5454", site + "search.html?q="), new XElement("_5472", ""), new XElement("_2152", "get"),
-                new XElement("_5492", @"About (\d+) results"), new XElement("_5522", @"([\w.]+@[\w.]+\w)"))));
+            return new XElement(T(2662), new[] { 5440, 5600, 5614, 5626 }.Select(source => new XElement(T(source),
+                new XElement(T(5454), site + "search.html?q="), new XElement(T(5472), ""), new XElement(T(2152), "get"),
+                new XElement(T(5492), @"About (\d+) results"), new XElement(T(5522), @"([\w.]+@[\w.]+\w)"))));
+        }
+
+        /// <summary>The hidden-string stand-in's token for an id.</summary>
+        private static string T(int id)
+        {
+            return CryptoUtil.DecryptString(id);
         }
 
         private void Serve(string name, string text)

@@ -1,8 +1,9 @@
 /*
  * ListRecord's page work, shared by its loops: the request for each page, the site throttle before
  * it, handing a page's items to DetailRecords, the end-of-range test, saving progress and the
- * completion events. SubTask.SoUrl is the page address, with {page} for the page number and
- * {keyword} for the sub-task's keyword (ItemContext).
+ * completion events. The page address is SubTask.SoUrl, or the rule's NextPage_Next_Page/Url when
+ * the sub-task has none, with {page} for the page number and {keyword} for the sub-task's keyword
+ * (ItemContext, else TaskName).
  */
 using System;
 using System.Collections.Generic;
@@ -51,7 +52,7 @@ namespace Customerinfo.SearchEngine
         }
 
         /// <summary>
-        /// The address of page PageNum (from 1). A SoUrl without {page} is a single page: once it has been asked the
+        /// The address of page PageNum (from 1). An address without {page} is a single page: once it has been asked the
         /// sub-task is finished and this gives "", which ends the loop.
         /// </summary>
         private string BuildSubTaskMessage(string previous)
@@ -60,12 +61,20 @@ namespace Customerinfo.SearchEngine
             {
                 SubTask.PageNum = 1;
             }
-            if (previous != "" && !SubTask.SoUrl.Contains("{page}"))
+            string address = PageAddress();
+            if (previous != "" && !address.Contains("{page}"))
             {
                 SubTask.IsFinish = 1;
                 return "";
             }
-            return SubTask.SoUrl.Replace("{keyword}", webHtmlOperator.Encrypt(SubTask.ItemContext)).Replace("{page}", SubTask.PageNum.ToString());
+            string keyword = SubTask.ItemContext != "" ? SubTask.ItemContext : SubTask.TaskName;
+            return address.Replace("{keyword}", webHtmlOperator.Encrypt(keyword)).Replace("{page}", SubTask.PageNum.ToString());
+        }
+
+        private string PageAddress()
+        {
+            XmlNode url = SubTask.SoUrl != "" ? null : XMLdocument.DocumentElement?.SelectSingleNode("NextPage_Next_Page//Url");
+            return url == null ? SubTask.SoUrl : url.InnerText.Trim();
         }
 
         /// <summary>Counts a request to the site; past the site's threshold it waits the site's interval (ms) first (EngineControl).</summary>
@@ -186,13 +195,13 @@ namespace Customerinfo.SearchEngine
             completedOneRecord?.Invoke(this, e);
         }
 
-        /// <summary>An item link made absolute against SoUrl.</summary>
+        /// <summary>An item link made absolute against the page address.</summary>
         private string ItemUrl(string href)
         {
             href = HttpUtility.HtmlDecode(href.Trim());
             try
             {
-                return new Uri(new Uri(SubTask.SoUrl), href).AbsoluteUri;
+                return new Uri(new Uri(PageAddress()), href).AbsoluteUri;
             }
             catch (UriFormatException)
             {
