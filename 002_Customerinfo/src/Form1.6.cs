@@ -49,7 +49,7 @@ namespace Customerinfo
                         {
                             FlushBatch(sqlhelp, alstr, r);
                         }
-                        if (nRecordcount % BatchSize == alstr.Count && i > nRecordcount / BatchSize * BatchSize)
+                        if (nRecordcount % BatchSize == alstr.Count && i >= nRecordcount / BatchSize * BatchSize)
                         {
                             FlushBatch(sqlhelp, alstr, r);
                             return;
@@ -91,7 +91,7 @@ namespace Customerinfo
                         {
                             FlushBatch(sqlhelp, sqlList, callback);
                         }
-                        if (rowCount % BatchSize == sqlList.Count && rowIndex > rowCount / BatchSize * BatchSize)
+                        if (rowCount % BatchSize == sqlList.Count && rowIndex >= rowCount / BatchSize * BatchSize)
                         {
                             FlushBatch(sqlhelp, sqlList, callback);
                             return;
@@ -127,7 +127,7 @@ namespace Customerinfo
 
         private void FlushBatch(Customerinfo.operateHelp.dbOperate sqlhelp, System.Collections.ArrayList sqlList, ObjectCallback callback)
         {
-            sqlhelp.pub_executeStringSqls(sqlList);
+            sqlhelp.ExecuteSqlTran(sqlList);
             m_Count += sqlList.Count;
             statusLabel.Invoke(callback, new object[] { string.Concat(m_Count, GetResourceString(2996), totalRecords.ToString()) });
             sqlList.Clear();

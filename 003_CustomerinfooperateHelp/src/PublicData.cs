@@ -82,14 +82,18 @@ namespace Customerinfo.operateHelp
         public static bool chkisAutoDuplicate;
         public static int AutoDuplicateCount;
         public static int AutoDelTaskCount;
+        /// <summary>Colour of a marked result row.</summary>
+        public static Color SelectRow = Color.FromArgb(202, 232, 255);
         /// <summary>The paid account type; a user is paid when UserType equals Encode(CorPower + souCode).</summary>
         public const string CorPower = "1";
         /// <summary>Line end appended to log messages.</summary>
         public const string STR_RETUEN = "\r\n";
+        /// <summary>Caption of the program's message boxes: the product name from the config.</summary>
+        public static string MsgTitle { get { return ConfigUtil.m_ProdName; } }
 
         static PublicData()
         {
-            Elrenix_ServerLoginURL = "http://203.0.113.10:10101/CustomerWebService.asmx";
+            Elrenix_ServerLoginURL = System.Configuration.ConfigurationManager.AppSettings["Elrenix_ServerLoginURL"] ?? "http://203.0.113.10:10101/CustomerWebService.asmx";
             SYS_Font = "微软雅黑";
             SYS_Font_EN = "Microsoft YaHei";
             MaxSubThread = 30;
@@ -137,7 +141,7 @@ namespace Customerinfo.operateHelp
             {
                 connstr = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}", GetStartupDirectory() + "\\" + ConfigUtil.m_dataBaseName);
             }
-            else if (dbType == "sqlite")
+            else if (dbType == "sqlite" || dbType == "mysql") // "MySql": this edition's SQLite .data file
             {
                 path = Application.StartupPath + "\\" + ConfigUtil.m_dataBaseName;
                 connstr = string.Format("Data Source={0};Version=3;", path);

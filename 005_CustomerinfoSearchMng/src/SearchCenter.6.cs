@@ -17,7 +17,7 @@ namespace Customerinfo.SearchMng
         /// 搜索查询数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadDataSet2()
+        private void LoadDataInBackground()
         {
             try
             {
@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
                 //1、搜索结果总数
                 FirstTotalCount = GetCondition(FirstWhereClause);
                 //2、计算页数
-                pageCount = Customerinfo.operateHelp.PublicData.DataNum * FirstTotalCount;
+                pageCount = BusinessUtil.GetPageCount(FirstTotalCount, Customerinfo.operateHelp.PublicData.DataNum);
                 leftData = GetData(FirstWhereClause);
 
                 //解锁
@@ -60,14 +60,14 @@ namespace Customerinfo.SearchMng
                 if (pageTabButton.Selected)
                 {
                     kindName = (string)GetObjectByIndex(16878);
-                    strRecord = BuildRecordText(times, option, EnCode(keywordBox.Text), EnCode(cmbFinishFile.SelectedItem.ToString()));
+                    strRecord = BuildRecordText(times, option, EnCode(keywordBox.Text), EnCode(cmbFinishFile.SelectedValue.ToString()));
                     string strSummary = BuildOptionSummary();
                     strRecord = strSummary + strRecord;
                 }
                 else if (TabButton.Selected)
                 {
                     kindName = (string)GetObjectByIndex(35298);
-                    strRecord = BuildRecordText(times, option, EnCode(codeBox.Text), EnCode(cmbStartFile.SelectedItem.ToString()));
+                    strRecord = BuildRecordText(times, option, EnCode(codeBox.Text), EnCode(cmbStartFile.SelectedValue.ToString()));
                 }
 
                 if (option == 1)

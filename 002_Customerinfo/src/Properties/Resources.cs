@@ -35,6 +35,14 @@ namespace Customerinfo.Properties
         internal static Bitmap black2_ { get { return (Bitmap)Get("black2_"); } }
         internal static Bitmap hidbg { get { return (Bitmap)Get("hidbg"); } }
         internal static Bitmap titlebg { get { return (Bitmap)Get("titlebg"); } }
+        internal static Bitmap form_bg { get { return (Bitmap)Get("form_bg"); } }
+        internal static Bitmap title_bg { get { return (Bitmap)Get("title_bg"); } }
+        internal static Bitmap loading { get { return (Bitmap)Get("loading"); } }
+        internal static Bitmap other_btn_1 { get { return (Bitmap)Get("other_btn_1"); } }
+        internal static Icon main { get { return (Icon)Get("main"); } }
+        internal static Bitmap FeedBackBG { get { return (Bitmap)Get("FeedBackBG"); } }
+        internal static Bitmap FeedBackTitleBG { get { return (Bitmap)Get("FeedBackTitleBG"); } }
+        internal static Icon FeedbackIconn { get { return (Icon)Get("FeedbackIconn"); } }
 
         internal static object ResourceA() { return Get("ResourceA"); }
         internal static object ResourceB() { return Get("ResourceB"); }
@@ -52,7 +60,6 @@ namespace Customerinfo.Properties
 
         internal static Bitmap Img_skin_b { get { return (Bitmap)Get("Img_skin_b"); } }
         internal static Bitmap Img_title { get { return (Bitmap)Get("Img_title"); } }
-        internal static Bitmap loading { get { return (Bitmap)Get("loading"); } }
         internal static Bitmap Img_skin_a { get { return (Bitmap)Get("Img_skin_a"); } }
         internal static Bitmap titleBackground { get { return (Bitmap)Get("titleBackground"); } }
         internal static Bitmap tabBarBackground { get { return (Bitmap)Get("tabBarBackground"); } }
@@ -118,5 +125,6 @@ namespace Customerinfo.Properties
         internal static object f1tFF95jf9() { return Get("f1tFF95jf9"); }
         internal static object ShowItemImage() { return Get("ShowItemImage"); }
         internal static object SettingsItemImage() { return Get("SettingsItemImage"); }
+        internal static object qoGcGvhM1j() { return Get("qoGcGvhM1j"); }
     }
 }
