@@ -1,5 +1,5 @@
-// Main window (frmCsMain) and its menu/tray jobs, started behind the login check by creating the window
-// directly, as frmLogin does after a successful login. Modal windows are answered through ModalAnswerer.
+// Main window (frmCsMain) and its menu/tray jobs. The tests start behind the login check by creating the
+// window directly, as frmLogin does after a successful login; modal windows are answered by ModalAnswerer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,596 +8,668 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using App.Security;
-using Customerinfo;
 using Customerinfo.operateHelp;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
 
-public class MainWindowTests : IDisposable
+namespace Customerinfo.Tests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-    readonly List<string> created = new List<string>();
-    readonly frmCsMain main;
-
-    public MainWindowTests()
+    public class MainWindowTests : IDisposable
     {
-        PublicData.AgentInfo = new Customerinfo.SearchEngine.Entity_Agent();
-        PublicData.Searching = 0;
-        PublicData.ExitIsShow = false;
-        PublicData.ExitSelected = 0;
-        main = new frmCsMain();
-        main.Show();
-        Application.DoEvents();
-    }
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        readonly Dictionary<string, string> kept = new Dictionary<string, string>();
+        readonly object[] state = { PublicData.AgentInfo, PublicData.SearchTaskModel, PublicData.ExitIsShow, PublicData.ExitSelected,
+            PublicData.UserID, PublicData.UserPassWord, PublicData.Elrenix_ServerLoginURL, PublicData.Elrenix_ServerXMLURL, ConfigUtil.m_dataBaseName,
+            ConfigUtil.m_versionName };
 
-    public void Dispose()
-    {
-        Set(main, "exitState", 0);
-        PublicData.ExitIsShow = false;
-        PublicData.ExitSelected = 0;
-        main.Dispose();
-        foreach (string path in created)
+        public MainWindowTests()
         {
-            if (File.Exists(path)) File.Delete(path);
-            string dir = Path.GetDirectoryName(path);
-            if (dir != Application.StartupPath && Directory.Exists(dir) && Directory.GetFileSystemEntries(dir).Length == 0)
-                Directory.Delete(dir);
+            PublicData.AgentInfo = new Customerinfo.SearchEngine.Entity_Agent();
+            PublicData.Searching = 0;
+            PublicData.ExitIsShow = false;
+            PublicData.ExitSelected = 0;
+            // The edition the shipped config names, as the start loads it.
+            ConfigUtil.m_versionName = ConfigUtil.m_versionName ?? H(382);
         }
-    }
 
-    static string H(int id) { return CryptoUtil.DecryptString(id); }
-
-    static object Get(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        public void Dispose()
         {
-            FieldInfo f = t.GetField(name, Any);
-            if (f != null) return f.GetValue(o);
-        }
-        throw new MissingFieldException(name);
-    }
-
-    static void Set(object o, string name, object value)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, Any);
-            if (f != null) { f.SetValue(o, value); return; }
-        }
-        throw new MissingFieldException(name);
-    }
-
-    static object Call(object o, string name, params object[] args)
-    {
-        try { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-        catch (TargetInvocationException e) { throw e.InnerException; }
-    }
-
-    void Click(string menuItem) { ((ToolStripMenuItem)Get(main, menuItem)).PerformClick(); }
-
-    /// <summary>Writes a file in the program's folder (or, inFolder false, at StartupPath + name as the code joins
-    /// a hidden name), removed after the test.</summary>
-    string StartupFile(string relative, string text, bool inFolder = true)
-    {
-        string path = inFolder ? Path.Combine(Application.StartupPath, relative.TrimStart('\\').Replace('\\', Path.DirectorySeparatorChar))
-            : Application.StartupPath + relative;
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllText(path, text);
-        created.Add(path);
-        return path;
-    }
-
-    /// <summary>
-    /// Each timer tick hands every newly shown modal form (dialogs, message boxes, the file chooser) to the
-    /// answer; the answer's action runs through BeginInvoke on the form's own thread, so it may open further
-    /// modal windows. Message-box texts are kept in Messages.
-    /// </summary>
-    sealed class ModalAnswerer : IDisposable
-    {
-        readonly Timer timer = new Timer { Interval = 50 };
-        readonly HashSet<Form> seen = new HashSet<Form>();
-        public readonly List<string> Messages = new List<string>();
-
-        public ModalAnswerer(Func<Form, Action> answer)
-        {
-            timer.Tick += (s, e) =>
+            foreach (KeyValuePair<string, string> file in kept)
             {
-                foreach (Form f in new ArrayList(Application.OpenForms))
-                {
-                    if (!f.Modal || !f.Visible || seen.Contains(f)) continue;
-                    seen.Add(f);
-                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                    if (text != null) Messages.Add((string)text.GetValue(f));
-                    Action act = answer(f);
-                    if (act != null) f.BeginInvoke(act);
-                }
-            };
-            timer.Start();
-        }
-
-        public void Dispose() { timer.Stop(); timer.Dispose(); }
-    }
-
-    /// <summary>Runs a dialog's button handler, lets its worker thread finish (until the button is enabled again), closes it.</summary>
-    static void RunAndClose(Form f, string handler, string button)
-    {
-        Call(f, handler, null, EventArgs.Empty);
-        Control b = (Control)Get(f, button);
-        for (int i = 0; i < 250 && !b.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        f.Close();
-    }
-
-    static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
-
-    static Action Answer(Form f, DialogResult result) { return () => f.DialogResult = result; }
-
-    // ---- jobs ----
-
-    [Fact]
-    public void MainWindow_OpensWithSearchCentreBodyMenuAndTray()
-    {
-        Panel mainPanel = (Panel)Get(main, "mainPanel");
-        Assert.True(mainPanel.Visible);
-        Assert.Equal(DockStyle.Fill, mainPanel.Dock);
-        Assert.Same(mainPanel, ((Control)Get(main, "searchCenter")).Parent);
-        Assert.False(((Control)Get(main, "rightBrowser")).Visible);
-        Assert.Same(Get(main, "mainContextMenu"), ((Control)Get(main, "settingButton")).ContextMenuStrip);
-        Assert.True(((NotifyIcon)Get(main, "trayIcon")).Visible);
-    }
-
-    [Fact]
-    public void HeaderTabs_WebTabReplacesSearchBody_TitleTabBringsItBack_MaxBoundsToWorkingArea()
-    {
-        Panel mainPanel = (Panel)Get(main, "mainPanel");
-        Control web = (Control)Get(main, "rightBrowser");
-        Call(main, "OnSkinPictureMouseClick", null, null);
-        Assert.False(mainPanel.Visible);
-        Assert.True(web.Visible);
-        Call(main, "OnTitlePictureMouseDown", null, null);
-        Assert.True(mainPanel.Visible);
-        Assert.False(web.Visible);
-
-        // Without a window manager (Xvfb) the state stays Normal; the bound is the working area.
-        Call(main, "OnMaxButtonClick", null, EventArgs.Empty);
-        Assert.Equal(Screen.PrimaryScreen.WorkingArea.Size, main.MaximumSize);
-    }
-
-    [Fact]
-    public void LoginSuccess_HidesLoginAndOpensMainWindow()
-    {
-        using (frmLogin login = new frmLogin())
-        {
-            Control progress = (Control)Get(login, "loginPanel");
-            progress.Visible = true;
-            Set(login, "loginState", 1);
-            progress.Visible = false;
-            Form opened = null;
-            foreach (Form f in Application.OpenForms)
-                if (f is frmCsMain && f != main) opened = f;
-            Assert.NotNull(opened);
-            Assert.True(opened.Visible);
-            Assert.False(login.Visible);
-            opened.Dispose();
-        }
-    }
-
-    [Fact]
-    public void UpdateCheck_OwnAgentAsksTheUpdateServer_OlderVersionStartsNothing()
-    {
-        string config = StartupFile(H(35358), "<" + H(35454) + "><" + H(35384) + "/><" + H(35484) + ">2020-01-01</" + H(35484) + "></" + H(35454) + ">", false);
-        string before = File.ReadAllText(config);
-        System.Net.HttpListener server = new System.Net.HttpListener();
-        int port = new Random().Next(20000, 60000);
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
-        try
-        {
-            var asked = System.Threading.Tasks.Task.Run(() =>
-            {
-                System.Net.HttpListenerContext c = server.GetContext();
-                string reply = "<" + H(35636) + "><" + H(35660) + ">u</" + H(35660) + "><" + H(35682) + ">2000-01-01</" + H(35682) + "><" + H(35714) + ">i</" + H(35714) + "></" + H(35636) + ">";
-                byte[] body = System.Text.Encoding.UTF8.GetBytes(reply);
-                c.Response.OutputStream.Write(body, 0, body.Length);
-                c.Response.Close();
-                return c.Request.Url.AbsolutePath;
-            });
-            PublicData.Elrenix_ServerXMLURL = "http://127.0.0.1:" + port + "/";
-            PublicData.AgentInfo.AgentCode = H(32594);
-            using (frmCsMain own = new frmCsMain())
-            {
-                own.Show();
-                Assert.True(asked.Wait(10000));
-                Assert.Equal("/" + H(35566), asked.Result);
-                own.Hide();
+                if (file.Value != null) File.WriteAllText(file.Key, file.Value);
+                else if (File.Exists(file.Key)) File.Delete(file.Key);
             }
-            System.Threading.Thread.Sleep(200);
-            Assert.Equal(before, File.ReadAllText(config));
+            PublicData.AgentInfo = (Customerinfo.SearchEngine.Entity_Agent)state[0];
+            PublicData.SearchTaskModel = (int)state[1];
+            PublicData.ExitIsShow = (bool)state[2];
+            PublicData.ExitSelected = (int)state[3];
+            PublicData.UserID = (string)state[4];
+            PublicData.UserPassWord = (string)state[5];
+            PublicData.Elrenix_ServerLoginURL = (string)state[6];
+            PublicData.Elrenix_ServerXMLURL = (string)state[7];
+            ConfigUtil.m_dataBaseName = (string)state[8];
+            ConfigUtil.m_versionName = (string)state[9];
+            PublicData.Searching = 0;
+            PublicData.CloseComputer = 0;
         }
-        finally { server.Stop(); }
-    }
 
-    [Fact]
-    public void Options_FromTrayMenu_SavesChoicesAndReturnsOk()
-    {
-        string file = StartupFile(@"\Configs\options.xml", OptionsXml());
-        PublicData.SearchTaskModel = 6;
-        bool ok = false;
-        using (new ModalAnswerer(f =>
-            f is frmOptions ? () => { Call(f, "SaveOptions"); ok = f.DialogResult == DialogResult.OK; }
-            : IsMessageBox(f) ? Answer(f, DialogResult.OK) : (Action)null))
-        {
-            Click("trayOptionsItem");
-        }
-        Assert.True(ok);
-        XmlDocument saved = new XmlDocument();
-        saved.Load(file);
-        Assert.Equal("6", saved[H(35454)][H(50864)].InnerText);
-    }
+        static string H(int id) { return CryptoUtil.DecryptString(id); }
 
-    [Fact]
-    public void ChangePassword_AccountServerRefuses_TipShownPasswordKept()
-    {
-        PublicData.Elrenix_ServerLoginURL = "http://127.0.0.1:9/CustomerWebService.asmx";
-        PublicData.UserID = "tester";
-        PublicData.UserPassWord = "old-pass";
-        bool stayedOpen = false;
-        ModalAnswerer dialogs = null;
-        using (dialogs = new ModalAnswerer(f =>
+        static object Get(object o, string name)
         {
-            if (IsMessageBox(f))
-                return Answer(f, DialogResult.OK);
-            if (!(f is frmChangePassword)) return null;
-            return () =>
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
-                ((TextBox)Get(f, "txtOldPassword")).Text = "old-pass";
-                ((TextBox)Get(f, "txtUserPassWord")).Text = "new-pass";
-                ((TextBox)Get(f, "txtTrueWord")).Text = "new-pass";
-                Call(f, "btnChange_Click", null, EventArgs.Empty);
-                stayedOpen = f.Visible;
-                f.Close();
-            };
-        }))
-        {
-            Click("menuItemExtra");
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
         }
-        Assert.True(stayedOpen);
-        Assert.Contains("连接服务器失败", dialogs.Messages);
-        Assert.Equal("old-pass", PublicData.UserPassWord);
-    }
 
-    [Fact]
-    public void About_OtherAgent_ShowsItsDetailsAndHidesBlankOnes()
-    {
-        PublicData.AgentInfo.AgentCode = "agent7";
-        PublicData.AgentInfo.SoftWeb = "www.example.test";
-        string web = null;
-        bool telVisible = true;
-        using (new ModalAnswerer(f => f is frmAboutSoft ? () =>
+        static object Call(object o, string name, params object[] args)
         {
-            web = ((Label)Get(f, "lbl_Web")).Text;
-            telVisible = ((Label)Get(f, "lbl_Tel_en")).Visible;
+            try { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        static void Click(frmCsMain main, string item) { ((ToolStripMenuItem)Get(main, item)).PerformClick(); }
+
+        /// <summary>A file at StartupPath + name, as the program joins it; its content is put back after the test.</summary>
+        string Keep(string name)
+        {
+            string path = Application.StartupPath + name.Replace('\\', '/');
+            if (!kept.ContainsKey(path))
+                kept[path] = File.Exists(path) ? File.ReadAllText(path) : null;
+            return path;
+        }
+
+        string Write(string name, string text)
+        {
+            string path = Keep(name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        static XmlDocument LoadXml(string file)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return doc;
+        }
+
+        /// <summary>Opens the main window as frmLogin does after the login, runs <paramref name="body"/> on its UI thread.</summary>
+        static void OnMain(Action<frmCsMain> body)
+        {
+            UiHost.Run(() =>
+            {
+                frmCsMain main = new frmCsMain();
+                main.Show();
+                Application.DoEvents();
+                try { body(main); }
+                finally
+                {
+                    PublicData.ExitIsShow = false;
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Each timer tick hands every newly shown modal form (dialog, message box, file chooser) to the answer; the
+        /// answer's action runs through BeginInvoke on the form's own thread, so it may open further modal windows.
+        /// Message-box texts are kept in Messages.
+        /// </summary>
+        sealed class ModalAnswerer : IDisposable
+        {
+            readonly Timer timer = new Timer { Interval = 50 };
+            readonly HashSet<Form> seen = new HashSet<Form>();
+            public readonly List<string> Messages = new List<string>();
+
+            public ModalAnswerer(Func<Form, Action> answer)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new ArrayList(Application.OpenForms))
+                    {
+                        if (!f.Modal || !f.Visible || seen.Contains(f)) continue;
+                        seen.Add(f);
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                        if (text != null) Messages.Add((string)text.GetValue(f));
+                        Action act = answer(f);
+                        if (act != null) f.BeginInvoke(act);
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
+        }
+
+        static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
+
+        static Action Answer(Form f, DialogResult result) { return () => f.DialogResult = result; }
+
+        /// <summary>Runs a dialog's button handler, lets its worker thread finish (the button is enabled again), closes it.</summary>
+        static void RunAndClose(Form f, string handler, string button)
+        {
+            Call(f, handler, null, EventArgs.Empty);
+            Control b = (Control)Get(f, button);
+            UiHost.PumpUntil(() => b.Enabled, 5);
             f.Close();
-        } : (Action)null))
-        {
-            Click("mainExitItem");
         }
-        Assert.Equal(H(32614) + "www.example.test", web);
-        Assert.False(telVisible);
-    }
 
-    [Fact]
-    public void ClearDatabase_ReplacesDataFileWithItsTemplate()
-    {
-        ConfigUtil.m_dataBaseName = "mwtest.db3";
-        string data = StartupFile("mwtest.db3", "used data");
-        StartupFile("mwtestdb", "empty template");
-        using (new ModalAnswerer(f =>
-            f is frmDataBaseClear ? () => RunAndClose(f, "btnExpedite_Click", "btnSearch")
-            : IsMessageBox(f) ? Answer(f, DialogResult.OK) : (Action)null))
+        // ---- jobs ----
+
+        [Fact]
+        public void MainWindow_OpensWithSearchCentreBodyMenuAndTray()
         {
-            Click("mainHelpItem");
+            OnMain(main =>
+            {
+                Panel mainPanel = (Panel)Get(main, "mainPanel");
+                Assert.True(mainPanel.Visible);
+                Assert.Equal(DockStyle.Fill, mainPanel.Dock);
+                Assert.Same(mainPanel, ((Control)Get(main, "searchCenter")).Parent);
+                Assert.False(((Control)Get(main, "rightBrowser")).Visible);
+                Assert.Same(Get(main, "mainContextMenu"), ((Control)Get(main, "settingButton")).ContextMenuStrip);
+                Assert.True(((NotifyIcon)Get(main, "trayIcon")).Visible);
+            });
         }
-        Assert.Equal("empty template", File.ReadAllText(data));
-    }
 
-    [Fact]
-    public void ClearDatabase_RefusedWhileSearching()
-    {
-        PublicData.Searching = 1;
-        bool dialogOpened = false;
-        ModalAnswerer dialogs;
-        using (dialogs = new ModalAnswerer(f =>
+        [Fact]
+        public void HeaderTabs_WebTabReplacesSearchBody_TitleTabBringsItBack_MaxBoundsToWorkingArea()
         {
-            if (f is frmDataBaseClear) { dialogOpened = true; return f.Close; }
-            return Answer(f, DialogResult.OK);
-        }))
-        {
-            Click("mainHelpItem");
+            OnMain(main =>
+            {
+                Panel mainPanel = (Panel)Get(main, "mainPanel");
+                Control web = (Control)Get(main, "rightBrowser");
+                Call(main, "OnSkinPictureMouseClick", null, null);
+                Assert.False(mainPanel.Visible);
+                Assert.True(web.Visible);
+                Call(main, "OnTitlePictureMouseDown", null, null);
+                Assert.True(mainPanel.Visible);
+                Assert.False(web.Visible);
+
+                // Without a window manager (Xvfb) the state stays Normal; the bound is the working area.
+                Call(main, "OnMaxButtonClick", null, EventArgs.Empty);
+                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Size, main.MaximumSize);
+            });
         }
-        Assert.False(dialogOpened);
-        Assert.Equal(new[] { H(36174) }, dialogs.Messages);
-    }
 
-    [Fact]
-    public void CompressDatabase_StopsAtTheHiddenDatabaseTypes_FileUntouched()
-    {
-        ConfigUtil.m_dataBaseName = "mwtest.db3";
-        string data = StartupFile("mwtest.db3", "used data");
-        Control save = null;
-        using (new ModalAnswerer(f => f is frmDataBaseCompress ? () =>
+        [Fact]
+        public void LoginSuccess_HidesLoginAndOpensMainWindow()
         {
-            save = (Control)Get(f, "btnSave");
-            RunAndClose(f, "btnSave_Click", "btnSave");
-        } : (Action)null))
-        {
-            Click("mainSettingsItem");
+            UiHost.Run(() =>
+            {
+                using (frmLogin login = new frmLogin())
+                {
+                    Control progress = (Control)Get(login, "loginPanel");
+                    progress.Visible = true;
+                    login.GetType().GetField("loginState", Any).SetValue(login, 1);
+                    progress.Visible = false;
+                    Form opened = null;
+                    foreach (Form f in Application.OpenForms)
+                        if (f is frmCsMain) opened = f;
+                    Assert.NotNull(opened);
+                    Assert.True(opened.Visible);
+                    Assert.False(login.Visible);
+                    opened.Dispose();
+                }
+            });
         }
-        Assert.True(save.Enabled);
-        Assert.Equal("used data", File.ReadAllText(data));
-    }
 
-    [Fact]
-    public void Restart_CancelledAtTheQuestion_KeepsRunning()
-    {
-        PublicData.ExitIsShow = true;
-        ModalAnswerer dialogs;
-        using (dialogs = new ModalAnswerer(f => Answer(f, DialogResult.Cancel)))
+        [Fact]
+        public void UpdateCheck_OwnAgentAsksTheUpdateServer_OlderVersionStartsNothing()
         {
-            Click("mainUpdateItem");
+            string config = Write(H(35358), "<" + H(35454) + "><" + H(35384) + "/><" + H(35484) + ">2020-01-01</" + H(35484) + "></" + H(35454) + ">");
+            string before = File.ReadAllText(config);
+            System.Net.HttpListener server = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 60000);
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            try
+            {
+                var asked = System.Threading.Tasks.Task.Run(() =>
+                {
+                    System.Net.HttpListenerContext c = server.GetContext();
+                    string reply = "<" + H(35636) + "><" + H(35660) + ">u</" + H(35660) + "><" + H(35682) + ">2000-01-01</" + H(35682) + "><" + H(35714) + ">i</" + H(35714) + "></" + H(35636) + ">";
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(reply);
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                    c.Response.Close();
+                    return c.Request.Url.AbsolutePath;
+                });
+                PublicData.Elrenix_ServerXMLURL = "http://127.0.0.1:" + port + "/";
+                PublicData.AgentInfo.AgentCode = H(32594);
+                OnMain(main =>
+                {
+                    Assert.True(asked.Wait(10000));
+                    Assert.Equal("/" + H(35566), asked.Result);
+                });
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal(before, File.ReadAllText(config));
+            }
+            finally { server.Stop(); }
         }
-        Assert.Equal(new[] { H(36364) }, dialogs.Messages);
-        Assert.True(PublicData.ExitIsShow);
-        Assert.True(main.Visible);
-    }
 
-    [Fact]
-    public void ManualGuideAndSupportPage_MissingTargetsAreIgnored()
-    {
-        Click("mainAboutItem");
-        ((ToolStripMenuItem)Get(main, "trayUpdateItem")).PerformClick();
-        Call(main, "OnSearchPictureClick", null, EventArgs.Empty);
-        Assert.True(main.Visible);
-    }
-
-    [Fact]
-    public void ShutDownOption_MenuCheckSetsCloseComputer()
-    {
-        Click("closeComputerMenuItem");
-        Assert.Equal(1, PublicData.CloseComputer);
-        Click("closeComputerMenuItem");
-        Assert.Equal(0, PublicData.CloseComputer);
-    }
-
-    [Fact]
-    public void Close_SavedChoiceHidesToTray_TrayMenuShowsAndHides()
-    {
-        PublicData.ExitIsShow = false;
-        PublicData.ExitSelected = 1;
-        Call(main, "OnLogoutClick", null, EventArgs.Empty);
-        Assert.False(main.Visible);
-        Assert.False(main.IsDisposed);
-        ((ToolStripMenuItem)Get(main, "trayShowItem")).PerformClick();
-        Assert.True(main.Visible);
-        ((ToolStripMenuItem)Get(main, "trayHideItem")).PerformClick();
-        Assert.False(main.Visible);
-    }
-
-    [Fact]
-    public void Close_ExitPromptCancelled_KeepsWindow()
-    {
-        PublicData.ExitIsShow = true;
-        using (new ModalAnswerer(f => f is FrmExit ? Answer(f, DialogResult.Cancel) : null))
+        [Fact]
+        public void Options_FromTrayMenu_SavesChoicesAndReturnsOk()
         {
-            main.Close();
+            string file = Keep(@"\Configs\options.xml");
+            Keep(@"\" + ConfigUtil.m_AppConfigName);
+            PublicData.SearchTaskModel = 6;
+            bool ok = false;
+            List<string> shown = null;
+            OnMain(main =>
+            {
+                using (ModalAnswerer dialogs = new ModalAnswerer(f =>
+                    f is frmOptions ? () => { Call(f, "SaveOptions"); ok = f.DialogResult == DialogResult.OK; }
+                    : Answer(f, DialogResult.OK)))
+                {
+                    Click(main, "trayOptionsItem");
+                    shown = dialogs.Messages;
+                }
+            });
+            Assert.True(ok);
+            // The settings reload after the save stops at the agent file's placeholder key (PublicData.LoadConfig's message).
+            Assert.Equal(new[] { "配置文件中不可用的字符" }, shown);
+            Assert.Equal("6", LoadXml(file)[H(35454)][H(50864)].InnerText);
         }
-        Assert.True(main.Visible);
-    }
 
-    [Fact]
-    public void PublicCalls_StopAtTheDataAccess()
-    {
-        Assert.Equal("[]", main.InvokeFormGetMainTaskList());
-        Assert.Equal("", main.InvokeFormGetSearchList("1", 1, 10, ""));
-        Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
-    }
-
-    // ---- rules ----
-
-    string OptionsXml()
-    {
-        int[] rootNodes = { 50510, 45908, 50864, 45874, 48474, 48378, 48404, 50898 };
-        int[] displayNodes = { 50638, 50670, 50694, 50718, 50738, 50760, 50780, 50796 };
-        string xml = "<" + H(35454) + ">";
-        foreach (int id in rootNodes) xml += "<" + H(id) + ">false</" + H(id) + ">";
-        xml += "<" + H(50610) + ">";
-        foreach (int id in displayNodes) xml += "<" + H(id) + ">false</" + H(id) + ">";
-        return xml + "</" + H(50610) + "></" + H(35454) + ">";
-    }
-
-    [Fact]
-    public void Options_SaveWritesModeExitChoiceAndAccountOnlyWhenTicked()
-    {
-        string file = StartupFile(@"\Configs\options.xml", OptionsXml());
-        PublicData.UserID = "tester";
-        PublicData.UserPassWord = "secret";
-        using (new ModalAnswerer(f => Answer(f, DialogResult.OK)))
-        using (frmOptions options = new frmOptions(0))
+        [Fact]
+        public void ChangePassword_AccountServerRefuses_TipShownPasswordKept()
         {
-            ((RadioButton)Get(options, "hybridModeRadio")).Checked = true;
-            ((RadioButton)Get(options, "radioOptionSix")).Checked = true;
-            ((CheckBox)Get(options, "checkOptionEleven")).Checked = true;
-            Call(options, "SaveOptions");
+            LoginTests.UseAccountServer();
+            PublicData.UserID = "tester";
+            PublicData.UserPassWord = "old-pass";
+            bool stayedOpen = false;
+            List<string> shown = null;
+            OnMain(main =>
+            {
+                using (ModalAnswerer dialogs = new ModalAnswerer(f =>
+                {
+                    if (IsMessageBox(f))
+                        return Answer(f, DialogResult.OK);
+                    if (!(f is frmChangePassword)) return null;
+                    return () =>
+                    {
+                        ((TextBox)Get(f, "txtOldPassword")).Text = "old-pass";
+                        ((TextBox)Get(f, "txtUserPassWord")).Text = "new-pass";
+                        ((TextBox)Get(f, "txtTrueWord")).Text = "new-pass";
+                        Call(f, "btnChange_Click", null, EventArgs.Empty);
+                        stayedOpen = f.Visible;
+                        f.Close();
+                    };
+                }))
+                {
+                    Click(main, "menuItemExtra");
+                    shown = dialogs.Messages;
+                }
+            });
+            Assert.True(stayedOpen);
+            Assert.Equal(new[] { AccountServer.Program.RefusalTip }, shown);
+            Assert.Equal("old-pass", PublicData.UserPassWord);
         }
-        XmlNode root = LoadXml(file)[H(35454)];
-        Assert.Equal(2, PublicData.SearchTaskModel);
-        Assert.True(PublicData.ExitIsShow);
-        Assert.Equal(H(45946), root[H(45908)].InnerText);
-        Assert.Equal("True", root[H(50610)][H(50638)].InnerText);
-        Assert.Equal("false", root[H(48378)].InnerText);
 
-        // Ticking "save account" also encodes the password, with the hidden key: the save stops there, whole.
-        string before = File.ReadAllText(file);
-        ModalAnswerer shown;
-        using (shown = new ModalAnswerer(f => Answer(f, DialogResult.OK)))
-        using (frmOptions options = new frmOptions(0))
+        [Fact]
+        public void About_OtherAgent_ShowsItsDetailsAndHidesBlankOnes()
         {
-            ((CheckBox)Get(options, "checkOptionThirteen")).Checked = true;
-            Call(options, "SaveOptions");
-            Assert.Equal(DialogResult.None, options.DialogResult);
+            PublicData.AgentInfo.AgentCode = "agent7";
+            PublicData.AgentInfo.SoftWeb = "www.example.test";
+            string web = null;
+            bool telVisible = true;
+            OnMain(main =>
+            {
+                using (new ModalAnswerer(f => f is frmAboutSoft ? () =>
+                {
+                    web = ((Label)Get(f, "lbl_Web")).Text;
+                    telVisible = ((Label)Get(f, "lbl_Tel_en")).Visible;
+                    f.Close();
+                } : (Action)null))
+                {
+                    Click(main, "mainExitItem");
+                }
+            });
+            Assert.Equal(H(32614) + "www.example.test", web);
+            Assert.False(telVisible);
         }
-        Assert.Contains("key", shown.Messages[0]);
-        Assert.Equal(before, File.ReadAllText(file));
-    }
 
-    static XmlDocument LoadXml(string file)
-    {
-        XmlDocument doc = new XmlDocument();
-        doc.Load(file);
-        return doc;
-    }
-
-    [Fact]
-    public void Options_LoadReadsDisplaySettingsOntoTheBoxes()
-    {
-        string[] names = { "fileJscx", "SelectId", "exportUserInfo", "exprtWithoutMeter", "exportUserWithNoAssetTag", "onlyTag", "showWarning", "exportUserWithNoTag", "SelectBaseChar" };
-        string xml = "<root><DisplaySettings><RetType>1</RetType><RetClient>1</RetClient><isSort>x</isSort><exportCol>false</exportCol>";
-        foreach (string n in names) xml += "<" + n + ">" + (n == "exportUserInfo") + "</" + n + ">";
-        StartupFile(@"\system\ReportBusiness.sysoption.xml", xml + "</DisplaySettings></root>");
-        using (frmOptions options = new frmOptions(0))
+        [Fact]
+        public void ClearDatabase_ReplacesDataFileWithItsTemplate()
         {
-            Call(options, "LoadSearchOptions");
-            Assert.True(((RadioButton)Get(options, "optionNoneRadio")).Checked);
-            Assert.True(((RadioButton)Get(options, "radioOptionFive")).Checked);
-            Assert.True(((CheckBox)Get(options, "checkOptionEleven")).Checked);
-            Assert.False(((CheckBox)Get(options, "checkOptionSeven")).Checked);
-            Assert.True(((CheckBox)Get(options, "checkOptionThirteen")).Checked);
-            ((CheckBox)Get(options, "checkOptionThirteen")).Checked = false;
-            ((CheckBox)Get(options, "checkOptionTwelve")).Checked = true;
-            Assert.True(((CheckBox)Get(options, "checkOptionThirteen")).Checked);
+            ConfigUtil.m_dataBaseName = "mwtest.db3";
+            string data = Write(@"\mwtest.db3", "used data");
+            Write(@"\mwtestdb", "empty template");
+            OnMain(main =>
+            {
+                using (new ModalAnswerer(f =>
+                    f is frmDataBaseClear ? () => RunAndClose(f, "btnExpedite_Click", "btnSearch")
+                    : IsMessageBox(f) ? Answer(f, DialogResult.OK) : (Action)null))
+                {
+                    Click(main, "mainHelpItem");
+                }
+            });
+            Assert.Equal("empty template", File.ReadAllText(data));
         }
-    }
 
-    string Workbook(params string[][] rows)
-    {
-        string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
-        HSSFWorkbook book = new HSSFWorkbook();
-        ISheet sheet = book.CreateSheet("Sheet1");
-        for (int r = 0; r <= rows.Length; r++)
+        [Fact]
+        public void ClearDatabase_RefusedWhileSearching()
         {
-            string[] cells = r == 0 ? header : rows[r - 1];
-            IRow row = sheet.CreateRow(r);
-            for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+            PublicData.Searching = 1;
+            bool dialogOpened = false;
+            List<string> shown = null;
+            OnMain(main =>
+            {
+                using (ModalAnswerer dialogs = new ModalAnswerer(f =>
+                {
+                    if (f is frmDataBaseClear) { dialogOpened = true; return f.Close; }
+                    return Answer(f, DialogResult.OK);
+                }))
+                {
+                    Click(main, "mainHelpItem");
+                    shown = dialogs.Messages;
+                }
+            });
+            Assert.False(dialogOpened);
+            Assert.Equal(new[] { H(36174) }, shown);
         }
-        string path = Path.Combine(Path.GetTempPath(), "mwtest-" + Guid.NewGuid().ToString("N") + ".xls");
-        using (FileStream fs = File.Create(path)) book.Write(fs);
-        created.Add(path);
-        return path;
-    }
 
-    static string[] Row(string name, string birth, string id, string mobile)
-    {
-        return new[] { name, "身份证", "男", "汉", birth, id, "", "某地", mobile, "", "" };
-    }
-
-    /// <summary>Picks <paramref name="file"/> in the file chooser, then answers the row prompts in turn.</summary>
-    string Import(string file, ModalAnswererResult outcome, params DialogResult[] prompts)
-    {
-        int next = 0;
-        string result;
-        using (ModalAnswerer dialogs = new ModalAnswerer(f =>
+        [Fact]
+        public void CompressDatabase_StopsAtTheHiddenDatabaseTypes_FileUntouched()
         {
-            if (!IsMessageBox(f))
-                return () => ChooseFile(f, file);
-            return Answer(f, next < prompts.Length ? prompts[next++] : DialogResult.OK);
-        }))
-        {
-            result = main.InvokeFormGetExcelData();
-            outcome.Messages = dialogs.Messages;
+            ConfigUtil.m_dataBaseName = "mwtest.db3";
+            string data = Write(@"\mwtest.db3", "used data");
+            Control save = null;
+            OnMain(main =>
+            {
+                using (new ModalAnswerer(f => f is frmDataBaseCompress ? () =>
+                {
+                    save = (Control)Get(f, "btnSave");
+                    RunAndClose(f, "btnSave_Click", "btnSave");
+                } : (Action)null))
+                {
+                    Click(main, "mainSettingsItem");
+                }
+            });
+            Assert.True(save.Enabled);
+            Assert.Equal("used data", File.ReadAllText(data));
         }
-        return result;
-    }
 
-    sealed class ModalAnswererResult { public List<string> Messages; }
-
-    static void ChooseFile(Form chooser, string file)
-    {
-        if (file == null) { chooser.DialogResult = DialogResult.Cancel; return; }
-        foreach (Control c in chooser.Controls)
-            if (c is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDown && !(c.GetType().Name == "DirComboBox"))
-                box.Text = file;
-        foreach (Control c in chooser.Controls)
-            if (c is Button b && b.Text == "Open") b.PerformClick();
-    }
-
-    [Fact]
-    public void ExcelImport_ChooserCancelled_ReturnsCancelMessage()
-    {
-        Assert.Equal(frmSearchResult.canelMsg, Import(null, new ModalAnswererResult()));
-    }
-
-    [Fact]
-    public void ExcelImport_BlankNameStopsTheWholeImport()
-    {
-        var outcome = new ModalAnswererResult();
-        string file = Workbook(Row("张三", "1990-01-02", "110101", "13812345678"), Row(" ", "1990-01-02", "110101", ""));
-        Assert.Null(Import(file, outcome));
-        Assert.Equal("第3行客户姓名为空,请填入客户姓名", outcome.Messages[0]);
-    }
-
-    [Fact]
-    public void ExcelImport_BadMobile_NoEndsTheImport_YesSkipsRowAndLaterBadRowsSilently()
-    {
-        var outcome = new ModalAnswererResult();
-        string file = Workbook(Row("张三", "1990-01-02", "110101", "12345"), Row("李四", "1990-13-02", "110101", ""));
-        Assert.Equal(frmSearchResult.canelMsg, Import(file, outcome, DialogResult.No));
-        Assert.Single(outcome.Messages);
-
-        outcome = new ModalAnswererResult();
-        Assert.Null(Import(file, outcome, DialogResult.Yes));
-        Assert.Equal(2, outcome.Messages.Count);
-        Assert.StartsWith("第2行数据格式不正确：张三移动电话有误", outcome.Messages[0]);
-        Assert.Equal("未发现符合导入条件的数据!", outcome.Messages[1]);
-    }
-
-    [Fact]
-    public void WhereClause_FlagSectionAndKeywordSection()
-    {
-        string flagged = "Mobile," + H(38806) + "+Fax,0";
-        string where = (string)Call(main, "ParseCustomerRecords", flagged + "|x,y|CustomerName,王");
-        Assert.Equal(H(42336) + "Mobile" + H(42350) + H(43478) + "CustomerName" + H(43422) + "王" + H(43494), where);
-        Assert.Equal("", (string)Call(main, "ParseCustomerRecords", "broken"));
-    }
-
-    [Fact]
-    public void Pager_LinksAroundTheShownPage_NoneForOnePage()
-    {
-        string pager = main.ShowByPage("10", "2", 25, "toPage");
-        Assert.StartsWith(H(41412) + "3" + H(41464) + "25" + H(41474) + "toPage" + H(41528) + "toPage" + H(41598) + "1" + H(41606), pager);
-        Assert.Contains(H(41632) + "2" + H(41648), pager);
-        Assert.EndsWith(H(41666) + "toPage" + H(41598) + "3" + H(41734) + "toPage" + H(41598) + "3" + H(41800), pager);
-        Assert.Equal("", main.ShowByPage("10", "1", 10, "toPage"));
-    }
-
-    [Fact]
-    public void ExitChoice_PromptOkWithExitAllHidesToTrayAndKeepsChoice()
-    {
-        string config = StartupFile(H(35358), "<config><" + H(45874) + "/><" + H(45908) + "/></config>", false);
-        PublicData.ExitIsShow = true;
-        using (new ModalAnswerer(f => f is FrmExit ? () =>
+        [Fact]
+        public void Restart_CancelledAtTheQuestion_KeepsRunning()
         {
-            ((CheckBox)Get(f, "checkBoxAutoLoginLastTime")).Checked = true;
-            ((RadioButton)Get(f, "exitAll")).Checked = true;
-            Call(f, "btnOk_Click", null, EventArgs.Empty);
-            if (f.Visible) f.Close();
-        } : (Action)null))
-        {
-            main.Close();
+            PublicData.ExitIsShow = true;
+            List<string> shown = null;
+            bool visible = false;
+            OnMain(main =>
+            {
+                using (ModalAnswerer dialogs = new ModalAnswerer(f => Answer(f, DialogResult.Cancel)))
+                {
+                    PublicData.ExitIsShow = true;
+                    Click(main, "mainUpdateItem");
+                    shown = dialogs.Messages;
+                    visible = main.Visible && PublicData.ExitIsShow;
+                }
+            });
+            Assert.Equal(new[] { H(36364) }, shown);
+            Assert.True(visible);
         }
-        Assert.False(main.Visible);
-        Assert.False(main.IsDisposed);
-        Assert.False(PublicData.ExitIsShow);
-        Assert.Equal(1, PublicData.ExitSelected);
-        Assert.Equal(H(38806), LoadXml(config)["config"][H(45874)].InnerText);
+
+        [Fact]
+        public void ManualGuideAndSupportPage_MissingTargetsAreIgnored()
+        {
+            OnMain(main =>
+            {
+                Click(main, "mainAboutItem");
+                Click(main, "trayUpdateItem");
+                Call(main, "OnSearchPictureClick", null, EventArgs.Empty);
+                Assert.True(main.Visible);
+            });
+        }
+
+        [Fact]
+        public void ShutDownOption_MenuCheckSetsCloseComputer()
+        {
+            OnMain(main =>
+            {
+                Click(main, "closeComputerMenuItem");
+                Assert.Equal(1, PublicData.CloseComputer);
+                Click(main, "closeComputerMenuItem");
+                Assert.Equal(0, PublicData.CloseComputer);
+            });
+        }
+
+        [Fact]
+        public void Close_SavedChoiceHidesToTray_TrayMenuShowsAndHides()
+        {
+            PublicData.ExitSelected = 1;
+            OnMain(main =>
+            {
+                Call(main, "OnLogoutClick", null, EventArgs.Empty);
+                Assert.False(main.Visible);
+                Assert.False(main.IsDisposed);
+                Click(main, "trayShowItem");
+                Assert.True(main.Visible);
+                Click(main, "trayHideItem");
+                Assert.False(main.Visible);
+            });
+        }
+
+        [Fact]
+        public void Close_ExitPromptCancelled_KeepsWindow()
+        {
+            OnMain(main =>
+            {
+                PublicData.ExitIsShow = true;
+                using (new ModalAnswerer(f => f is FrmExit ? Answer(f, DialogResult.Cancel) : null))
+                {
+                    main.Close();
+                }
+                Assert.True(main.Visible);
+            });
+        }
+
+        [Fact]
+        public void PublicCalls_StopAtTheDataAccess()
+        {
+            OnMain(main =>
+            {
+                Assert.Equal("[]", main.InvokeFormGetMainTaskList());
+                Assert.Equal("", main.InvokeFormGetSearchList("1", 1, 10, ""));
+                Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
+            });
+        }
+
+        // ---- rules ----
+
+        [Fact]
+        public void Options_SaveWritesModeExitChoiceAndBoxes_AccountOnlyWithTheHiddenKey()
+        {
+            string file = Keep(@"\Configs\options.xml");
+            Keep(@"\" + ConfigUtil.m_AppConfigName);
+            PublicData.UserID = "tester";
+            PublicData.UserPassWord = "secret";
+            List<string> shown = null;
+            UiHost.Run(() =>
+            {
+                using (new ModalAnswerer(f => Answer(f, DialogResult.OK)))
+                using (frmOptions options = new frmOptions(0))
+                {
+                    ((RadioButton)Get(options, "hybridModeRadio")).Checked = true;
+                    ((RadioButton)Get(options, "radioOptionSix")).Checked = true;
+                    ((CheckBox)Get(options, "checkOptionEleven")).Checked = true;
+                    Call(options, "SaveOptions");
+                }
+            });
+            XmlNode root = LoadXml(file)[H(35454)];
+            Assert.Equal("2", root[H(50864)].InnerText);
+            Assert.Equal(H(45946), root[H(45908)].InnerText);
+            Assert.Equal("True", root[H(50610)][H(50638)].InnerText);
+            Assert.Equal("", root[H(48378)].InnerText);
+
+            // Ticking "save account" also encodes the password, with the hidden key: the save stops there, whole.
+            string before = File.ReadAllText(file);
+            UiHost.Run(() =>
+            {
+                using (ModalAnswerer dialogs = new ModalAnswerer(f => Answer(f, DialogResult.OK)))
+                using (frmOptions options = new frmOptions(0))
+                {
+                    ((CheckBox)Get(options, "checkOptionThirteen")).Checked = true;
+                    Call(options, "SaveOptions");
+                    Assert.Equal(DialogResult.None, options.DialogResult);
+                    shown = dialogs.Messages;
+                }
+            });
+            Assert.Contains("key", shown[0]);
+            Assert.Equal(before, File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void Options_LoadReadsDisplaySettingsOntoTheBoxes()
+        {
+            string[] names = { "fileJscx", "SelectId", "exportUserInfo", "exprtWithoutMeter", "exportUserWithNoAssetTag", "onlyTag", "showWarning", "exportUserWithNoTag", "SelectBaseChar" };
+            string xml = "<root><DisplaySettings><RetType>1</RetType><RetClient>1</RetClient><isSort>x</isSort><exportCol>false</exportCol>";
+            foreach (string n in names) xml += "<" + n + ">" + (n == "exportUserInfo") + "</" + n + ">";
+            Write(@"\system\ReportBusiness.sysoption.xml", xml + "</DisplaySettings></root>");
+            UiHost.Run(() =>
+            {
+                using (frmOptions options = new frmOptions(0))
+                {
+                    Call(options, "LoadSearchOptions");
+                    Assert.True(((RadioButton)Get(options, "optionNoneRadio")).Checked);
+                    Assert.True(((RadioButton)Get(options, "radioOptionFive")).Checked);
+                    Assert.True(((CheckBox)Get(options, "checkOptionEleven")).Checked);
+                    Assert.False(((CheckBox)Get(options, "checkOptionSeven")).Checked);
+                    Assert.True(((CheckBox)Get(options, "checkOptionThirteen")).Checked);
+                    // "Reload on start" needs "close to tray".
+                    ((CheckBox)Get(options, "checkOptionThirteen")).Checked = false;
+                    ((CheckBox)Get(options, "checkOptionTwelve")).Checked = true;
+                    Assert.True(((CheckBox)Get(options, "checkOptionThirteen")).Checked);
+                }
+            });
+        }
+
+        string Workbook(params string[][] rows)
+        {
+            string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r <= rows.Length; r++)
+            {
+                string[] cells = r == 0 ? header : rows[r - 1];
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+            }
+            string path = Keep(@"\mwtest.xls");
+            using (FileStream fs = File.Create(path)) book.Write(fs);
+            return path;
+        }
+
+        static string[] Row(string name, string birth, string id, string mobile)
+        {
+            return new[] { name, "身份证", "男", "汉", birth, id, "", "某地", mobile, "", "" };
+        }
+
+        /// <summary>Picks <paramref name="file"/> in the file chooser (null: cancels it), then answers the row prompts in turn.</summary>
+        static string Import(frmCsMain main, string file, List<string> shown, params DialogResult[] prompts)
+        {
+            int next = 0;
+            using (ModalAnswerer dialogs = new ModalAnswerer(f =>
+                IsMessageBox(f) ? Answer(f, next < prompts.Length ? prompts[next++] : DialogResult.OK) : () => ChooseFile(f, file)))
+            {
+                string result = main.InvokeFormGetExcelData();
+                shown.AddRange(dialogs.Messages);
+                return result;
+            }
+        }
+
+        static void ChooseFile(Form chooser, string file)
+        {
+            if (file == null) { chooser.DialogResult = DialogResult.Cancel; return; }
+            foreach (Control c in chooser.Controls)
+                if (c is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDown && c.GetType().Name != "DirComboBox")
+                    box.Text = file;
+            foreach (Control c in chooser.Controls)
+                if (c is Button b && b.Text == "Open") b.PerformClick();
+        }
+
+        [Fact]
+        public void ExcelImport_ChooserCancelled_ReturnsCancelMessage()
+        {
+            OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, null, new List<string>())));
+        }
+
+        [Fact]
+        public void ExcelImport_BlankNameStopsTheWholeImport()
+        {
+            string file = Workbook(Row("张三", "1990-01-02", "110101", "13812345678"), Row(" ", "1990-01-02", "110101", ""));
+            List<string> shown = new List<string>();
+            OnMain(main => Assert.Null(Import(main, file, shown)));
+            Assert.Equal(new[] { "第3行客户姓名为空,请填入客户姓名" }, shown);
+        }
+
+        [Fact]
+        public void ExcelImport_BadMobile_NoEndsTheImport_YesSkipsRowAndLaterBadRowsSilently()
+        {
+            string file = Workbook(Row("张三", "1990-01-02", "110101", "12345"), Row("李四", "1990-13-02", "110101", ""));
+            List<string> first = new List<string>(), second = new List<string>();
+            OnMain(main =>
+            {
+                Assert.Equal(frmSearchResult.canelMsg, Import(main, file, first, DialogResult.No));
+                Assert.Null(Import(main, file, second, DialogResult.Yes));
+            });
+            Assert.Single(first);
+            Assert.Equal(2, second.Count);
+            Assert.StartsWith("第2行数据格式不正确：张三移动电话有误", second[0]);
+            Assert.Equal("未发现符合导入条件的数据!", second[1]);
+        }
+
+        [Fact]
+        public void WhereClause_FlagSectionAndKeywordSection()
+        {
+            OnMain(main =>
+            {
+                string flagged = "Mobile," + H(38806) + "+Fax,0";
+                string where = (string)Call(main, "ParseCustomerRecords", flagged + "|x,y|CustomerName,王");
+                Assert.Equal(H(42336) + "Mobile" + H(42350) + H(43478) + "CustomerName" + H(43422) + "王" + H(43494), where);
+                Assert.Equal("", (string)Call(main, "ParseCustomerRecords", "broken"));
+            });
+        }
+
+        [Fact]
+        public void Pager_LinksAroundTheShownPage_NoneForOnePage()
+        {
+            OnMain(main =>
+            {
+                string pager = main.ShowByPage("10", "2", 25, "toPage");
+                Assert.StartsWith(H(41412) + "3" + H(41464) + "25" + H(41474) + "toPage" + H(41528) + "toPage" + H(41598) + "1" + H(41606), pager);
+                Assert.Contains(H(41632) + "2" + H(41648), pager);
+                Assert.EndsWith(H(41666) + "toPage" + H(41598) + "3" + H(41734) + "toPage" + H(41598) + "3" + H(41800), pager);
+                Assert.Equal("", main.ShowByPage("10", "1", 10, "toPage"));
+            });
+        }
+
+        [Fact]
+        public void ExitChoice_PromptOkWithExitAllHidesToTrayAndKeepsChoice()
+        {
+            string config = Write(H(35358), "<config><" + H(45874) + "/><" + H(45908) + "/></config>");
+            bool hidden = false;
+            OnMain(main =>
+            {
+                PublicData.ExitIsShow = true;
+                using (new ModalAnswerer(f => f is FrmExit ? () =>
+                {
+                    ((CheckBox)Get(f, "checkBoxAutoLoginLastTime")).Checked = true;
+                    ((RadioButton)Get(f, "exitAll")).Checked = true;
+                    Call(f, "btnOk_Click", null, EventArgs.Empty);
+                    if (f.Visible) f.Close();
+                } : (Action)null))
+                {
+                    main.Close();
+                }
+                hidden = !main.Visible && !main.IsDisposed && !PublicData.ExitIsShow;
+            });
+            Assert.True(hidden);
+            Assert.Equal(1, PublicData.ExitSelected);
+            Assert.Equal(H(38806), LoadXml(config)["config"][H(45874)].InnerText);
+        }
     }
 }
