@@ -2,8 +2,8 @@
  * Fills the reason-for-purchase combo box from a fixed, coded list with a blank first entry, and
  * loads the customer task list into a DataTable through dbOperate. LoadInfoItems builds a
  * two-column table in memory and binds it to CustomerComboBox. SearchMainTaskList reads the
- * CustomerInfo table through ExecuteQuery and turns any failure into an empty table. The two methods share no
- * state and can be called in any order.
+ * CustomerInfo table through ExecuteQuery and turns any failure into an empty table. The two
+ * methods share no state and can be called in any order.
  */
 using System;
 using System.Collections.Generic;

@@ -123,7 +123,7 @@ namespace Customerinfo
             }
             catch (Exception ex)
             {
-                // Passes the exception message plus a fixed suffix to Basic.insertSysOperateLog,
+                // Passes the exception message plus a fixed suffix to WriteLogMessage (the program log),
                 // then shows the full exception text to the user.
                 WriteLogMessage(ex.Message + "报表分析本地配置信息失败！");
                 MessageBox.Show(ex.ToString(), "打开文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
