@@ -18,7 +18,7 @@ namespace Customerinfo.Tests
     public class MainWindowTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-        readonly Dictionary<string, string> kept = new Dictionary<string, string>();
+        readonly Dictionary<string, byte[]> kept = new Dictionary<string, byte[]>();
         readonly object[] state = { PublicData.AgentInfo, PublicData.SearchTaskModel, PublicData.ExitIsShow, PublicData.ExitSelected,
             PublicData.UserID, PublicData.UserPassWord, PublicData.Elrenix_ServerLoginURL, PublicData.Elrenix_ServerXMLURL, ConfigUtil.m_dataBaseName,
             ConfigUtil.m_versionName };
@@ -35,9 +35,9 @@ namespace Customerinfo.Tests
 
         public void Dispose()
         {
-            foreach (KeyValuePair<string, string> file in kept)
+            foreach (KeyValuePair<string, byte[]> file in kept)
             {
-                if (file.Value != null) File.WriteAllText(file.Key, file.Value);
+                if (file.Value != null) File.WriteAllBytes(file.Key, file.Value);
                 else if (File.Exists(file.Key)) File.Delete(file.Key);
             }
             PublicData.AgentInfo = (Customerinfo.SearchEngine.Entity_Agent)state[0];
@@ -79,7 +79,7 @@ namespace Customerinfo.Tests
         {
             string path = Application.StartupPath + name.Replace('\\', '/');
             if (!kept.ContainsKey(path))
-                kept[path] = File.Exists(path) ? File.ReadAllText(path) : null;
+                kept[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
             return path;
         }
 
@@ -335,9 +335,9 @@ namespace Customerinfo.Tests
         [Fact]
         public void ClearDatabase_ReplacesDataFileWithItsTemplate()
         {
-            ConfigUtil.m_dataBaseName = "mwtest.db3";
-            string data = Write(@"\mwtest.db3", "used data");
-            Write(@"\mwtestdb", "empty template");
+            ConfigUtil.m_dataBaseName = "data.db";
+            string data = Write(@"\data.db", "used data");
+            string template = Keep(@"\datdb");
             OnMain(main =>
             {
                 using (new ModalAnswerer(f =>
@@ -347,7 +347,7 @@ namespace Customerinfo.Tests
                     Click(main, "mainHelpItem");
                 }
             });
-            Assert.Equal("empty template", File.ReadAllText(data));
+            Assert.Equal(File.ReadAllBytes(template), File.ReadAllBytes(data));
         }
 
         [Fact]
