@@ -70,6 +70,7 @@ namespace Customerinfo.Tests
             string message = null;
             UiHost.Run(() =>
             {
+                var earlier = Application.OpenForms.Cast<Form>().ToList();
                 Form1 form = new Form1();
                 form.Show();
                 Assert.Equal("v1.30", Field<Label>(form, "statusLabel").Text);
@@ -79,7 +80,7 @@ namespace Customerinfo.Tests
                 // The copy runs on its own thread; the connection strings are hidden, so every try fails, and after the
                 // fourth the copy shows its message (on that thread) and ends the program.
                 Form box = null;
-                Assert.True(UiHost.PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1))) != null), "no message shown");
+                Assert.True(UiHost.PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1) && !earlier.Contains(f))) != null), "no message shown");
                 message = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
                 box.Invoke(new MethodInvoker(box.Close));
                 Assert.True(UiHost.PumpUntil(() => form.IsDisposed || !form.Visible), "the program did not end");

@@ -60,10 +60,11 @@ namespace Customerinfo.Tests
             UiHost.Run(() =>
             {
                 // The start shows message boxes where hidden data is missing (agent file, agent logo); close them as a user would.
+                var earlier = Application.OpenForms.Cast<Form>().ToList();
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
                 closer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Except(earlier).ToList())
                     {
                         if (form is frmLogin && form.Visible)
                         {

@@ -16,6 +16,9 @@ namespace Customerinfo.Tests
             {
                 try { body(); }
                 catch (Exception ex) { failure = ex; }
+                // Leave no window of this thread behind for the next test's window searches.
+                foreach (Form form in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    if (!form.InvokeRequired) form.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
