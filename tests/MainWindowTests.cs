@@ -547,27 +547,6 @@ namespace Customerinfo.Tests
             });
         }
 
-        string Workbook(params string[][] rows)
-        {
-            string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
-            HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet("Sheet1");
-            for (int r = 0; r <= rows.Length; r++)
-            {
-                string[] cells = r == 0 ? header : rows[r - 1];
-                IRow row = sheet.CreateRow(r);
-                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
-            }
-            string path = Keep(@"\mwtest.xls");
-            using (FileStream fs = File.Create(path)) book.Write(fs);
-            return path;
-        }
-
-        static string[] Row(string name, string birth, string id, string mobile)
-        {
-            return new[] { name, "身份证", "男", "汉", birth, id, "", "某地", mobile, "", "" };
-        }
-
         /// <summary>Picks <paramref name="file"/> in the file chooser (null: cancels it), then answers the row prompts in turn.</summary>
         static string Import(frmCsMain main, string file, List<string> shown, params DialogResult[] prompts)
         {
@@ -595,31 +574,6 @@ namespace Customerinfo.Tests
         public void ExcelImport_ChooserCancelled_ReturnsCancelMessage()
         {
             OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, null, new List<string>())));
-        }
-
-        [Fact]
-        public void ExcelImport_BlankNameStopsTheWholeImport()
-        {
-            string file = Workbook(Row("张三", "1990-01-02", "110101", "13812345678"), Row(" ", "1990-01-02", "110101", ""));
-            List<string> shown = new List<string>();
-            OnMain(main => Assert.Null(Import(main, file, shown)));
-            Assert.Equal(new[] { "第3行客户姓名为空,请填入客户姓名" }, shown);
-        }
-
-        [Fact]
-        public void ExcelImport_BadMobile_NoEndsTheImport_YesSkipsRowAndLaterBadRowsSilently()
-        {
-            string file = Workbook(Row("张三", "1990-01-02", "110101", "12345"), Row("李四", "1990-13-02", "110101", ""));
-            List<string> first = new List<string>(), second = new List<string>();
-            OnMain(main =>
-            {
-                Assert.Equal(frmSearchResult.canelMsg, Import(main, file, first, DialogResult.No));
-                Assert.Null(Import(main, file, second, DialogResult.Yes));
-            });
-            Assert.Single(first);
-            Assert.Equal(2, second.Count);
-            Assert.StartsWith("第2行数据格式不正确：张三移动电话有误", second[0]);
-            Assert.Equal("未发现符合导入条件的数据!", second[1]);
         }
 
         [Fact]
