@@ -192,7 +192,8 @@ namespace Customerinfo.Tests
             UseDataFile();
             dbOperate db = new dbOperate();
             db.ExecuteSql("insert into whlbk(id,parentId,TaskName,WebsiteName,IsFinish,ymnr) values(6,0,'灯具','',1,0),(7,6,'灯具','siteC',1,5)");
-            InterfaceHelp.FinishedTasks.Clear();
+            LoginTests.UseAccountServer();
+            AccountServer.Program.FinishedTasks.Clear();
             UiHost.Run(() =>
             {
                 SearchCenter center = OpenCenter();
@@ -201,8 +202,8 @@ namespace Customerinfo.Tests
                 center.uTaskListFinish.m_FocusTask = task;
                 Answering(ClickOk, () => Call(center, "OnFinishClicked", null, EventArgs.Empty));
                 Assert.Single(center.uTaskListFinish.Nodes);
-                Assert.True(UiHost.PumpUntil(() => InterfaceHelp.FinishedTasks.Count == 1));
-                Assert.Equal("4+1", InterfaceHelp.FinishedTasks[0]);
+                Assert.True(UiHost.PumpUntil(() => AccountServer.Program.FinishedTasks.Count == 1));
+                Assert.Equal("data=4&level=1", AccountServer.Program.FinishedTasks[0]);
 
                 Answering(form =>
                 {
@@ -221,6 +222,32 @@ namespace Customerinfo.Tests
                 Assert.Equal(7, merged[0].FinishCount);
                 center.FindForm().Close();
             });
+        }
+
+        [Fact]
+        public void MarkFinishedWithoutTheServerShowsNoAnswer()
+        {
+            UseDataFile();
+            string url = PublicData.Elrenix_ServerLoginURL;
+            PublicData.Elrenix_ServerLoginURL = "http://127.0.0.1:1/CustomerWebService.asmx";
+            string shown = null;
+            try
+            {
+                UiHost.Run(() =>
+                {
+                    SearchCenter center = OpenCenter();
+                    center.uTaskListFinish.m_FocusTask = (UTaskNode)center.uTaskListFinish.Nodes[0];
+                    Answering(ClickOk, () => Call(center, "OnFinishClicked", null, EventArgs.Empty));
+                    // The post's thread shows the box: read it, then close it on that thread.
+                    Form box = null;
+                    Assert.True(UiHost.PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+                    shown = (string)Get(box, "msgbox_text");
+                    box.BeginInvoke(new Action(box.Close));
+                    center.FindForm().Close();
+                });
+            }
+            finally { PublicData.Elrenix_ServerLoginURL = url; }
+            Assert.Equal("提交时服务器无响应，请再次重试!", shown);
         }
 
         [Fact]

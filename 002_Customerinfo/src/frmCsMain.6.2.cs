@@ -113,46 +113,9 @@ return i;
             }
         }
 
-        //客户端调用此函数获得数据列表的信息
-        public string InvokeFormGetDatalistInfo(string datatlistID)
-        {
-            string recvInfoStr = ""; string strSql; dbOperate dbOper;
-DataTable dt; DataColumn dc;
-if (datatlistID != "")
-{
-dbOper = new dbOperate();
-strSql = "exec pp_sys_subgroup_info WHERE fdatalistsubgroupid = '" + QuoteSql(datatlistID) + "'";
-dt = (DataTable)dbOper.DBConnGetTable(strSql);
-dc = new DataColumn("useid");
-dc.DefaultValue = PublicData.UserID;
-dt.Columns.Add(dc);
-recvInfoStr = JsonConvert.SerializeObject(dt);
-}
-else
-{
-recvInfoStr = "";
-}
-return recvInfoStr;
-        }
-
-        //--调用客户端浏览器--
-        public void InvokeFormOpenBrowser(string strURL)
-        {
-            OpenBrowser(strURL);
-        }
-
         private static string QuoteSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
     }

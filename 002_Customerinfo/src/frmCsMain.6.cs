@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Runtime.CompilerServices;
 using Customerinfo.operateHelp;
+using Newtonsoft.Json;
 
 namespace Customerinfo
 {
@@ -141,6 +142,51 @@ namespace Customerinfo
             {
                 return -1;
             }
+        }
+
+        //客户端调用此函数获得数据列表的信息
+        public string InvokeFormGetDatalistInfo(string datatlistID)
+        {
+            string recvInfoStr = ""; string strSql; dbOperate dbOper;
+            DataTable dt; DataColumn dc;
+            if (datatlistID != "")
+            {
+                dbOper = new dbOperate();
+                strSql = "exec pp_sys_subgroup_info WHERE fdatalistsubgroupid = '" + (datatlistID == null ? null : datatlistID.Replace("'", "''")) + "'";
+                dt = (DataTable)dbOper.ExecuteQuery(strSql);
+                dc = new DataColumn("useid");
+                dc.DefaultValue = PublicData.UserID;
+                dt.Columns.Add(dc);
+                recvInfoStr = JsonConvert.SerializeObject(dt);
+            }
+            else
+            {
+                recvInfoStr = "";
+            }
+            return recvInfoStr;
+        }
+
+        //--调用客户端浏览器--
+        public void InvokeFormOpenBrowser(string strURL)
+        {
+            OpenBrowser(strURL);
+        }
+
+        /// <summary>
+        /// 用系统浏览器打开地址
+        /// </summary>
+        private static void OpenBrowser(string url)
+        {
+            StartProcess(url);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -3,10 +3,13 @@
  * answers every request with a refusal, in the <LoginInfo> reply format UserValidator parses.
  * The login request (it carries MacCode, Password and AgentCode) gets its reply body DES-encoded
  * with the program's own shared key (RegCheck.Encode with PublicData.souKev/souIV); every other
- * request gets the plain form. It never answers success.
+ * request gets the plain form. It never answers success. The task-finish post (path .../FinishTask, from
+ * InterfaceHelp.FinishTask) is recorded in FinishedTasks and answered "true".
  * Usage: mono AccountServer.exe [prefix]   (default http://127.0.0.1:10101/)
  */
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Security;
 using System.Text;
@@ -20,6 +23,9 @@ namespace AccountServer
     {
         public const string DefaultPrefix = "http://127.0.0.1:10101/";
         public const string RefusalTip = "账号未通过验证";
+
+        /// <summary>The bodies posted to FinishTask, in order.</summary>
+        public static readonly List<string> FinishedTasks = new List<string>();
 
         public static void Main(string[] args)
         {
@@ -60,7 +66,17 @@ namespace AccountServer
 
         private static void Answer(HttpListenerContext context)
         {
-            byte[] body = Encoding.UTF8.GetBytes(Reply(context.Request.QueryString));
+            string reply;
+            if (context.Request.Url.AbsolutePath.EndsWith("/FinishTask"))
+            {
+                using (StreamReader reader = new StreamReader(context.Request.InputStream))
+                    lock (FinishedTasks)
+                        FinishedTasks.Add(reader.ReadToEnd());
+                reply = "<?xml version=\"1.0\" encoding=\"utf-8\"?><boolean>true</boolean>";
+            }
+            else
+                reply = Reply(context.Request.QueryString);
+            byte[] body = Encoding.UTF8.GetBytes(reply);
             context.Response.ContentType = "text/xml; charset=utf-8";
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);
