@@ -154,6 +154,38 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ExportBoxesShowTheShippedTexts()
+        {
+            string existing = Path.Combine(dir, "old.xls");
+            File.WriteAllText(existing, "");
+            List<string> shown = new List<string>();
+            UiHost.Run(() =>
+            {
+                frmExportData frm = new frmExportData();
+                frm.Show();
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                    if (box == null)
+                        return;
+                    shown.Add(box.Text + ":" + Get<string>(box, "msgbox_text"));
+                    box.DialogResult = DialogResult.Cancel;
+                };
+                answer.Start();
+                foreach (string path in new[] { "", existing })
+                {
+                    Get<TextBox>(frm, "PathTextBox").Text = path;
+                    Click(Get<TextPicButton>(frm, "textPicButton9"));
+                }
+                answer.Stop();
+                frm.Dispose();
+            });
+            Assert.Equal(new[] { "提示:请先选择导出文件的保存路径！", "提示:导出文件已存在，是否删除原文件？" }, shown);
+            Assert.True(File.Exists(existing));
+        }
+
+        [Fact]
         public void DeduplicateFromTheSearchCentreListsTheTasksAndStopsAtTheHiddenCountQuery()
         {
             ConfigUtil.m_dataBaseName = "dedup-test.db";

@@ -475,7 +475,35 @@ namespace Customerinfo.Tests
                 Assert.Equal("[]", main.InvokeFormGetMainTaskList());
                 Assert.Equal("", main.InvokeFormGetSearchList("1", 1, 10, ""));
                 Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
+                Assert.Equal("", main.InvokeFormGetDatalistInfo(""));
+                Assert.ThrowsAny<Exception>(() => main.InvokeFormGetDatalistInfo("1"));
             });
+        }
+
+        [Fact]
+        public void PageCall_OpenBrowserStartsTheAddress()
+        {
+            // An executable file as the address: the system start runs it, which marks that it was started.
+            string marker = Path.GetTempFileName(), page = marker + ".sh";
+            File.Delete(marker);
+            File.WriteAllText(page, "#!/bin/sh\ntouch " + marker + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + page).WaitForExit();
+            OnMain(main => main.InvokeFormOpenBrowser(page));
+            Assert.True(UiHost.PumpUntil(() => File.Exists(marker), 10));
+            File.Delete(marker);
+            File.Delete(page);
+        }
+
+        [Fact]
+        public void Dispose_DisposesTheTrayIcon()
+        {
+            bool disposed = false;
+            OnMain(main =>
+            {
+                ((NotifyIcon)Get(main, "trayIcon")).Disposed += (s, e) => disposed = true;
+                main.Dispose();
+            });
+            Assert.True(disposed);
         }
 
         // ---- rules ----

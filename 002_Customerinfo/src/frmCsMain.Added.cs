@@ -25,6 +25,9 @@ namespace Customerinfo
         public frmCsMain()
         {
             InitializeComponent();
+            // Mono's NotifyIcon and ContextMenuStrip leave out the container they are given (.NET adds them to it): add them, so Dispose disposes them.
+            foreach (System.ComponentModel.Component part in new System.ComponentModel.Component[] { trayMenu, mainContextMenu, trayContextMenu, trayIcon })
+                components.Add(part);
             CustomerComboBox = new ComboBox();
             LoadInfoItems();
         }
