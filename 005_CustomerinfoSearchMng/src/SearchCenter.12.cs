@@ -189,14 +189,16 @@ namespace Customerinfo.SearchMng
             string reStr = "";
             try
             {
-
+                List<string> values = new List<string>();
                 foreach (DataGridViewRow dgvr in (leftGrid.Rows))
                 {
-                    string strValue = string.Empty;
-                    int index = 0;
                     if (dgvr.IsNewRow)
                         continue;
-                    strValue = dgvr.Cells["UserName"].Value.ToString();
+                    values.Add(dgvr.Cells["UserName"].Value.ToString());
+                }
+                foreach (string strValue in values)
+                {
+                    int index = 0;
                     reStr = reStr + strValue + "|";
                     for (index = 0; index < leftData.Tables[0].Rows.Count; index++)
                     {

@@ -46,6 +46,45 @@ namespace Customerinfo.SearchMng
             }
         }
 
+        /// <summary>
+        /// 删除已完成列表中选中的任务，重新加载列表
+        /// </summary>
+        private void OnDeleteFinishTaskClick(object o, EventArgs v)
+        {
+            try
+            {
+                string ids;
+                CollectSelectedTaskIds(uTaskListFinish, out ids);
+                BusinessUtil.DelFinishTaskById(ids, FirstGridFlags[1] == 1 ? "y" : "n");
+                InitializeTasks();
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ConcatStrings(GetExceptionMessage(ex), "删除任务报错"));
+            }
+        }
+
+        /// <summary>
+        /// 删除搜索中列表中选中的任务，重新加载列表
+        /// </summary>
+        private void OnDeleteSearchTaskClick(object o, EventArgs v)
+        {
+            try
+            {
+                string ids;
+                int shownType = FirstGridFlags[1];
+                CollectSelectedTaskIds(taskList, out ids);
+                string isRoot = FirstGridFlags[1] == 1 ? "y" : "n";
+                FirstGridFlags[1] = shownType;
+                BusinessUtil.DelSearchingTaskById(ids, isRoot);
+                ReloadAll();
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ConcatStrings(GetExceptionMessage(ex), "删除任务报错"));
+            }
+        }
+
         private void CollectSelectedTaskIds(UTaskList o, out string v)
         {
             ArrayList arrayList;

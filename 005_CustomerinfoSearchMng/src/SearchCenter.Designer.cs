@@ -393,6 +393,8 @@ namespace Customerinfo.SearchMng
             this.taskStopButton.Click += delegate { ProcessSelectedTasks(); };
             this.btn_TaskOver.Click += new EventHandler(this.OnFinishClicked);
             this.taskHBBtn1.Click += new EventHandler(this.OnMergeTaskClick);
+            this.delTaskButton1.Click += new EventHandler(this.OnDeleteFinishTaskClick);
+            this.deleteSearchTaskButton.Click += new EventHandler(this.OnDeleteSearchTaskClick);
             this.exRecordButton1.Click += new EventHandler(this.OnSearchTabChecked);
             this.recordQCBtn1.Click += new EventHandler(this.OnDeduplicateClicked);
             this.headerUpButton.Click += new EventHandler(this.OnViewChanged);

@@ -134,6 +134,10 @@ namespace Customerinfo.SearchMng
                     record.SubTask.SearchCount = task.SearchCount;
                     record.SubTask.FinishCount = task.FinishCount;
                     record.SubTask.IsFinish = task.IsFinish;
+                    record.OneRecordCompleted += OnOneRecordCompleted;
+                    record.Error += OnRecordError;
+                    record.Finished += OnRecordFinished;
+                    record.Completed += OnRecordCompleted;
                     listRecordList.Add(record);
                 }
             }
@@ -292,6 +296,53 @@ namespace Customerinfo.SearchMng
         private void OnPendingRecordStopped(ListRecord record)
         {
             record.Stop();
+        }
+
+        /// <summary>
+        /// 采集到一条记录：任务结点和子任务结点的完成数加一
+        /// </summary>
+        private void OnOneRecordCompleted(object sender, DataEventArgs e)
+        {
+            try
+            {
+                ProcessedCount++;
+                FindTaskNodeById(taskList, GetSubTaskRootId(GetRecordSubTask(sender))).addFinishCount(GetSubTaskId(GetRecordSubTask(sender)));
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ex.Message + "SearchCenter/OnOneRecordCompleted/");
+            }
+        }
+
+        private void OnRecordError(object sender, EventArgs e)
+        {
+            ErrorCount++;
+        }
+
+        /// <summary>
+        /// 子任务完成
+        /// </summary>
+        private void OnRecordFinished(object sender, EventArgs e)
+        {
+            try
+            {
+                FindSubTaskNodeById(FindTaskNodeById(taskList, GetSubTaskRootId(GetRecordSubTask(sender))), GetRecordId(sender)).SetFinish();
+            }
+            catch (Exception ex)
+            {
+                WriteFileLog(ex.Message + "SearchCenter/OnRecordFinished/");
+            }
+        }
+
+        /// <summary>
+        /// 采集线程结束：开始等待中的子任务，都结束后恢复按钮、按设置关机
+        /// </summary>
+        private void OnRecordCompleted(object sender, EventArgs e)
+        {
+            while (this.hasPendingSearch)
+            {
+            }
+            RunSearch3();
         }
 
         private void OnSearchLimitReached()
