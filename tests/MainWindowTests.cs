@@ -467,12 +467,57 @@ namespace Customerinfo.Tests
             });
         }
 
-        [Fact]
-        public void PublicCalls_StopAtTheDataAccess()
+        /// <summary>A copy of the shipped data file, made the program's data file for this test.</summary>
+        dbOperate UseDataCopy()
         {
+            ConfigUtil.m_dataBaseName = "main-test.db";
+            File.Copy(Application.StartupPath + "/data.db", Keep(@"\main-test.db"), true);
+            return new dbOperate();
+        }
+
+        [Fact]
+        public void SearchCentre_ResultColumnsAreTheShippedFields_QueryFieldsListed()
+        {
+            ConfigUtil.LoadConfig(H(34826));
+            UseDataCopy().ExecuteSql("insert into t_wzzs_khzl(ComName,Phone) values(@p0,@p1)", "Acme", "010-5550001");
+            string count = ConfigUtil.m_quertCountStrSum, query = ConfigUtil.m_queryStr;
+            // stand-ins for the lost templates; the focused task's where-clause is hidden, so every row stands for its rows
+            ConfigUtil.m_quertCountStrSum = "select count(*) from t_wzzs_khzl where {0}";
+            ConfigUtil.m_queryStr = "select * from t_wzzs_khzl where {1} limit {0}";
+            try
+            {
+                OnMain(main =>
+                {
+                    object center = Get(main, "searchCenter");
+                    center.GetType().GetField("FirstWhereClause", Any).SetValue(center, "1=1");
+                    center.GetType().GetField("CurrentPage", Any).SetValue(center, 1);
+                    Call(center, "LoadDataInBackground");
+                    DataGridView grid = (DataGridView)Get(center, "leftGrid");
+                    List<string> shown = new List<string>();
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (column.Visible && column.Name.StartsWith("HeaderText_")) shown.Add(column.HeaderText);
+                    Assert.Equal(new[] { "公司名称", "联系人", "电话", "手机", "传真", "邮箱", "地址", "网址" }, shown);
+                    Assert.Equal("Acme", grid.Rows[0].Cells["HeaderText_ComName"].Value);
+                    Assert.Equal("010-5550001", grid.Rows[0].Cells["HeaderText_Phone"].Value);
+                    Assert.Equal(9, ((ComboBox)Get(center, "cmbFinishFile")).Items.Count);
+                });
+            }
+            finally
+            {
+                ConfigUtil.m_quertCountStrSum = count;
+                ConfigUtil.m_queryStr = query;
+            }
+        }
+
+        [Fact]
+        public void PublicCalls_MainTaskListGivesTheCustomerInfoRows_OthersStopAtTheDataAccess()
+        {
+            UseDataCopy().ExecuteSql("insert into CustomerInfo(CustomerName,flag) values(@p0,@p1),(@p2,@p3)", "Beta", 1, "Alpha", 0);
             OnMain(main =>
             {
-                Assert.Equal("[]", main.InvokeFormGetMainTaskList());
+                Assert.Equal("[{\"CustomerName\":\"Alpha\",\"CustomerSource\":null,\"CustomerGrade\":null,\"CustomerAge\":null,\"ProjectAge\":null,\"flag\":0},"
+                    + "{\"CustomerName\":\"Beta\",\"CustomerSource\":null,\"CustomerGrade\":null,\"CustomerAge\":null,\"ProjectAge\":null,\"flag\":1}]",
+                    main.InvokeFormGetMainTaskList());
                 Assert.Equal("", main.InvokeFormGetSearchList("1", 1, 10, ""));
                 Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
             });

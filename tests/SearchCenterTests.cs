@@ -223,6 +223,101 @@ namespace Customerinfo.Tests
             });
         }
 
+        /// <summary>Raises on a thread of its own what a record's crawl thread raises.</summary>
+        private static void OnCrawlThread(ListRecord record, string raise, params object[] args)
+        {
+            new System.Threading.Thread(() => Call(record, raise, args)).Start();
+        }
+
+        [Fact]
+        public void AnEndedSiteMovesItsNodeAndStartsTheWaitingSite_TheLastEndEnablesTheButtonsAndShutsDown()
+        {
+            UseDataFile();
+            string log = Path.Combine(Environment.CurrentDirectory, "ExitWindowsEx.log");
+            int shutDowns = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            UiHost.Run(() =>
+            {
+                SearchCenter center = OpenCenter();
+                PublicData.RuningTaskNum = 5;
+                PublicData.LocalSet = 0;
+                PublicData.SearchTaskModel = 2;
+                PublicData.CloseComputer = 1;
+                EngineControl.engineList = new List<Entity_EngineControl>();
+                UTaskNode task = (UTaskNode)((UTaskList)Get(center, "taskList")).Nodes[0];
+                USubTaskNode siteA = (USubTaskNode)task.Nodes[0], siteB = (USubTaskNode)task.Nodes[1];
+                List<ListRecord> records = (List<ListRecord>)Get(center, "listRecordList");
+                // as after Start: the buttons are off, site A crawls, site B waits with its rule
+                ((DelSearchTaskBtn)Get(center, "deleteSearchTaskButton")).setEnable(false);
+                ((Control)Get(center, "btn_TaskOver")).Enabled = false;
+                records[1].oThreadStatus = T(31100);
+                records[1].XMLdocument.LoadXml("<" + T(32020) + "><" + T(32376) + ">2,5,3,100,0</" + T(32376) + "></" + T(32020) + ">");
+
+                OnCrawlThread(records[0], "OnDetailRecordCompleted", records[0], new DataEventArgs(null));
+                Assert.True(UiHost.PumpUntil(() => siteA.m_TaskInfo.FinishCount == 4 && task.m_TaskList[0].FinishCount == 8));
+                records[0].SubTask.IsFinish = 1;
+                OnCrawlThread(records[0], "OnCompleted");
+                Assert.True(UiHost.PumpUntil(() => siteA.m_TaskInfo.IsFinish == 1 && siteB.GetTaskStatus() == 2));
+                Assert.False(((Control)Get(center, "deleteSearchTaskButton")).Enabled);
+
+                records[1].oThreadStatus = T(5736);
+                OnCrawlThread(records[1], "OnCompleted");
+                Assert.True(UiHost.PumpUntil(() => ((Control)Get(center, "deleteSearchTaskButton")).Enabled
+                    && ((Control)Get(center, "btn_TaskOver")).Enabled));
+                Assert.True(UiHost.PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == shutDowns + 1));
+                PublicData.CloseComputer = 0;
+                center.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void DeleteButtonsDeleteTheSelectedSite_ARootStopsAtTheLostTemplateAndTheListsReload()
+        {
+            UseDataFile();
+            dbOperate db = new dbOperate();
+            UiHost.Run(() =>
+            {
+                SearchCenter center = OpenCenter();
+                UTaskNode finished = (UTaskNode)center.uTaskListFinish.Nodes[0];
+                finished.CreateSubTask(1);
+                ((USubTaskNode)finished.Nodes[0]).SetSelectTask();
+                center.uTaskListFinish.m_intFocusType = 1;
+                Call(Get(center, "delTaskButton1"), "OnClick", EventArgs.Empty);
+                Assert.Equal(0L, db.GetSingle("select count(*) from whlbk where id=5"));
+                Assert.Empty(center.uTaskListFinish.Nodes);
+
+                ((UTaskNode)((UTaskList)Get(center, "taskList")).Nodes[0]).SetSelectTask();
+                Call(Get(center, "deleteSearchTaskButton"), "OnClick", EventArgs.Empty);
+                Assert.Equal(3L, db.GetSingle("select count(*) from whlbk where id in(1,2,3)"));
+                Assert.True(UiHost.PumpUntil(() => ((UTaskList)Get(center, "taskList")).Nodes.Count == 1));
+                center.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void RequeryTakesEveryRowOfTheResultPageOutOfItsTable()
+        {
+            UseDataFile();
+            UiHost.Run(() =>
+            {
+                SearchCenter center = OpenCenter();
+                Call(center, "OnTabPageClick", Get(center, "pageTabButton"), EventArgs.Empty);
+                DataSet rows = new DataSet();
+                rows.Tables.Add("t").Columns.Add("UserName");
+                foreach (string name in new[] { "甲", "乙", "丙" })
+                    rows.Tables[0].Rows.Add(name);
+                Set(center, "leftData", rows);
+                Call(center, "FillGridPage", Get(center, "leftGrid"), rows, 1);
+                Call(center, "OnSelectAllClick", null, EventArgs.Empty);
+                // the wait overlay is up; the re-query thread takes it down when it has ended
+                ((Control)Get(center, "OperationPanel")).Visible = true;
+                ((Control)Get(center, "FilterPanel")).Visible = true;
+                Answering(ClickOk, () => Call(center, "RunSearchWorkflow"));
+                Assert.Equal(0, ((DataSet)Get(center, "leftData")).Tables[0].Rows.Count);
+                Assert.True(UiHost.PumpUntil(() => QueryEnded(center)));
+                center.FindForm().Close();
+            });
+        }
+
         [Fact]
         public void TaskGroupsKeepEachRootWithItsSitesAndDropRootsWithoutSites()
         {

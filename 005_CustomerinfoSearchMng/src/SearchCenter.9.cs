@@ -47,16 +47,22 @@ namespace Customerinfo.SearchMng
         }
 
         /// <summary>
-        /// 删除已完成列表中选中的任务，重新加载列表
+        /// 删除已完成列表中选中的任务，再按数据表重新加载列表
         /// </summary>
         private void OnDeleteFinishTaskClick(object o, EventArgs v)
         {
             try
             {
-                string ids;
-                CollectSelectedTaskIds(uTaskListFinish, out ids);
-                BusinessUtil.DelFinishTaskById(ids, FirstGridFlags[1] == 1 ? "y" : "n");
-                InitializeTasks();
+                try
+                {
+                    string ids;
+                    CollectSelectedTaskIds(uTaskListFinish, out ids);
+                    BusinessUtil.DelFinishTaskById(ids, FirstGridFlags[1] == 1 ? "y" : "n");
+                }
+                finally
+                {
+                    InitializeTasks();
+                }
             }
             catch (Exception ex)
             {
@@ -65,19 +71,25 @@ namespace Customerinfo.SearchMng
         }
 
         /// <summary>
-        /// 删除搜索中列表中选中的任务，重新加载列表
+        /// 删除搜索中列表中选中的任务，再按数据表重新加载列表
         /// </summary>
         private void OnDeleteSearchTaskClick(object o, EventArgs v)
         {
             try
             {
-                string ids;
-                int shownType = FirstGridFlags[1];
-                CollectSelectedTaskIds(taskList, out ids);
-                string isRoot = FirstGridFlags[1] == 1 ? "y" : "n";
-                FirstGridFlags[1] = shownType;
-                BusinessUtil.DelSearchingTaskById(ids, isRoot);
-                ReloadAll();
+                try
+                {
+                    string ids;
+                    int shownType = FirstGridFlags[1];
+                    CollectSelectedTaskIds(taskList, out ids);
+                    string isRoot = FirstGridFlags[1] == 1 ? "y" : "n";
+                    FirstGridFlags[1] = shownType;
+                    BusinessUtil.DelSearchingTaskById(ids, isRoot);
+                }
+                finally
+                {
+                    ReloadAll();
+                }
             }
             catch (Exception ex)
             {
