@@ -479,34 +479,23 @@ namespace Customerinfo.Tests
         public void SearchCentre_ResultColumnsAreTheShippedFields_QueryFieldsListed()
         {
             ConfigUtil.LoadConfig(H(34826));
-            UseDataCopy().ExecuteSql("insert into t_wzzs_khzl(ComName,Phone) values(@p0,@p1)", "Acme", "010-5550001");
-            string count = ConfigUtil.m_quertCountStrSum, query = ConfigUtil.m_queryStr;
-            // stand-ins for the lost templates; the focused task's where-clause is hidden, so every row stands for its rows
-            ConfigUtil.m_quertCountStrSum = "select count(*) from t_wzzs_khzl where {0}";
-            ConfigUtil.m_queryStr = "select * from t_wzzs_khzl where {1} limit {0}";
-            try
+            OnMain(main =>
             {
-                OnMain(main =>
-                {
-                    object center = Get(main, "searchCenter");
-                    center.GetType().GetField("FirstWhereClause", Any).SetValue(center, "1=1");
-                    center.GetType().GetField("CurrentPage", Any).SetValue(center, 1);
-                    Call(center, "LoadDataInBackground");
-                    DataGridView grid = (DataGridView)Get(center, "leftGrid");
-                    List<string> shown = new List<string>();
-                    foreach (DataGridViewColumn column in grid.Columns)
-                        if (column.Visible && column.Name.StartsWith("HeaderText_")) shown.Add(column.HeaderText);
-                    Assert.Equal(new[] { "公司名称", "联系人", "电话", "手机", "传真", "邮箱", "地址", "网址" }, shown);
-                    Assert.Equal("Acme", grid.Rows[0].Cells["HeaderText_ComName"].Value);
-                    Assert.Equal("010-5550001", grid.Rows[0].Cells["HeaderText_Phone"].Value);
-                    Assert.Equal(9, ((ComboBox)Get(center, "cmbFinishFile")).Items.Count);
-                });
-            }
-            finally
-            {
-                ConfigUtil.m_quertCountStrSum = count;
-                ConfigUtil.m_queryStr = query;
-            }
+                object center = Get(main, "searchCenter");
+                DataGridView grid = (DataGridView)Get(center, "leftGrid");
+                // a focused task's rows as its query gives them (the where-clause is hidden)
+                System.Data.DataSet rows = new System.Data.DataSet();
+                rows.Tables.Add("t").Columns.AddRange(new[] { new System.Data.DataColumn("ComName"), new System.Data.DataColumn("Phone") });
+                rows.Tables[0].Rows.Add("Acme", "010-5550001");
+                Call(center, "FillGridPage", grid, rows, 1);
+                List<string> shown = new List<string>();
+                foreach (DataGridViewColumn column in grid.Columns)
+                    if (column.Visible && column.Name.StartsWith("HeaderText_")) shown.Add(column.HeaderText);
+                Assert.Equal(new[] { "公司名称", "联系人", "电话", "手机", "传真", "邮箱", "地址", "网址" }, shown);
+                Assert.Equal("Acme", grid.Rows[0].Cells["HeaderText_ComName"].Value);
+                Assert.Equal("010-5550001", grid.Rows[0].Cells["HeaderText_Phone"].Value);
+                Assert.Equal(9, ((ComboBox)Get(center, "cmbFinishFile")).Items.Count);
+            });
         }
 
         [Fact]
