@@ -467,12 +467,46 @@ namespace Customerinfo.Tests
             });
         }
 
-        [Fact]
-        public void PublicCalls_StopAtTheDataAccess()
+        /// <summary>A copy of the shipped data file, made the program's data file for this test.</summary>
+        dbOperate UseDataCopy()
         {
+            ConfigUtil.m_dataBaseName = "main-test.db";
+            File.Copy(Application.StartupPath + "/data.db", Keep(@"\main-test.db"), true);
+            return new dbOperate();
+        }
+
+        [Fact]
+        public void SearchCentre_ResultColumnsAreTheShippedFields_QueryFieldsListed()
+        {
+            ConfigUtil.LoadConfig(H(34826));
             OnMain(main =>
             {
-                Assert.Equal("[]", main.InvokeFormGetMainTaskList());
+                object center = Get(main, "searchCenter");
+                DataGridView grid = (DataGridView)Get(center, "leftGrid");
+                // a focused task's rows as its query gives them (the where-clause is hidden)
+                System.Data.DataSet rows = new System.Data.DataSet();
+                rows.Tables.Add("t").Columns.AddRange(new[] { new System.Data.DataColumn("ComName"), new System.Data.DataColumn("Phone") });
+                rows.Tables[0].Rows.Add("Acme", "010-5550001");
+                Call(center, "FillGridPage", grid, rows, 1);
+                List<string> shown = new List<string>();
+                foreach (DataGridViewColumn column in grid.Columns)
+                    if (column.Visible && column.Name.StartsWith("HeaderText_")) shown.Add(column.HeaderText);
+                Assert.Equal(new[] { "公司名称", "联系人", "电话", "手机", "传真", "邮箱", "地址", "网址" }, shown);
+                Assert.Equal("Acme", grid.Rows[0].Cells["HeaderText_ComName"].Value);
+                Assert.Equal("010-5550001", grid.Rows[0].Cells["HeaderText_Phone"].Value);
+                Assert.Equal(9, ((ComboBox)Get(center, "cmbFinishFile")).Items.Count);
+            });
+        }
+
+        [Fact]
+        public void PublicCalls_MainTaskListGivesTheCustomerInfoRows_OthersStopAtTheDataAccess()
+        {
+            UseDataCopy().ExecuteSql("insert into CustomerInfo(CustomerName,flag) values(@p0,@p1),(@p2,@p3)", "Beta", 1, "Alpha", 0);
+            OnMain(main =>
+            {
+                Assert.Equal("[{\"CustomerName\":\"Alpha\",\"CustomerSource\":null,\"CustomerGrade\":null,\"CustomerAge\":null,\"ProjectAge\":null,\"flag\":0},"
+                    + "{\"CustomerName\":\"Beta\",\"CustomerSource\":null,\"CustomerGrade\":null,\"CustomerAge\":null,\"ProjectAge\":null,\"flag\":1}]",
+                    main.InvokeFormGetMainTaskList());
                 Assert.Equal("", main.InvokeFormGetSearchList("1", 1, 10, ""));
                 Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
                 Assert.Equal("", main.InvokeFormGetDatalistInfo(""));
