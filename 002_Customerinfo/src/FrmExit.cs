@@ -93,9 +93,9 @@ namespace Customerinfo
                 // character is dropped before the file part from id 35358 is appended.
                 string configPath = (startupPath.EndsWith(ResolveText(94)) ? startupPath.Substring(0, startupPath.Length - 1) : startupPath) + ResolveText(35358);
                 xmlDocument.Load(configPath);
-                // The root element must be named config; if it or a child element is missing, the
+                // The file's root element, whatever its name; if a child element is missing, the
                 // indexing below throws and the catch logs it.
-                XmlNode config = xmlDocument["config"];
+                XmlNode config = xmlDocument.DocumentElement;
                 // The three branches are: unchecked gives ExitSelected 0 and ExitIsShow true;
                 // checked with switchUser gives 2 and false; checked with exitAll gives 1 and
                 // false. Each config write is paired with the matching PublicData value.

@@ -4,8 +4,8 @@
  * The database tools and restart refuse to start while PublicData.Searching is nonzero, and record
  * a usage entry first when BasicInfo.UpLoadConfigHelp.m_addBehaviorsRest is set. Closing is
  * decided in frmCsMain_FormClosing from PublicData.ExitIsShow, PublicData.ExitSelected and the
- * shared exitState field. Restart and the exit menu set exitState to 3 before calling
- * Application.Exit, so the closing handler lets the process end instead of hiding the window.
+ * shared exitState field. Restart and the exit menu set exitState to 3 before closing the
+ * window, so the closing handler lets the process end instead of hiding the window.
  */
 using System;
 using System.Diagnostics;
@@ -252,9 +252,8 @@ namespace Customerinfo
         {
             // Restart: after the search guard and an OK/Cancel confirmation, launches a new
             // CustomerInfo.exe from the startup folder. It then clears ExitIsShow and sets
-            // exitState to 3 so the closing handler lets Application.Exit finish without
-            // prompting. If the launch throws, the error is logged and the current instance keeps
-            // running.
+            // exitState to 3 so the closing handler ends the process without prompting. If the
+            // launch throws, the error is logged and the current instance keeps running.
             if (PublicData.Searching != 0)//如果正在查询就退出操作
             {
                 MessageBox.Show(LookupByIndex(36174));
@@ -271,7 +270,7 @@ namespace Customerinfo
               System.Diagnostics.Process.Start((Application.StartupPath.EndsWith(@"\") ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1) : Application.StartupPath) + @"\CustomerInfo.exe");
                 PublicData.ExitIsShow = false;
                 exitState = 3;
-                Application.Exit();
+                this.Close();
             }
             catch (Exception ex)
             {
@@ -295,9 +294,9 @@ namespace Customerinfo
 
         private void OnExitMenuClick(object sender, EventArgs e)
         {
-            // Setting 3 before exiting makes the closing handler skip the hide-to-tray branch.
+            // Setting 3 before closing makes the closing handler skip the hide-to-tray branch.
             exitState = 3;
-            Application.Exit();
+            this.Close();
         }
 
         private void BeginFormMove(object sender, MouseEventArgs e)

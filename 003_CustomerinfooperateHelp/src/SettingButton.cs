@@ -27,5 +27,12 @@ namespace Customerinfo.operateHelp
             img=Resources.SettingButtonImages;
             this.ButtonImages.AddImageStripVertical(img);
         }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            //show the menu below the button
+            this.ContextMenuStrip?.Show(this, new Point(0, this.Height));
+        }
     }
 }

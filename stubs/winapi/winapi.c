@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows API calls on the program's paths (user32, kernel32, advapi32), which
- * Mono on Linux does not have. Customerinfo.exe.config maps those DLL names to this library.
+ * Mono on Linux does not have. CustomerInfo.exe.config maps those DLL names to this library.
  * No other window is ever found, window calls do nothing, and a shut-down request is only
  * recorded: ExitWindowsEx appends a line to ExitWindowsEx.log in the current directory.
  */
