@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -414,8 +415,10 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
-        public void ManualGuideAndSupportPage_MissingTargetsAreIgnored()
+        public void ManualGuideAndSupportPage_LaunchFailuresAreIgnored()
         {
+            // The manual's placeholder lies where the menu joins it; with no viewer here its launch fails, as the support page's.
+            Assert.True(File.Exists(Application.StartupPath + "/CustomerinfoDocument.pdf"));
             OnMain(main =>
             {
                 Click(main, "mainAboutItem");
@@ -604,7 +607,7 @@ namespace Customerinfo.Tests
         [Fact]
         public void ExitChoice_PromptOkWithExitAllHidesToTrayAndKeepsChoice()
         {
-            string config = Write(H(35358), "<config><" + H(45874) + "/><" + H(45908) + "/></config>");
+            string config = Keep(H(35358));
             bool hidden = false;
             OnMain(main =>
             {
@@ -623,7 +626,115 @@ namespace Customerinfo.Tests
             });
             Assert.True(hidden);
             Assert.Equal(1, PublicData.ExitSelected);
-            Assert.Equal(H(38806), LoadXml(config)["config"][H(45874)].InnerText);
+            Assert.Equal(H(38806), LoadXml(config).DocumentElement[H(45874)].InnerText);
+        }
+
+        [Fact]
+        public void SettingsButton_LeftClickOpensItsMenuBelowIt()
+        {
+            OnMain(main =>
+            {
+                Control button = (Control)Get(main, "settingButton");
+                ContextMenuStrip menu = (ContextMenuStrip)Get(main, "mainContextMenu");
+                Call(button, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(menu.Visible);
+                Assert.Equal(button.PointToScreen(new System.Drawing.Point(0, button.Height)), menu.Location);
+                menu.Close();
+            });
+        }
+
+        // ---- process ends: the step runs in a child run of this runner (the program's folder, this display), whose
+        // Environment.Exit ends only that process ----
+
+        const string ChildJob = "CUSTOMERINFO_EXIT_JOB";
+
+        sealed class ChildFactAttribute : FactAttribute
+        {
+            public ChildFactAttribute() { if (Environment.GetEnvironmentVariable(ChildJob) == null) Skip = "runs in the child process of the process-end tests"; }
+        }
+
+        [ChildFact]
+        public void ExitStep_InChildProcess()
+        {
+            string job = Environment.GetEnvironmentVariable(ChildJob).Split(':')[0];
+            OnMain(main =>
+            {
+                PublicData.ExitIsShow = job == "prompt";
+                using (new ModalAnswerer(f => f is FrmExit ? () =>
+                {
+                    ((RadioButton)Get(f, "switchUser")).Checked = true;
+                    Call(f, "btnOk_Click", null, EventArgs.Empty);
+                } : Answer(f, DialogResult.OK)))
+                {
+                    if (job == "prompt") main.Close();
+                    if (job == "tray") { Call(main, "OnLogoutClick", null, EventArgs.Empty); Click(main, "trayExitItem"); }
+                    if (job == "restart") Click(main, "mainUpdateItem");
+                    UiHost.PumpUntil(() => false, 10);
+                }
+            });
+            Assert.True(false, "the process is still running");
+        }
+
+        /// <summary>Runs the step in a child process and sees that process end inside it (no results written); returns how
+        /// many program processes (CustomerInfo.exe) the step started, and ends every process the child left.</summary>
+        static int EndsProcess(string job)
+        {
+            string value = job + ":" + Guid.NewGuid(), results = Path.GetTempFileName();
+            File.Delete(results);
+            ProcessStartInfo info = new ProcessStartInfo("mono", "xunit.console.exe Customerinfo.Tests.dll -noshadow -method "
+                + typeof(MainWindowTests).FullName + ".ExitStep_InChildProcess -xml " + results)
+                { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables[ChildJob] = value;
+            System.Text.StringBuilder output = new System.Text.StringBuilder();
+            List<Process> left = new List<Process>();
+            int programs = 0;
+            using (Process child = Process.Start(info))
+            {
+                child.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                child.BeginOutputReadLine();
+                bool ended = child.WaitForExit(60000);
+                try
+                {
+                    if (!ended) { child.Kill(); child.WaitForExit(); }
+                    System.Threading.Thread.Sleep(500);
+                    foreach (string dir in Directory.GetDirectories("/proc"))
+                        try
+                        {
+                            string command = File.ReadAllText(dir + "/cmdline");
+                            if (!command.Contains("mono") || !File.ReadAllText(dir + "/environ").Contains(ChildJob + "=" + value + "\0")) continue;
+                            left.Add(Process.GetProcessById(int.Parse(Path.GetFileName(dir))));
+                            if (command.Contains("CustomerInfo.exe")) programs++;
+                        }
+                        catch (Exception) { }
+                    lock (output) Assert.True(ended && child.ExitCode == 0 && !File.Exists(results), job + " did not end the process:\n" + output);
+                    return programs;
+                }
+                finally
+                {
+                    foreach (Process p in left)
+                        try { p.Kill(); p.WaitForExit(5000); } catch (InvalidOperationException) { }
+                }
+            }
+        }
+
+        [Fact]
+        public void Close_PromptOkWithExit_EndsTheProcessAndKeepsChoice()
+        {
+            string config = Keep(H(35358));
+            Assert.Equal(0, EndsProcess("prompt"));
+            Assert.Equal(H(45946), LoadXml(config).DocumentElement[H(45908)].InnerText);
+        }
+
+        [Fact]
+        public void TrayExit_FromTheTray_EndsTheProcess()
+        {
+            Assert.Equal(0, EndsProcess("tray"));
+        }
+
+        [Fact]
+        public void Restart_StartsASecondCustomerInfoAndTheFirstEnds()
+        {
+            Assert.Equal(1, EndsProcess("restart"));
         }
     }
 }
