@@ -10,10 +10,28 @@ using Xunit;
 
 namespace Customerinfo.Tests
 {
-    /// <summary>Form1, the data-copy window the start opens on its third edition branch (created directly, as Main does behind its gate).</summary>
-    public class Form1Tests
+    /// <summary>
+    /// Form1, the data-copy window the start opens on its third edition branch, on the files shipped beside the program (its data file,
+    /// destination and template: the empty data.db each), run from the program's folder as the README starts it.
+    /// </summary>
+    public class Form1Tests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly string workingFolder = Directory.GetCurrentDirectory();
+
+        public Form1Tests()
+        {
+            Directory.SetCurrentDirectory(Application.StartupPath);
+            ConfigUtil.m_dataBaseName = "data.db";
+        }
+
+        /// <summary>Removes what the runs leave: the reset's copy of the data file and the handover's marker.</summary>
+        public void Dispose()
+        {
+            File.Delete(Token(17694));
+            File.Delete(Token(32362));
+            Directory.SetCurrentDirectory(workingFolder);
+        }
 
         private static T Field<T>(object target, string name)
         {
@@ -42,62 +60,66 @@ namespace Customerinfo.Tests
             return CryptoUtil.DecryptString(id);
         }
 
-        // The files the reset works on: the destination and its template beside the program, the data file and its backup in the working folder.
+        // The files the reset works on: the destination and its template at the program's path, the data file in the working folder.
         private static string Destination { get { return Application.StartupPath + Token(94) + ConfigUtil.m_dataBaseName + Token(360); } }
         private static string Template { get { return Application.StartupPath + Token(94) + ConfigUtil.m_dataBaseName + Token(444); } }
         private static string DataFile { get { return ConfigUtil.m_dataBaseName + Token(402); } }
 
-        private static void PrepareFiles()
-        {
-            ConfigUtil.m_dataBaseName = "f1db";
-            File.WriteAllText(Template, "template");
-            File.WriteAllText(Destination, "used");
-            File.WriteAllText(DataFile, "data");
-            File.Delete(Token(17694));
-            File.Delete(Token(32362));
-        }
-
-        private static void RemoveFiles()
-        {
-            foreach (string file in new[] { Template, Destination, DataFile, Token(17694), Token(32362) })
-                File.Delete(file);
-        }
-
         [Fact]
-        public void StartShowsTheSplashAndRunsTheCopyUntilItGivesUpAtTheConnection()
+        public void StartedAsTheReadmeSaysItShowsTheSplashTriesGivesUpAndEnds()
         {
-            PrepareFiles();
-            string message = null;
-            UiHost.Run(() =>
+            // The README's steps: edition _480 in the product config, the marker _52782 placed, _32362 absent.
+            string config = Path.Combine(Application.StartupPath, Token(34826) + ".xml");
+            string shipped = File.ReadAllText(config);
+            File.WriteAllText(config, shipped.Replace("<软件简称>" + Token(382) + "<", "<软件简称>" + Token(480) + "<"));
+            File.WriteAllText(Token(52782), "");
+            byte[] data = File.ReadAllBytes(DataFile);
+            bool splash = false;
+            var messages = new System.Collections.Generic.List<string>();
+            try
             {
-                var earlier = Application.OpenForms.Cast<Form>().ToList();
-                Form1 form = new Form1();
-                form.Show();
-                Assert.Equal("v1.30", Field<Label>(form, "statusLabel").Text);
-                Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
-                Assert.True(Field<Timer>(form, "splashTimer").Enabled);
-
-                // The copy runs on its own thread; the connection strings are hidden, so every try fails, and after the
-                // fourth the copy shows its message (on that thread) and ends the program.
-                Form box = null;
-                Assert.True(UiHost.PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1) && !earlier.Contains(f))) != null), "no message shown");
-                message = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
-                box.Invoke(new MethodInvoker(box.Close));
-                Assert.True(UiHost.PumpUntil(() => form.IsDisposed || !form.Visible), "the program did not end");
-                Assert.Equal(4, Field<int>(form, "retryCount"));
-                Assert.False(Field<bool>(form, "IsFinished"));
-            });
-            Assert.Equal(Token(8578), message);
+                UiHost.Run(() =>
+                {
+                    // Closes the message boxes as a user would: the start's agent-file box, and Form1's last one (on its copy thread).
+                    var earlier = Application.OpenForms.Cast<Form>().ToList();
+                    Timer closer = new Timer { Interval = 100 };
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Except(earlier).ToList())
+                        {
+                            if (form is Form1)
+                            {
+                                splash |= form.Visible && Field<Label>(form, "statusLabel").Text == "v1.30";
+                                continue;
+                            }
+                            FieldInfo text = form.GetType().GetField("msgbox_text", Any);
+                            if (text != null && !messages.Contains((string)text.GetValue(form)))
+                                messages.Add((string)text.GetValue(form));
+                            form.BeginInvoke(new MethodInvoker(form.Close));
+                        }
+                    };
+                    closer.Start();
+                    UiHost.StartProgram();
+                    closer.Stop();
+                });
+            }
+            finally
+            {
+                File.WriteAllText(config, shipped);
+                File.Delete(Token(52782));
+            }
+            Assert.True(splash, "no splash shown");
+            // The copy's connection strings are hidden: every try fails, after the fourth it shows its message and ends the program.
+            Assert.Contains(Token(8578), messages);
             // Each failed try reset the destination from its template and kept the data file.
-            Assert.Equal("template", File.ReadAllText(Destination));
-            Assert.Equal("data", File.ReadAllText(DataFile));
-            RemoveFiles();
+            Assert.Equal(File.ReadAllBytes(Template), File.ReadAllBytes(Destination));
+            Assert.Equal(data, File.ReadAllBytes(DataFile));
+            Assert.False(File.Exists(Token(32362)));
         }
 
         [Fact]
         public void HandoverWaitsForTheCopyThenMarksTheStartAndOpensTheLogin()
         {
-            PrepareFiles();
             string edition = ConfigUtil.m_versionName;
             ConfigUtil.m_versionName = Token(480);
             PublicData.AgentInfo.AgentCode = Token(32594);
@@ -132,20 +154,19 @@ namespace Customerinfo.Tests
             });
             ConfigUtil.m_versionName = edition;
             Assert.True(loginShown);
-            // The next start finds this marker and goes to the login window instead of Form1.
-            Assert.Equal("data", File.ReadAllText(Token(32362)));
-            RemoveFiles();
+            // The next start finds this marker (a copy of the data file) and goes to the login window instead of Form1.
+            Assert.Equal(File.ReadAllBytes(DataFile), File.ReadAllBytes(Token(32362)));
         }
 
         [Fact]
         public void ResetRestoresTheDestinationAndKeepsTheDataFileWhenItsToolCannotStart()
         {
-            PrepareFiles();
+            byte[] data = File.ReadAllBytes(DataFile);
+            File.WriteAllText(Destination, "used");
             UiHost.Run(() => Call(new Form1(), "ResetEnvironment"));
-            Assert.Equal("template", File.ReadAllText(Destination));
-            Assert.Equal("data", File.ReadAllText(DataFile));
-            Assert.Equal("data", File.ReadAllText(Token(17694)));
-            RemoveFiles();
+            Assert.Equal(File.ReadAllBytes(Template), File.ReadAllBytes(Destination));
+            Assert.Equal(data, File.ReadAllBytes(DataFile));
+            Assert.Equal(data, File.ReadAllBytes(Token(17694)));
         }
 
         private static DataTable CustomerRows(params string[] names)

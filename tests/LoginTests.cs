@@ -75,8 +75,7 @@ namespace Customerinfo.Tests
                     }
                 };
                 closer.Start();
-                MethodInfo main = typeof(frmLogin).Assembly.GetType("AppLauncher.NativeStartup").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                main.Invoke(null, new object[] { new string[0] });
+                UiHost.StartProgram();
             });
             Assert.True(seen, "the login window did not open");
             Assert.Equal(CryptoUtil.DecryptString(382), ConfigUtil.m_versionName);

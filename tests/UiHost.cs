@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +26,25 @@ namespace Customerinfo.Tests
             Assert.True(thread.Join(TimeSpan.FromSeconds(120)), "UI work timed out");
             if (failure != null)
                 throw new Exception("UI work failed: " + failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Runs the program's start (NativeStartup.Main) on this thread, then takes off the error handlers it leaves on the process:
+        /// its UI-thread handler shows a modal box, which would block a later test's window thread.
+        /// </summary>
+        public static void StartProgram()
+        {
+            const BindingFlags any = BindingFlags.Static | BindingFlags.NonPublic;
+            Type start = typeof(Customerinfo.frmLogin).Assembly.GetType("AppLauncher.NativeStartup");
+            try
+            {
+                start.GetMethod("Main", any).Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), start.GetMethod("OnThreadException", any));
+                AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), start.GetMethod("OnUnhandledException", any));
+            }
         }
 
         /// <summary>Pumps messages until <paramref name="condition"/> holds or the time runs out.</summary>

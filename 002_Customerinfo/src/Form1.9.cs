@@ -486,11 +486,20 @@ namespace Customerinfo
 
         /// <summary>
         /// Closes the open forms, raising their FormClosing handlers, and returns to the caller
-        /// instead of ending the current thread at once.
+        /// instead of ending the current thread at once. Mono closes them on the calling thread, where
+        /// the window's own loop never learns of it, so from the copy's thread it runs on the window's.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ExitApplication()
         {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is Form1 && form.InvokeRequired)
+                {
+                    form.Invoke(new MethodInvoker(Application.Exit));
+                    return;
+                }
+            }
             Application.Exit();
         }
 

@@ -18,5 +18,11 @@ namespace Customerinfo.operateHelp
         public int IsFinish { get; set; }
         /// <summary>The root task's ID for a sub-task; 0 on a root.</summary>
         public int ParentID { get; set; }
+
+        /// <summary>The task's name (the export file is named after it).</summary>
+        public override string ToString()
+        {
+            return TaskName;
+        }
     }
 }

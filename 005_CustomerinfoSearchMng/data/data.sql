@@ -15,3 +15,5 @@ CREATE TABLE t_wzzs_khzl (id INTEGER PRIMARY KEY AUTOINCREMENT, ComName TEXT, Li
 CREATE TABLE t_wzzs_khxx (id INTEGER PRIMARY KEY AUTOINCREMENT, khid INTEGER NOT NULL);
 -- CustomerMng_TaskList: the behaviour rows the searching grid re-queries.
 CREATE TABLE CustomerMng_TaskList (Cid INTEGER PRIMARY KEY AUTOINCREMENT, UserId TEXT, Ctime TEXT, CloTime TEXT);
+-- MT_CUSTOMER: the customer numbers (cust_no) the export dialog marks (IS_EXPORT) after exporting them.
+CREATE TABLE MT_CUSTOMER (cust_no INTEGER PRIMARY KEY, IS_EXPORT INTEGER NOT NULL DEFAULT 0);

@@ -30,6 +30,11 @@ namespace Customerinfo.SearchMng
                 //2、计算页数
                 pageCount = BusinessUtil.GetPageCount(FirstTotalCount, Customerinfo.operateHelp.PublicData.DataNum);
                 leftData = GetData(FirstWhereClause);
+                //3、分类显示时取全部结果，供翻页和导出
+                if (MaxRecords > 0)
+                {
+                    RegisteredCapitalData = BusinessUtil.QueryAllDataBySelectTaskId(FirstWhereClause);
+                }
 
                 //解锁
                 Mymutex.Dispose();
