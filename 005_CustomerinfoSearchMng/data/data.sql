@@ -23,3 +23,5 @@ CREATE TABLE Customer_Customerinfo (id INTEGER PRIMARY KEY AUTOINCREMENT, 病人
   出生医院 TEXT, 工作类型 TEXT, 就职单位 TEXT, 单位地址 TEXT, 单位邮政编码 TEXT, 单位电话 TEXT, 工作岗位 TEXT, 部门 TEXT, 血型 TEXT, 出生地 TEXT, 籍贯 TEXT, 省份 TEXT,
   城市 TEXT, 县 TEXT, 乡镇街道 TEXT, 村 TEXT, 户型 TEXT, 家庭人口 TEXT, 经济收入情况 TEXT, 婚姻状况 TEXT, 入住时间 TEXT, 入住床位 TEXT, 房间号 TEXT, 楼层 TEXT,
   所属组织 TEXT, 楼栋 TEXT, rmk1 TEXT, 卡类型 TEXT, 日志 TEXT);
+-- MT_CUSTOMER: the customer numbers (cust_no) the export dialog marks (IS_EXPORT) after exporting them.
+CREATE TABLE MT_CUSTOMER (cust_no INTEGER PRIMARY KEY, IS_EXPORT INTEGER NOT NULL DEFAULT 0);
