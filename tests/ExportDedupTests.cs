@@ -186,6 +186,96 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ExportButtonOfTheSearchCentreWritesTheTasksRowsToAFileNamedAfterItAndMarksThem()
+        {
+            ConfigUtil.m_dataBaseName = Path.GetFileName(dir) + ".db";
+            Put(ConfigUtil.m_dataBaseName, null);
+            File.Copy(Path.Combine(Application.StartupPath, "data.db"), Path.Combine(Application.StartupPath, ConfigUtil.m_dataBaseName));
+            // BusinessUtil keeps the data file of its first use (static): point it at this one.
+            typeof(BusinessUtil).GetField("mydbOp", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new dbOperate());
+            dbOperate db = new dbOperate();
+            db.ExecuteSql("insert into whlbk(id,parentId,TaskName,WebsiteName,IsFinish) values(4,0,'五金','',1),(5,4,'五金','siteA',1)");
+            db.ExecuteSql("insert into MT_CUSTOMER(cust_no,IS_EXPORT) values(9,1)");
+            for (int i = 1; i <= 4; i++)
+            {
+                db.ExecuteSql("insert into t_wzzs_khzl(id,ComName,Phone) values(@p0,@p1,@p2)", i, "公司" + i, "0571-" + i);
+                db.ExecuteSql("insert into MT_CUSTOMER(cust_no,IS_EXPORT) values(@p0,1)", i);
+            }
+            // stand-ins for the lost SQL templates (the task's where-clause is hidden text, so they leave it out)
+            string count = ConfigUtil.m_quertCountStrSum, page = ConfigUtil.m_queryStr, all = ConfigUtil.m_queryNotPageStr;
+            ConfigUtil.m_quertCountStrSum = "select count(*) from t_wzzs_khzl";
+            ConfigUtil.m_queryStr = "select * from t_wzzs_khzl limit {0}";
+            ConfigUtil.m_queryNotPageStr = "select *, id as cust_no from t_wzzs_khzl";
+            PublicData.DataNum = 10;
+            PublicData.Searching = 0;
+            string name = null;
+            int handed = 0;
+            try
+            {
+                UiHost.Run(() =>
+                {
+                    Form host = new Form();
+                    SearchCenter center = new SearchCenter();
+                    host.Controls.Add(center);
+                    host.Show();
+                    Application.DoEvents();
+                    // the user clicks the finished task, shows it by category (the whole result set) and exports
+                    UTaskNode task = (UTaskNode)center.uTaskListFinish.Nodes[0];
+                    center.uTaskListFinish.m_FocusTask = task;
+                    Control wait = Get<Control>(center, "OperationPanel");
+                    Call(center, "OnFinishTaskClick", task, EventArgs.Empty, 0, task);
+                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
+                    Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 1;
+                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
+                    Assert.NotNull(Get<DataSet>(center, "RegisteredCapitalData"));
+                    DataGridView grid = Get<DataGridView>(center, "leftGrid");
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        frmExportData frm = Application.OpenForms.OfType<frmExportData>().FirstOrDefault(f => f.Visible);
+                        if (frm == null)
+                            return;
+                        Thread export = Get<Thread>(frm, "ExportThread");
+                        if (export == null)
+                        {
+                            name = frm.m_exportName;
+                            handed = frm.dsRegisteredcapital.Tables[0].Rows.Count;
+                            Get<TextBox>(frm, "ExportPathTextBox").Text = dir + "\\" + name + ".xls";
+                            Click(Get<TextPicButton>(frm, "textPicButton3"));
+                        }
+                        else if (!export.IsAlive)
+                        {
+                            answer.Stop();
+                            frm.Close();
+                        }
+                    };
+                    answer.Start();
+                    Call(Get<object>(center, "exRecordButton1"), "OnClick", EventArgs.Empty);
+                    // back to all rows: the centre's loads end before the window closes
+                    Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 0;
+                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
+                    host.Close();
+                });
+            }
+            finally
+            {
+                ConfigUtil.m_quertCountStrSum = count;
+                ConfigUtil.m_queryStr = page;
+                ConfigUtil.m_queryNotPageStr = all;
+            }
+            Assert.Equal("五金", name);
+            Assert.Equal(4, handed);
+            ISheet sheet = Sheet(Path.Combine(dir, "五金.xls"));
+            Assert.Equal(4, sheet.LastRowNum);
+            Assert.Equal(new[] { "公司4", "0571-4" }, sheet.GetRow(4).Cells.Select(c => c.StringCellValue));
+            // the dialog's marking of the exported customer numbers reaches MT_CUSTOMER
+            DataTable marks = db.ExecuteQuery("select cust_no, IS_EXPORT from MT_CUSTOMER order by cust_no");
+            Assert.Equal(new long[] { 0, 0, 0, 0, 1 }, marks.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["IS_EXPORT"])));
+        }
+
+        [Fact]
         public void DeduplicateFromTheSearchCentreListsTheTasksAndStopsAtTheHiddenCountQuery()
         {
             ConfigUtil.m_dataBaseName = "dedup-test.db";

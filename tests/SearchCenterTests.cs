@@ -44,6 +44,8 @@ namespace Customerinfo.Tests
         {
             ConfigUtil.m_dataBaseName = "search-test.db";
             File.Copy(Path.Combine(Application.StartupPath, "data.db"), Path.Combine(Application.StartupPath, "search-test.db"), true);
+            // BusinessUtil keeps the data file of its first use (static): point it at this one.
+            typeof(BusinessUtil).GetField("mydbOp", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new dbOperate());
             dbOperate db = new dbOperate();
             string insert = "insert into whlbk(id,parentId,TaskName,WebsiteName,IsFinish,CreateDateTime,ymnr,jsjg) values(@p0,@p1,@p2,@p3,@p4,'2024-05-06 10:00',@p5,@p6)";
             db.ExecuteSql(insert, 1, 0, "建材", "", 0, 0, 7);
