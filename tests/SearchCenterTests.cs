@@ -296,26 +296,28 @@ namespace Customerinfo.Tests
             });
         }
 
-        [Fact]
-        public void RequeryTakesEveryRowOfTheResultPageOutOfItsTable()
+        [Theory]
+        [InlineData("pageTabButton", "leftGrid", "leftData", "UserName")]
+        [InlineData("TabButton", "rightGrid", "rightData", "Id")]
+        public void RequeryTakesEveryRowOfTheResultPageOutOfItsTable(string tab, string grid, string data, string column)
         {
             UseDataFile();
             UiHost.Run(() =>
             {
                 SearchCenter center = OpenCenter();
-                Call(center, "OnTabPageClick", Get(center, "pageTabButton"), EventArgs.Empty);
+                Call(center, "OnTabPageClick", Get(center, tab), EventArgs.Empty);
                 DataSet rows = new DataSet();
-                rows.Tables.Add("t").Columns.Add("UserName");
-                foreach (string name in new[] { "甲", "乙", "丙" })
-                    rows.Tables[0].Rows.Add(name);
-                Set(center, "leftData", rows);
-                Call(center, "FillGridPage", Get(center, "leftGrid"), rows, 1);
+                rows.Tables.Add("t").Columns.Add(column);
+                foreach (string value in new[] { "1", "2", "3" })
+                    rows.Tables[0].Rows.Add(value);
+                Set(center, data, rows);
+                Call(center, "FillGridPage", Get(center, grid), rows, 1);
                 Call(center, "OnSelectAllClick", null, EventArgs.Empty);
                 // the wait overlay is up; the re-query thread takes it down when it has ended
                 ((Control)Get(center, "OperationPanel")).Visible = true;
                 ((Control)Get(center, "FilterPanel")).Visible = true;
                 Answering(ClickOk, () => Call(center, "RunSearchWorkflow"));
-                Assert.Equal(0, ((DataSet)Get(center, "leftData")).Tables[0].Rows.Count);
+                Assert.Equal(0, ((DataSet)Get(center, data)).Tables[0].Rows.Count);
                 Assert.True(UiHost.PumpUntil(() => QueryEnded(center)));
                 center.FindForm().Close();
             });

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Customerinfo.operateHelp;
@@ -16,6 +17,7 @@ namespace Customerinfo.SearchMng
             try
             {
                 dbOperate operate = new dbOperate();
+                List<DataRow> removed = new List<DataRow>();
                 foreach (DataGridViewRow dr in rightGrid.Rows)
                 {
                     if (dr.IsNewRow)
@@ -32,7 +34,7 @@ namespace Customerinfo.SearchMng
                         {
                             if (rightData.Tables[0].Rows[i]["Id"].ToString() == var.ToString())
                             {
-                                rightData.Tables[0].Rows.RemoveAt(i);
+                                removed.Add(rightData.Tables[0].Rows[i]);
                                 break;
                             }
                         }
@@ -52,13 +54,17 @@ namespace Customerinfo.SearchMng
                         {
                             if (rightData.Tables[0].Rows[i]["UserId"].ToString() == UserId1 && rightData.Tables[0].Rows[i]["Ctime"].ToString() == CreatTime1)
                             {
-                                rightData.Tables[0].Rows.RemoveAt(i);
+                                removed.Add(rightData.Tables[0].Rows[i]);
                                 break;
                             }
                         }
                     }
                 }
 
+                foreach (DataRow row in removed)
+                {
+                    rightData.Tables[0].Rows.Remove(row);
+                }
                 if (sql.Length > 1)
                 {
                     sql = sql.Substring(0, sql.Length - 1);
