@@ -185,6 +185,22 @@ namespace Customerinfo.Tests
             Assert.True(File.Exists(existing));
         }
 
+        /// <summary>
+        /// Runs a step of the search centre that starts a load of its result grid, and pumps until that load has put its
+        /// result set into the grid (a new set in leftData, bound to the grid).
+        /// </summary>
+        private static void LoadsTheGrid(SearchCenter center, Action step)
+        {
+            DataSet before = Get<DataSet>(center, "leftData");
+            DataGridView grid = Get<DataGridView>(center, "leftGrid");
+            step();
+            Assert.True(UiHost.PumpUntil(() =>
+            {
+                DataSet rows = Get<DataSet>(center, "leftData");
+                return rows != before && rows.Tables.Count == 1 && grid.DataSource == rows.Tables[0];
+            }), "the load did not end");
+        }
+
         [Fact]
         public void ExportButtonOfTheSearchCentreWritesTheTasksRowsToAFileNamedAfterItAndMarksThem()
         {
@@ -222,11 +238,8 @@ namespace Customerinfo.Tests
                     // the user clicks the finished task, shows it by category (the whole result set) and exports
                     UTaskNode task = (UTaskNode)center.uTaskListFinish.Nodes[0];
                     center.uTaskListFinish.m_FocusTask = task;
-                    Control wait = Get<Control>(center, "OperationPanel");
-                    Call(center, "OnFinishTaskClick", task, EventArgs.Empty, 0, task);
-                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
-                    Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 1;
-                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
+                    LoadsTheGrid(center, () => Call(center, "OnFinishTaskClick", task, EventArgs.Empty, 0, task));
+                    LoadsTheGrid(center, () => Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 1);
                     Assert.NotNull(Get<DataSet>(center, "RegisteredCapitalData"));
                     DataGridView grid = Get<DataGridView>(center, "leftGrid");
                     grid.ClearSelection();
@@ -254,8 +267,7 @@ namespace Customerinfo.Tests
                     answer.Start();
                     Call(Get<object>(center, "exRecordButton1"), "OnClick", EventArgs.Empty);
                     // back to all rows: the centre's loads end before the window closes
-                    Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 0;
-                    Assert.True(UiHost.PumpUntil(() => !wait.Visible));
+                    LoadsTheGrid(center, () => Get<ComboBox>(center, "CategoryComboBox").SelectedIndex = 0);
                     host.Close();
                 });
             }

@@ -189,6 +189,38 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ClickingAResultRowReadsItsDetailFieldsUnderTheGridsColumnNames()
+        {
+            UseDataFile();
+            // the address is the first detail field: reading it clears the admin note from the cell before it goes to the page
+            ConfigUtil.m_AllFiledData = new List<filedData>
+            {
+                new filedData { Name = "ComName", Alias = "公司名称", DgvShow = "0", Width = 100, ShowDetailed = "n" },
+                new filedData { Name = "khdz", Alias = "地址", DgvShow = "0", Width = 100, ShowDetailed = "y" },
+            };
+            UiHost.Run(() =>
+            {
+                SearchCenter center = OpenCenter();
+                DataGridView grid = (DataGridView)Get(center, "leftGrid");
+                DataSet rows = new DataSet();
+                rows.Tables.Add("t").Columns.Add("ComName");
+                rows.Tables[0].Columns.Add("khdz");
+                rows.Tables[0].Rows.Add("甲", "杭州 请管理员开通该菜单");
+                Call(center, "FillGridPage", grid, rows, 1);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                ClassFileLog.WriteLog("row click");
+                Call(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Assert.Equal("杭州", grid.Rows[0].Cells["HeaderText_khdz"].Value);
+                center.FindForm().Close();
+            });
+            string logged = File.ReadAllText(ClassFileLog.StrLogPath);
+            logged = logged.Substring(logged.LastIndexOf("row click"));
+            // past the fields the side page is empty under Mono (its path is hidden): nothing was missing from the row
+            Assert.DoesNotContain("cannot be found", logged);
+        }
+
+        [Fact]
         public void MarkFinishedPostsTheTaskAndMergeJoinsFinishedTasks()
         {
             UseDataFile();

@@ -21,7 +21,7 @@ namespace Customerinfo.SearchMng
             {
                 if (dgvContor.SelectedRows.Count > 0)
                 {
-                    string name = "";
+                    string name = "HeaderText_";
                     string[] par = new string[2];
                     string yys = "";
                     if (dgvContor.Name == "skdx")
