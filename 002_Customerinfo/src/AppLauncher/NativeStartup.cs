@@ -83,6 +83,9 @@ namespace AppLauncher
         [DllImport("kernel32.dll", ExactSpelling = true)]
         internal static extern IntPtr GetCurrentProcess();
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
+
         [DllImport("advapi32.dll", ExactSpelling = true, SetLastError = true)]
         internal static extern bool OpenProcessToken(IntPtr h, int acc, ref IntPtr phtok);
 
@@ -255,6 +258,10 @@ namespace AppLauncher
             // Passing 0 and IntPtr.Zero for the previous-state buffer means the old privilege
             // state is not returned.
             AdjustTokenPrivileges(token, false, ref privileges, 0, IntPtr.Zero, IntPtr.Zero);
+            if (token != IntPtr.Zero)
+            {
+                CloseHandle(token);
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void OnThreadException(object sender, object e)
