@@ -116,6 +116,8 @@ namespace Customerinfo
 			{
 				for(int i=0;i<dt.Rows.Count;i++)
 				{
+					try
+					{
 					strSql = string.Format(LookupString(26696),
 						int.Parse(dt.Rows[i][LookupString(20294)].ToString()),
 						SqlText(dt.Rows[i][LookupString(20310)]),
@@ -156,8 +158,6 @@ namespace Customerinfo
 						0,
 						0);
 
-					try
-					{
 						ak.Add(strSql);
 
 						if(ak.Count == 500)
@@ -167,19 +167,21 @@ namespace Customerinfo
 							statusLabel.Invoke(fn, new object[] { m_Count.ToString() + LookupString(28926) + totalRecords.ToString() });
 							ak.Clear();
 						}
-
-						if(ak.Count == dt.Rows.Count % 500 && i >= dt.Rows.Count / 500 * 500)
-						{
-							dOperate.ExecuteSqlTran2(ak);
-							m_Count += ak.Count;
-							statusLabel.Invoke(fn, new object[] { m_Count.ToString() + LookupString(28926) + totalRecords.ToString() });
-							ak.Clear();
-							return;
-						}
 					}
 					catch(Exception ex)
 					{
 						WriteLog(ex.Message + LookupString(28936));
+						if(ak.Count == 500)
+							ak.Clear();
+					}
+
+					if(ak.Count > 0 && i == dt.Rows.Count - 1)
+					{
+						dOperate.ExecuteSqlTran2(ak);
+						m_Count += ak.Count;
+						statusLabel.Invoke(fn, new object[] { m_Count.ToString() + LookupString(28926) + totalRecords.ToString() });
+						ak.Clear();
+						return;
 					}
 				}
 			}
