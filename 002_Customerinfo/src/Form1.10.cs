@@ -16,13 +16,13 @@ namespace Customerinfo
             LabelUpdater updater = new LabelUpdater(ShowStatus);
             try
             {
-                DataTable dt = (DataTable)ExecuteQuery2(db, "select 网络服务系统记录 from 网络服务系统");
+                DataTable dt = (DataTable)ExecuteQuery2(db, "select * from 网络服务系统");
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     string strSql = string.Format((string)LookupString(1068), new object[]
                     {
-                        Convert.ToInt16(dt.Rows[i][(string)LookupString(2178)]),
+                        Convert.ToInt32(dt.Rows[i][(string)LookupString(2178)]),
                         EscapeSqlText(dt.Rows[i][(string)LookupString(2186)].ToString()),
                         int.Parse(dt.Rows[i][(string)LookupString(2206)].ToString()),
                         int.Parse(dt.Rows[i][(string)LookupString(2232)].ToString()),
