@@ -30,7 +30,7 @@ namespace Customerinfo
                 {
                     object[] objOracle =
                     {
-                        Convert.ToInt16(dtznfkh.Rows[c][LookupString(2178)]),
+                        Convert.ToInt32(dtznfkh.Rows[c][LookupString(2178)]),
                         EscapeSql(dtznfkh.Rows[c][LookupString(2186)]),
                         ParseInt(dtznfkh.Rows[c][LookupString(2206)].ToString()),
                         ParseInt(dtznfkh.Rows[c][LookupString(2232)].ToString()),
@@ -121,7 +121,8 @@ namespace Customerinfo
                         dtBank = new DataTable();
                         string bankbb = string.Format(LookupString(13336), lastId);
                         dtBank = (DataTable)ExecuteQuery2(aa, bankbb);
-                        lastId = Convert.ToInt32(dtBank.Rows[dtBank.Rows.Count - 1][LookupString(2178)]);
+                        if (dtBank.Rows.Count > 0)
+                            lastId = Convert.ToInt32(dtBank.Rows[dtBank.Rows.Count - 1][LookupString(2178)]);
                         ImportRows(dtBank);
                     }
                     while (dtBank.Rows.Count >= 100000);
