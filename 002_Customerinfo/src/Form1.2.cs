@@ -24,7 +24,7 @@ namespace Customerinfo
                 {
                     object row = GetRowAt(GetTableRows(dt), i);
                     var args = new object[14];
-                    args[0] = ToShortValue(GetRowValue(row, GetResourceString(2178)));
+                    args[0] = ToIntValue(GetRowValue(row, GetResourceString(2178)));
                     args[1] = GetRowValue(row, GetResourceString(2186)).ToString();
                     args[2] = ParseIntValue(GetRowValue(row, GetResourceString(2206)).ToString());
                     args[3] = ParseIntValue(GetRowValue(row, GetResourceString(2232)).ToString());
@@ -38,6 +38,12 @@ namespace Customerinfo
                     args[11] = GetRowValue(row, GetResourceString(2396)).ToString();
                     args[12] = GetRowValue(row, GetResourceString(2408)).ToString();
                     args[13] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    for (var k = 0; k < args.Length; k++)
+                    {
+                        var s = args[k] as string;
+                        if (s != null)
+                            args[k] = s.Replace("'", "''");
+                    }
                     sql = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(oper1, sql);
                 }
