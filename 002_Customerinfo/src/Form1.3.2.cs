@@ -25,7 +25,7 @@ namespace Customerinfo
                     object row = GetRowAt(GetRows(cd), i);
                     object binSQL = LookupString(1068);
                     object[] argList_ = new object[14];
-                    argList_[0] = ToInt16(GetRowValue(row, LookupString(2178)));
+                    argList_[0] = ToInt32(GetRowValue(row, LookupString(2178)));
                     argList_[1] = GetRowValue(row, LookupString(2186)).ToString();
                     argList_[2] = ParseInt(GetRowValue(row, LookupString(2206)).ToString());
                     argList_[3] = ParseInt(GetRowValue(row, LookupString(2232)).ToString());
@@ -113,7 +113,10 @@ namespace Customerinfo
                     {
                         string pageSql = (string)FormatText(LookupString(16246), lastId);
                         page = (DataTable)ExecuteQuery2(cdb, pageSql);
-                        lastId = ToInt32(GetRowValue(GetRowAt(GetRows(page), GetCollectionCount(GetRows(page)) - 1), LookupString(2178)));
+                        if (GetCollectionCount(GetRows(page)) > 0)
+                        {
+                            lastId = ToInt32(GetRowValue(GetRowAt(GetRows(page), GetCollectionCount(GetRows(page)) - 1), LookupString(2178)));
+                        }
                         ExportDataTable(page);
                     }
                     while (GetCollectionCount(GetRows(page)) >= 100000);
