@@ -60,6 +60,13 @@ namespace Customerinfo
                 z[38] = ParseShortValue(row[(string)GetResourceString(21036)].ToString());
                 z[39] = row[(string)GetResourceString(21056)].ToString();
                 z[40] = row[(string)GetResourceString(21076)].ToString();
+                for (int q = 0; q < z.Length; q++)
+                {
+                    if (z[q] is string)
+                    {
+                        z[q] = ((string)z[q]).Replace("'", "''");
+                    }
+                }
                 string x = string.Format((string)GetResourceString(17836), z);
                 try
                 {
