@@ -34,7 +34,7 @@ namespace Customerinfo
                     values[0] = ParseInt(row[(string)LookupString(23754)].ToString());
                     for (int k = 0; k < columnKeys.Length; k++)
                     {
-                        values[k + 1] = row[(string)LookupString(columnKeys[k])].ToString();
+                        values[k + 1] = row[(string)LookupString(columnKeys[k])].ToString().Replace("'", "''");
                     }
                     values[41] = 0;
                     values[42] = 0;
@@ -74,6 +74,7 @@ namespace Customerinfo
                     catch (Exception ex)
                     {
                         WriteLog(string.Concat(ex.Message, LookupString(32162)));
+                        arrList.Clear();
                     }
                 }
 
@@ -108,7 +109,7 @@ namespace Customerinfo
                     values[0] = ParseInt(row[(string)LookupString(20294)].ToString());
                     for (int k = 0; k < columnKeys.Length; k++)
                     {
-                        values[k + 1] = row[(string)LookupString(columnKeys[k])].ToString();
+                        values[k + 1] = row[(string)LookupString(columnKeys[k])].ToString().Replace("'", "''");
                     }
                     values[36] = ParseNumber(row[(string)LookupString(21004)].ToString());
                     values[37] = ParseNumber(row[(string)LookupString(21016)].ToString());
@@ -143,6 +144,7 @@ namespace Customerinfo
                     catch (Exception ex)
                     {
                         WriteLog(string.Concat(ex.Message, LookupString(32232), strList));
+                        arrList.Clear();
                     }
                 }
 
