@@ -82,13 +82,26 @@ namespace Customerinfo
                     catch (Exception e)
                     {
                         WriteLogEntry(e.Message + GetResourceString(28936));
+                        al.Clear();
                     }
                     i = i + 1;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                WriteLogEntry(tStrSql);
+                WriteLogEntry(e.Message + tStrSql);
+                if (al.Count > 0)
+                {
+                    try
+                    {
+                        RunSqlTransaction(Op1, al);
+                        m_Count += al.Count;
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteLogEntry(ex.Message + GetResourceString(28936));
+                    }
+                }
             }
         }
 
@@ -178,13 +191,26 @@ namespace Customerinfo
                     catch (Exception e)
                     {
                         WriteLogEntry(e.Message + GetResourceString(32162));
+                        Al.Clear();
                     }
                     i = i + 1;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                WriteLogEntry(tStrSql);
+                WriteLogEntry(e.Message + tStrSql);
+                if (Al.Count > 0)
+                {
+                    try
+                    {
+                        RunSqlTransaction(Op1, Al);
+                        this.m_Count += Al.Count;
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteLogEntry(ex.Message + GetResourceString(32162));
+                    }
+                }
             }
         }
 
