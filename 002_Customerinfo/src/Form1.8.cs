@@ -86,12 +86,14 @@ namespace Customerinfo
                     catch (Exception ex)
                     {
                         WriteLogEntry(string.Concat(ex.Message, GetResourceString(32232), sql));
+                        sqlList.Clear();
                     }
                 }
             }
             catch (Exception)
             {
                 WriteLogEntry(sql);
+                throw;
             }
         }
 
