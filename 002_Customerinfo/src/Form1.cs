@@ -38,7 +38,7 @@ namespace Customerinfo
                 {
                     object row = GetRowAt(GetTableRows(dt0), i);
                     object[] args = new object[14];
-                    args[0] = ToShortValue(GetRowValue(row, GetResourceString(2178)));
+                    args[0] = ToIntValue(GetRowValue(row, GetResourceString(2178)));
                     args[1] = GetRowValue(row, GetResourceString(2186)).ToString();
                     args[2] = ParseIntValue(GetRowValue(row, GetResourceString(2206)).ToString());
                     args[3] = ParseIntValue(GetRowValue(row, GetResourceString(2232)).ToString());
@@ -52,6 +52,7 @@ namespace Customerinfo
                     args[11] = GetRowValue(row, GetResourceString(2396)).ToString();
                     args[12] = GetRowValue(row, GetResourceString(2408)).ToString();
                     args[13] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    for (int k = 1; k < 13; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
                     sqltxt = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(db1, sqltxt);
                 }
@@ -87,6 +88,7 @@ namespace Customerinfo
                     args[16] = GetCurrentTime().ToString((string)GetResourceString(2432));
                     args[17] = GetResourceString(4418);
                     args[18] = "";
+                    for (int k = 1; k < 14; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
                     sqltxt = (string)FormatArgs(GetResourceString(3002), args);
                     AddToList(sqllist, sqltxt);
 
