@@ -98,7 +98,7 @@ namespace Customerinfo
             {
                 remember.Checked = true;
             }
-            if (PublicData.ExitSelected == 1)
+            if (PublicData.ExitSelected == 2)
             {
                 this.rbHide.Checked = true;
             }
