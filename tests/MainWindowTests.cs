@@ -457,6 +457,25 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ExitPrompt_OpensWithTheKeptChoice()
+        {
+            UiHost.Run(() =>
+            {
+                foreach (int kept in new[] { 1, 2 })
+                {
+                    PublicData.ExitSelected = kept;
+                    using (FrmExit prompt = new FrmExit())
+                    {
+                        prompt.Show();
+                        // the prompt's OK keeps exitAll as 1 and switchUser as 2
+                        Assert.Equal(kept == 1, ((RadioButton)Get(prompt, "exitAll")).Checked);
+                        Assert.Equal(kept == 2, ((RadioButton)Get(prompt, "switchUser")).Checked);
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void Close_ExitPromptCancelled_KeepsWindow()
         {
             OnMain(main =>

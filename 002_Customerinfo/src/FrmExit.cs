@@ -69,9 +69,9 @@ namespace Customerinfo
                 this.checkBoxAutoLoginLastTime.Checked = true;
             else
                 this.checkBoxAutoLoginLastTime.Checked = false;
-            // An ExitSelected of 1 selects switchUser; any other value, 0 included, selects
+            // An ExitSelected of 2 selects switchUser; any other value, 0 included, selects
             // exitAll.
-            if (PublicData.ExitSelected == 1)
+            if (PublicData.ExitSelected == 2)
                 this.switchUser.Checked = true;
             else
                 this.exitAll.Checked = true;
