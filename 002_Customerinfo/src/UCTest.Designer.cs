@@ -73,14 +73,14 @@ namespace Customerinfo
 
         private void hScroll_Scroll(object sender, EventArgs e)
         {
-            this.dgrd.AutoScrollOffset = new Point(this.hScroll.Value, this.dgrd.AutoScrollOffset.Y);
+            this.dgrd.HorizontalScrollingOffset = this.hScroll.Value;
             this.hScroll.Invalidate();
             Application.DoEvents();
         }
 
         private void AdjustScrollBars()
         {
-            Rectangle display = this.dgrd.DisplayRectangle;
+            Rectangle display = new Rectangle(0, 0, this.dgrd.Columns.GetColumnsWidth(DataGridViewElementStates.Visible), this.dgrd.DisplayRectangle.Height);
             if (display.Width <= this.dgrd.Width)
             {
                 this.hScroll.Visible = false;
@@ -90,10 +90,10 @@ namespace Customerinfo
                 this.hScroll.Visible = true;
             }
             this.hScroll.Minimum = 0;
-            this.hScroll.Maximum = this.dgrd.DisplayRectangle.Width;
+            this.hScroll.Maximum = display.Width;
             this.hScroll.LargeChange = (this.hScroll.Maximum / this.hScroll.Width) + this.dgrd.Width;
             this.hScroll.SmallChange = 15;
-            this.hScroll.Value = Math.Abs(this.dgrd.AutoScrollOffset.X);
+            this.hScroll.Value = this.dgrd.HorizontalScrollingOffset;
             if (this.dgrd.PreferredSize.Height <= this.dgrd.DisplayRectangle.Height)
             {
                 this.vScroll.Visible = false;
@@ -106,7 +106,7 @@ namespace Customerinfo
             this.vScroll.Maximum = this.dgrd.PreferredSize.Height;
             this.vScroll.LargeChange = (this.vScroll.Maximum / this.vScroll.Height) + this.dgrd.DisplayRectangle.Height;
             this.vScroll.SmallChange = 15;
-            this.vScroll.Value = Math.Abs(this.dgrd.AutoScrollOffset.Y);
+            this.vScroll.Value = this.dgrd.VerticalScrollingOffset;
         }
 
         private void dgrd_Layout(object sender, LayoutEventArgs e)
@@ -116,6 +116,20 @@ namespace Customerinfo
 
         private void vScroll_Scroll(object sender, EventArgs e)
         {
+            int offset = 0;
+            foreach (DataGridViewRow row in this.dgrd.Rows)
+            {
+                if (!row.Visible)
+                {
+                    continue;
+                }
+                if (offset + row.Height > this.vScroll.Value)
+                {
+                    this.dgrd.FirstDisplayedScrollingRowIndex = row.Index;
+                    break;
+                }
+                offset += row.Height;
+            }
             this.vScroll.Invalidate();
             Application.DoEvents();
         }
