@@ -25,9 +25,9 @@ namespace Customerinfo
         }
         private void hscrollBar_Scroll(object sender, EventArgs e)
         {
-            // Copies the bar's value into the X of the grid's AutoScrollOffset and keeps the
-            // current Y, so only the horizontal position changes.
-            dgvCustomers.AutoScrollOffset = new Point(hscrollBar.Value, dgvCustomers.AutoScrollOffset.Y);
+            // Copies the bar's value into the grid's horizontal scrolling offset, within the width
+            // of the columns that lie outside the view, so only the horizontal position changes.
+            dgvCustomers.HorizontalScrollingOffset = Math.Min(hscrollBar.Value, Math.Max(0, dgvCustomers.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dgvCustomers.DisplayRectangle.Width));
             hscrollBar.Invalidate();
             // Processes pending window messages at once, so the bar repaints while the user is
             // still dragging rather than after the drag ends.
@@ -36,9 +36,9 @@ namespace Customerinfo
         private void changePos()
         {
             Rectangle rect = dgvCustomers.DisplayRectangle;
-            // The bar is shown only when the grid's display area is wider than the control itself;
+            // The bar is shown only when the grid's visible columns are wider than the control itself;
             // the range below is still set while it is hidden.
-            if (rect.Width <= dgvCustomers.Width)
+            if (dgvCustomers.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) <= dgvCustomers.Width)
             {
                 hscrollBar.Visible = false;
             }
@@ -47,7 +47,7 @@ namespace Customerinfo
                 hscrollBar.Visible = true;
             }
             hscrollBar.Minimum = 0;
-            hscrollBar.Maximum = dgvCustomers.DisplayRectangle.Width;
+            hscrollBar.Maximum = dgvCustomers.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
             // Integer division comes first: with a display width of 1200, the designer's bar width
             // of 15 and a grid width of 600, this gives 1200 / 15 + 600 = 680. The designer's
             // MinimumSize of 15 by 86 keeps the divisor above zero.
@@ -55,7 +55,7 @@ namespace Customerinfo
             hscrollBar.SmallChange = 15;
             // Math.Abs turns a negative offset into a positive value, so the value never falls
             // below the Minimum of 0 set above.
-            hscrollBar.Value = Math.Abs(dgvCustomers.AutoScrollOffset.X);
+            hscrollBar.Value = Math.Abs(dgvCustomers.HorizontalScrollingOffset);
 
             // The vertical test compares the grid's preferred height with its display height, not
             // with the control height used for the horizontal test.
