@@ -87,7 +87,7 @@ namespace Customerinfo {
                         lbl_Name_en.Visible = false;
                     }
                     if (PublicData.AgentInfo.fax.Trim() != "") {
-                        lbl_Fax_en.Text = GetLocalizedText(32654) + PublicData.AgentInfo.fax;
+                        lbl_Fax_en.Text = GetLocalizedText(32654) + PublicData.AgentInfo.fax.Trim();
                     } else {
                         lbl_Fax_en.Visible = false;
                     }
