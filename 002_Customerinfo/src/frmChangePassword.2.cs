@@ -95,6 +95,7 @@ namespace Customerinfo
                 // finally block restores both on every path, including after Close on success.
                 this.picPassword.Visible = true;
                 this.tpbOK.Enabled = false;
+                this.Refresh();
                 UserValidator userValidator = new UserValidator();
                 // Passes the connection string from the resource manager, the soft code, the ID,
                 // the old password and the new password, in that order.
@@ -120,8 +121,9 @@ namespace Customerinfo
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Resources.TipCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
