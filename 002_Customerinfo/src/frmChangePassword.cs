@@ -153,13 +153,14 @@ namespace Customerinfo
                         }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("修改密码失败：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
-                // Runs on every path, including exceptions, which the empty catch discards without
-                // showing any message.
+                // Runs on every path, including exceptions, which the catch reports to the user
+                // in a message.
                 this.lblJinXingZhong.Visible = false;
                 this.textPicButton2.Enabled = true;
             }
