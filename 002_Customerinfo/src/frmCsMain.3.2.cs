@@ -90,8 +90,9 @@ namespace Customerinfo
                 sql = "select * from CustomerInfo order by flag,CustomerAge DESC,CustomerSource,CustomerGrade DESC,ProjectAge desc,CustomerName";
                 return (DataTable)db.search(sql);
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message);
                 return dataTable;
             }
         }
