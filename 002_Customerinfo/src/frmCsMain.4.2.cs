@@ -26,7 +26,7 @@ namespace Customerinfo
                 //邮箱地址正则表达式
                 Regex reg2 = new Regex(@"^((([a-z]|\d|[!#\$%&'\*\+\-\/=\?\^_`{\|}~]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])+(\.([a-z]|\d|[!#\$%&'\*\+\-\/=\?\^_`{\|}~]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])+)*)|((\x22)((((\x20|\x09)*(\x0d\x0a))?(\x20|\x09)+)?(([\x01-\x08\x0b\x0c\x0e-\x1f\x7f]|\x21|[\x23-\x5b]|[\x5d-\x7e]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])|(\\([\x01-\x09\x0b\x0c\x0d-\x7f]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF]))))*(((\x20|\x09)*(\x0d\x0a))?(\x20|\x09)+)?(\x22)))@((([a-z]|\d|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])|(([a-z]|\d|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])([a-z]|\d|-|\.|_|~|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])*([a-z]|\d|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])))\.)+(([a-z]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])|(([a-z]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])([a-z]|\d|-|\.|_|~|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])*([a-z]|[\u00A0-\uD7FF\uF900-\uFDCF\uFDF0-\uFFEF])))$");//可匹配带有特殊字符的邮箱
                 //手机号码正则表达式
-                Regex reg3 = new Regex(@"\d{11}");
+                Regex reg3 = new Regex(@"^\d{11}$");
                 //身份证正则表达式
                 Regex reg4 = new Regex(@"^[1-9]\d{5}(18|19|([23]\d))\d{2}((0[1-9])|(10|11|12))(([0-2][1-9])|10|20|30|31)\d{3}[0-9Xx]$");
 
@@ -191,7 +191,7 @@ namespace Customerinfo
                         return null;
                     }
                     //判断格式是否正确，格式有误时询问是否忽略该行
-                    if (!string.IsNullOrEmpty(SEX.Trim()) && !reg.IsMatch(SEX.Trim()))
+                    if (!string.IsNullOrEmpty(data.Rows[i]["邮政编码"].ToString().Trim()) && !reg.IsMatch(data.Rows[i]["邮政编码"].ToString().Trim()))
                     {
                         if (ignoreAnswer == "")
                         {
@@ -204,7 +204,7 @@ namespace Customerinfo
                         }
                         continue;
                     }
-                    if (!string.IsNullOrEmpty(NATION.Trim()) && !reg2.IsMatch(NATION.Trim()))
+                    if (!string.IsNullOrEmpty(data.Rows[i]["电子邮箱"].ToString().Trim()) && !reg2.IsMatch(data.Rows[i]["电子邮箱"].ToString().Trim()))
                     {
                         if (ignoreAnswer == "")
                         {
@@ -278,6 +278,11 @@ namespace Customerinfo
             {
                 libCommon.MessageBoxShowError(er.Message);
                 return null;
+            }
+            finally
+            {
+                if (HueNdLDcki != null)
+                    HueNdLDcki.Close();
             }
         }
 
