@@ -661,6 +661,29 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ExcelImport_YesToABadRowsPromptEndsTheImport()
+        {
+            string file = Keep(@"\import-test.xls");
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
+            IRow names = sheet.CreateRow(0);
+            for (int c = 0; c < header.Length; c++)
+            {
+                names.CreateCell(c).SetCellValue(header[c]);
+            }
+            IRow row = sheet.CreateRow(1);
+            row.CreateCell(0).SetCellValue("王");
+            row.CreateCell(4).SetCellValue("abc");
+            using (FileStream stream = File.Create(file))
+                book.Write(stream);
+            List<string> shown = new List<string>();
+            // the prompt: "Yes" exits, "No" drops the row
+            OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, file, shown, DialogResult.Yes)));
+            Assert.Contains("Yes退出No删除该数据行", Assert.Single(shown));
+        }
+
+        [Fact]
         public void WhereClause_FlagSectionAndKeywordSection()
         {
             OnMain(main =>

@@ -47,7 +47,7 @@ namespace Customerinfo
                 Regex regex3 = new Regex(@"^0\d{2,3}-\d{7,8}(-\d{1,6})?$");
                 // Mobiles are 11 digits with one of the listed leading prefixes, optionally
                 // preceded by "(ddd)" or "ddd-": "13812345678" matches as 138 plus 8 digits.
-                Regex regex4 = new Regex(@"^((\(\d{3}\))|(\d{3}\-))?(1[3,5,8][0-9]|14[5,7]|166|17[0,1,3,6,7,8]|18[0-9]|19[8|9])\d{8}$");
+                Regex regex4 = new Regex(@"^((\(\d{3}\))|(\d{3}\-))?(1[358][0-9]|14[57]|166|17[013678]|18[0-9]|19[89])\d{8}$");
                 string filePath = "";
                 string sheetName = "Sheet1";
                 // Serves two roles: it enables building columns from the header row, and during
@@ -161,13 +161,14 @@ namespace Customerinfo
                     if (sheetRow)
                     {
                         // Each non-null header cell's text becomes a column name; a null header
-                        // cell adds no column.
-                        for (int j = (int)firstRow.FirstCellNum; j < cellCount; j++)
+                        // cell adds an unnamed column so column positions stay aligned.
+                        for (int j = 0; j < cellCount; j++)
                         {
                             ICell cell = firstRow.GetCell(j);
                             if (cell != null)
-                                if (cell.ToString() != null)
-                                    dataTable.Columns.Add(cell.ToString());
+                                dataTable.Columns.Add(cell.ToString());
+                            else
+                                dataTable.Columns.Add();
                         }
                     }
                     
@@ -247,9 +248,9 @@ namespace Customerinfo
                             else
                             {
                                 DialogResult result = MessageBox.Show("第" + j + "行出生日期格式为：" + customerName + "是否退出,Yes退出No删除该数据行", "温馨提示：", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                                // Yes skips this row and turns off further prompts; No ends the
+                                // No skips this row and turns off further prompts; Yes ends the
                                 // import with canelMsg and nothing is saved.
-                                if (result == DialogResult.Yes)
+                                if (result == DialogResult.No)
                                 {
                                     sheetRow = false;
                                     continue;
@@ -273,7 +274,7 @@ namespace Customerinfo
                             else
                             {
                                 DialogResult result = MessageBox.Show("第" + j + "行数据格式不正确：" + customerName + "证件号码有误,是否退出,Yes退出No删除该数据行", "温馨提示：", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                                if (result == DialogResult.Yes)
+                                if (result == DialogResult.No)
                                 {
                                     sheetRow = false;
                                     continue;
@@ -296,7 +297,7 @@ namespace Customerinfo
                             else
                             {
                                 DialogResult result = MessageBox.Show("第" + j + "行数据格式不正确：" + customerName + "家庭电话有误,是否退出,Yes退出No删除该数据行", "温馨提示：", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                                if (result == DialogResult.Yes)
+                                if (result == DialogResult.No)
                                 {
                                     sheetRow = false;
                                     continue;
@@ -318,7 +319,7 @@ namespace Customerinfo
                             else
                             {
                                 DialogResult result = MessageBox.Show("第" + j + "行数据格式不正确：" + customerName + "移动电话有误,是否退出,Yes退出No删除该数据行", "温馨提示：", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                                if (result == DialogResult.Yes)
+                                if (result == DialogResult.No)
                                 {
                                     sheetRow = false;
                                     continue;
