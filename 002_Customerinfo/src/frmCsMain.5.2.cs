@@ -127,9 +127,9 @@ namespace Customerinfo
                 operate = new dbOperate();
                 paraKeys = new string[5];
                 paraKeys[0] = "@SuperUserID";
-                paraKeys[1] = taskId;
+                paraKeys[1] = (taskId ?? "").Replace("'", "''");
                 paraKeys[2] = "@isShowPrivacyField";
-                paraKeys[3] = where;
+                paraKeys[3] = (where ?? "").Replace("'", "''");
                 paraKeys[4] = "@SearchWhere";
                 str4 = string.Concat(paraKeys);
                 proc = "GetAllCustomerInfo_count" + str4;
