@@ -88,7 +88,7 @@ namespace Customerinfo
                 string tail = "";
                 for (int i = 0; i < thirdItems.Length; i++)
                 {
-                    string[] pair = thirdItems[0].Split(',');
+                    string[] pair = thirdItems[i].Split(',');
                     string key = pair[0].Trim();
                     string value = pair[1].Trim();
                     if (string.IsNullOrEmpty(value))
