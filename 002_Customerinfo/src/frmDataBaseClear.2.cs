@@ -94,7 +94,14 @@ namespace Customerinfo
 			finally
 			{
 				// This runs even after a cancel or an early return, so the UI is always reset.
-				pictureBox1.BeginInvoke(myInvoke);
+				try
+				{
+					if (!pictureBox1.IsDisposed && pictureBox1.IsHandleCreated) pictureBox1.BeginInvoke(myInvoke);
+				}
+				catch (InvalidOperationException)
+				{
+					// The form was closed meanwhile; there is no UI left to reset.
+				}
 			}
 		}
 
