@@ -144,8 +144,17 @@ namespace Customerinfo
             finally
             {
                 // BeginInvoke queues MyInvokeFunc on the UI thread without blocking this worker,
-                // on every exit path including early returns.
-                this.picWait.BeginInvoke(myInvoke);
+                // on every exit path including early returns, while the form is still open.
+                try
+                {
+                    this.picWait.BeginInvoke(myInvoke);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
