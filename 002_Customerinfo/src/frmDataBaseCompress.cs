@@ -115,11 +115,12 @@ namespace Customerinfo
 
         private void CompactDatabase(string sourceConnection, string databasePath)
         {
+            object engine = null;
             try
             {
                 // The engine is late-bound: its type is resolved from a ProgID at run time, and
                 // its method is called by name through reflection.
-                object engine = Activator.CreateInstance(Type.GetTypeFromProgID(GetString(57234)));
+                engine = Activator.CreateInstance(Type.GetTypeFromProgID(GetString(57234)));
                 string startupPath = Application.StartupPath;
                 string baseDirectory = startupPath.EndsWith(GetString(94)) ? startupPath.Substring(0, startupPath.Length - 1) : startupPath;
                 string tempFile = baseDirectory + GetString(57264);
@@ -150,6 +151,13 @@ namespace Customerinfo
             {
                 ClassFileLog.WriteLog(ex.Message + GetString(57398));
                 MessageBox.Show(GetString(57464), GetString(33312), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                if (engine != null)
+                {
+                    Marshal.ReleaseComObject(engine);
+                }
             }
         }
 
