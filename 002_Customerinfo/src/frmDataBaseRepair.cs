@@ -58,7 +58,7 @@ namespace Customerinfo
                 int FileCount = strAccessFiles.Length;
 
                 string destFile = "";
-                destFile = @"\Data\BackUp_" + FileCount.ToString() + ".mdb";
+                destFile = Path.Combine(Application.StartupPath, "BackUp_" + FileCount.ToString() + ".mdb");
 
                 try
                 {
@@ -83,14 +83,14 @@ namespace Customerinfo
                         }
                         // Uses the highest-numbered backup name for the file count instead: 3
                         // files gives BackUp_2.mdb.
-                        destFile = @"\Data\BackUp_" + Convert.ToString(strAccessFiles.Length - 1) + ".mdb";
+                        destFile = Path.Combine(Application.StartupPath, "BackUp_" + Convert.ToString(strAccessFiles.Length - 1) + ".mdb");
                     }                    
          
 
                     // Trims a trailing backslash so the tool path gets exactly one separator.
                     string strFileName = Application.StartupPath.EndsWith("\\") ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1) : Application.StartupPath;
                     strFileName = strFileName + @"\操作库Compact.exe";                       
-                    Process.Start(strFileName, "\"backup\" \"" + destFile + "\" \"" + "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDataBaseName + "\""+"\"1\"");
+                    Process.Start(strFileName, "\"backup\" \"" + destFile + "\" \"" + "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDataBaseName + "\""+" \"1\"");
 
                     // Waits on the process name, not the started Process object, so any running
                     // instance of that name keeps the loop going.
@@ -106,18 +106,25 @@ namespace Customerinfo
                 }
                 catch (Exception exMSG)
                 {
-                    ClassFileLog.WriteLog(exMSG.Message + "/r/n当前尝试修复数据库的文件目录为:");
+                    ClassFileLog.WriteLog(exMSG.Message + "\r\n当前尝试修复数据库的文件目录为:" + destFile);
                     MessageBox.Show("您所使用的数据库（或备份数据库）已被损坏，无法进行修复操作！\n请及时联系RalneZa公司并获得帮助！", "RalneZa数据库修复程序", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
                     // Control changes go through BeginInvoke because this code runs on the worker
                     // thread.
-                    this.pictureBox1.BeginInvoke(new MyInvoke(delegate()
-                       {
-                           this.pictureBox1.Visible = false;
-                           this.btnRepairBackup.Enabled = true;
-                       }));
+                    try
+                    {
+                        this.pictureBox1.BeginInvoke(new MyInvoke(delegate()
+                           {
+                               this.pictureBox1.Visible = false;
+                               this.btnRepairBackup.Enabled = true;
+                           }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The form was closed; there are no controls left to restore.
+                    }
                 }
             }));
             // A background thread does not keep the application running after the form closes.
