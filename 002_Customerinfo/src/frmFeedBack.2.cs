@@ -42,7 +42,7 @@ namespace Customerinfo
             }
             strURL = "http://203.0.113.10:13014/ConsumerInformation/Default2.aspx?u=";
 
-            this.wbContent.Navigate(strURL + PublicData.UserID + "&p=" + Admin+"&c=" + PublicData.SoftCode + "&user=" + PublicData.UserName);
+            this.wbContent.Navigate(strURL + PublicData.UserID + "&p=" + Admin+"&c=" + PublicData.SoftCode + "&user=" + Uri.EscapeDataString(PublicData.UserName ?? ""));
 
         }
 
