@@ -84,7 +84,7 @@ namespace Customerinfo
                 {
                     Application.DoEvents();
                     string imagePath = Application.StartupPath + "";
-                    Image agentImage = Image.FromFile(imagePath.Replace(imagePath.Substring(0, imagePath.Length - 4), ""));
+                    Image agentImage = Image.FromFile(imagePath);
                     backgroundPanel.BackgroundImage = agentImage;
                     registerLink.Visible = false;
                 }
@@ -201,6 +201,7 @@ namespace Customerinfo
             catch (Exception ex)
             {
                 LogHelper.CustomerInfoLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
