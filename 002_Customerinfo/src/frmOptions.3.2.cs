@@ -37,6 +37,10 @@ namespace Customerinfo
             {
                 str = str + "";
             }
+            else
+            {
+                str = str + "";
+            }
             if (this.checkOptionNine.Checked)
             {
                 str = str + "";
