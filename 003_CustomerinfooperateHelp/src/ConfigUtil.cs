@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Windows.Forms;
@@ -44,7 +45,7 @@ namespace Customerinfo.operateHelp
         {
             try
             {
-                bool status = (PublicData.DataBaseType.ToLower() == "yongjinshu" || string.IsNullOrEmpty(PublicData.DataBaseType));
+                bool status = (string.IsNullOrEmpty(PublicData.DataBaseType) || PublicData.DataBaseType.ToLower() == "yongjinshu");
                 if (status)
                     m_dataBaseName += "_y";
             }
@@ -140,9 +141,9 @@ namespace Customerinfo.operateHelp
             {
                 List<filedData> filedDataList = new List<filedData>();
                 XmlNodeList nodeList = xmlDoc.SelectNodes("configuration/filedList/" + name + "");
-                filedData fdata = new filedData();
                 foreach (XmlNode node in nodeList)
                 {
+                    filedData fdata = new filedData();
                     fdata.GradeOrder = Convert.ToInt32(node.Attributes["gradeorder"].Value.Trim());
                     fdata.ExportOrder = Convert.ToInt32(node.Attributes["exportorder"].Value.Trim());
                     fdata.Name = node.Attributes["name"].Value.Trim();
@@ -198,18 +199,7 @@ namespace Customerinfo.operateHelp
                 }
 
                 List<filedData> resultList = new List<filedData>();
-                for (int i = 1; i <= filedDataList.Count; i++)
-                {
-                    for (int j = 0; j < filedDataList.Count; j++)
-                    {
-                        if (filedDataList[j].ExportOrder.ToString().Trim() == i.ToString())
-                        {
-                            resultList.Add(filedDataList[j]);
-                            break;
-                        }
-                    }
-
-                }
+                resultList.AddRange(filedDataList.OrderBy(f => f.ExportOrder));
 
                 return resultList;
             }
