@@ -22,8 +22,9 @@ namespace Customerinfo.operateHelp
             m_connStr = getConnStr();
             m_conn = new System.Data.OleDb.OleDbConnection(m_connStr);
             }
-            catch
+            catch (Exception e)
             {
+                m_errInfoStr = e.Message;
             }
 
         }
@@ -37,6 +38,7 @@ namespace Customerinfo.operateHelp
             }
             catch
             {
+                throw;
             }
             return str;
         }
@@ -52,6 +54,13 @@ namespace Customerinfo.operateHelp
             catch (Exception e)
             {
                 throw new Exception(e.Message);
+            }
+            finally
+            {
+                if (m_conn.State != ConnectionState.Closed)
+                {
+                    m_conn.Close();
+                }
             }
         }
 
