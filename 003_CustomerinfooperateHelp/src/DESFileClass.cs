@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Drawing;
@@ -39,7 +40,7 @@ namespace Customerinfo.operateHelp
             DrawingImage img = null;
             try{ 
             using (FileStream fsIn = File.OpenRead(inFile))
-            using (FileStream fsOut = File.OpenWrite(outFile))
+            using (FileStream fsOut = File.Create(outFile))
             {
                 //创建更改后的字节
                 byte[] buffer = new byte[128 * 1024]; // read in chunks of 128KiB
@@ -101,6 +102,8 @@ namespace Customerinfo.operateHelp
                     // read N hash bytes
                     byte[] hash = new byte[hashAlgorithm.HashSize / 8];
                     read = cs.Read(hash, 0, hash.Length);
+                    if (read != hash.Length || !hash.SequenceEqual(hashAlgorithm.Hash))
+                        throw new CryptographicException();
                 }
             } 
             }
@@ -132,7 +135,7 @@ namespace Customerinfo.operateHelp
                 // open an input stream, get its length to know how much to read (could work
                 // around this, but this is the simplest way)
                 using (FileStream fsInput = File.OpenRead(inFile))
-                using (FileStream fsOutput = File.OpenWrite(outFile))
+                using (FileStream fsOutput = File.Create(outFile))
                 {
                     long filelength = fsInput.Length;
 
