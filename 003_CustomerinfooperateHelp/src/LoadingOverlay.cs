@@ -105,6 +105,8 @@ namespace Customerinfo.operateHelp
 
             e.Graphics.DrawRectangle(p, 0, 0, width, height);
             e.Graphics.FillRectangle(b, 0, 0, width, height);
+            p.Dispose();
+            b.Dispose();
         }
 
         protected override CreateParams CreateParams
