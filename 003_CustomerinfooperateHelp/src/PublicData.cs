@@ -146,6 +146,7 @@ namespace Customerinfo.operateHelp
                 path = Application.StartupPath + "\\" + ConfigUtil.m_dataBaseName;
                 connstr = string.Format("Data Source={0};Version=3;", path);
             }
+            if (!string.IsNullOrEmpty(PublicData.connstr)) connstr = PublicData.connstr;
 
             return connstr;
         }
@@ -166,6 +167,7 @@ namespace Customerinfo.operateHelp
                 connstr = string.Format("Data Source={0};Version=3;", path);
             }
             ElreNix = "SQLite";
+            if (!string.IsNullOrEmpty(PublicData.connstr)) connstr = PublicData.connstr;
 
             return connstr;
         }
@@ -439,6 +441,7 @@ namespace Customerinfo.operateHelp
                         break;
                     }
                 }
+                installedFonts.Dispose();
 
                 if (isInstall)
                 {
