@@ -20,6 +20,9 @@ namespace Customerinfo.operateHelp
 		[DllImport("user32.dll", ExactSpelling = true, SetLastError = true)]
 		internal static extern bool ExitWindowsEx(int flg, int rea);
 
+		[DllImport("kernel32.dll", SetLastError = true)]
+		private static extern bool CloseHandle(IntPtr hObject);
+
 		public static void DoExitWin(int flg)
 		{
 			ShoutDown.TokenPrivileges tokenPrivileges;
@@ -31,6 +34,10 @@ namespace Customerinfo.operateHelp
 			tokenPrivileges.Attributes = 2;
 			flag = ShoutDown.LookupPrivilegeValue(null, "SeShutdownPrivilege", ref tokenPrivileges.Luid);
 			flag = ShoutDown.AdjustTokenPrivileges(intPtr2, false, ref tokenPrivileges, 0, IntPtr.Zero, IntPtr.Zero);
+			if (intPtr2 != IntPtr.Zero)
+			{
+				ShoutDown.CloseHandle(intPtr2);
+			}
 			flag = ShoutDown.ExitWindowsEx(flg, 0);
 		}
 
