@@ -163,7 +163,7 @@ namespace Customerinfo.operateHelp
                 ButtonClickAction();
                 return;
             }
-            Image = StateImages.Images[2];
+            Image = Selected ? StateImages.Images[2] : StateImages.Images[0];
         }
 
         #endregion
