@@ -301,7 +301,7 @@ namespace Customerinfo.operateHelp
                     else j = j + 2;
                     if (j > start)
                     {
-                        if (j == string_char_length(strSub))
+                        if (j == string_char_length(strSub) && j <= length + start)
                         {
                             resultstr = strSub.Substring(i, k + 1);
                             break;
