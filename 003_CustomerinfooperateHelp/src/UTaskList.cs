@@ -100,6 +100,8 @@ namespace Customerinfo.operateHelp
             try
             {
                 list = new List<UTaskNode>();
+                for (int i = this.flowLayoutPanel1.Controls.Count - 1; i >= 0; i--)
+                    this.flowLayoutPanel1.Controls[i].Dispose();
                 this.flowLayoutPanel1.Controls.Clear();
                 this.m_intFocusType = 0;
                 this.m_FocusTask = null;
@@ -124,6 +126,8 @@ namespace Customerinfo.operateHelp
                     if (objTask.GetRootTaskID() == ID)
                     {
                         flowLayoutPanel1.Controls.RemoveAt(i);
+                        list.Remove(objTask);
+                        objTask.Dispose();
                         objTask = null;
                         break;
                     }
