@@ -155,16 +155,19 @@ namespace  Customerinfo.operateHelp
             {
                 //状态：开始，暂停，删除，完成
                 this.SetTaskStatus(this.m_TaskList[0].TaskStatus);
+                for (int i = this.flowLayoutPanel1.Controls.Count - 1; i >= 0; i--)
+                    this.flowLayoutPanel1.Controls[i].Dispose();
                 this.flowLayoutPanel1.Controls.Clear();
                 this.intSubTaskLoaded = 0;
                 //任务名
                 this.lbl_TaskName.Text = (this.m_TaskList[0].TaskName.Length > 14 ? this.m_TaskList[0].TaskName.Substring(0, 14) : this.m_TaskList[0].TaskName);
                 this.lbl_TaskName.Tag = this.m_TaskList[0].TaskName;
-                imList_state = ImageHelper.GetImageListByAverage((Image)Properties.Resources.BitmapResource23(), 2, 2);
+                if (imList_state == null)
+                    imList_state = ImageHelper.GetImageListByAverage((Image)Properties.Resources.BitmapResource23(), 2, 2);
                 if (this.m_TaskList.Count <= 2)
                 {
                     //网站名
-                    this.lbl_webSiteName.Text = this.m_TaskList[1].WebsiteName;
+                    this.lbl_webSiteName.Text = this.m_TaskList.Count > 1 ? this.m_TaskList[1].WebsiteName : "";
                 }
                 else
                 {
@@ -332,7 +335,8 @@ namespace  Customerinfo.operateHelp
                         {
                             this.flowLayoutPanel1.Controls.RemoveAt(i);
                             this.flowLayoutPanel1.Height = 20 * (this.m_TaskList.Count - 1);
-                            this.Height = 69 + this.flowLayoutPanel1.Height;
+                            if (this.flowLayoutPanel1.Visible)
+                                this.Height = 69 + this.flowLayoutPanel1.Height;
                             objSubTask = null;
                             break;
                         }
