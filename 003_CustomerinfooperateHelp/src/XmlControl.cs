@@ -308,6 +308,7 @@
                 catch(Exception ex)
                 {
                     ClassFileLog.WriteLog(ex.Message + "解密 Xml Document 元素异常");
+                    throw;
                 }
             }
 
