@@ -457,7 +457,7 @@ namespace Customerinfo.operateHelp
                                 int icount = cmd.ExecuteNonQuery();
                                 if (icount > 0)
                                 {
-                                    if (PublicData.DataBaseType.ToLower() == (string)GetResourceString(2826))
+                                    if (DbType.ToLower() == (string)GetResourceString(2826))
                                         cmd.CommandText = (string)GetResourceString(95068);
                                     else
                                         cmd.CommandText = (string)GetResourceString(94976);
