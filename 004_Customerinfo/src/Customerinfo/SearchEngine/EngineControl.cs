@@ -432,7 +432,7 @@ namespace Customerinfo.SearchEngine
                 engine.WebName = webName ;  //网址赋值
 
                 //按分割，截取每个参数值
-                string[] sArray1 = taskValue.Split(';');//分割非检索元素
+                string[] sArray1 = taskValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);//分割非检索元素
 
                 //赋值
                 for (int i = 0; i < sArray1.Length; i++)
