@@ -169,10 +169,10 @@ namespace EmailExtraction
                 {
                     pageCount = PublicData.EmailNum + 1;
                 }
-                // Paging starts at 1 here, so a page count of 0 skips the loop entirely and only
-                // ReplaceField of an empty string is returned.
+                // Paging starts at 1 here, and the first page is still scanned once when the page
+                // count is 0.
                 int page = 1;
-                while (page <= pageCount)
+                while (page <= Math.Max(pageCount, 1))
                 {
                     if (PublicData.EmailNum != 1)
                     {
@@ -228,7 +228,7 @@ namespace EmailExtraction
                     pageCount = PublicData.EmailNum + 1;
                 }
                 int page = 1;
-                while (page <= pageCount)
+                while (page <= Math.Max(pageCount, 1))
                 {
                     if (PublicData.EmailNum != 1)
                     {
@@ -282,7 +282,7 @@ namespace EmailExtraction
                     pageCount = PublicData.EmailNum + 1;
                 }
                 int page = 1;
-                while (page <= pageCount)
+                while (page <= Math.Max(pageCount, 1))
                 {
                     if (PublicData.EmailNum != 1)
                     {
