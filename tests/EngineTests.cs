@@ -157,7 +157,7 @@ namespace Customerinfo.Tests
                 int duplicates = PublicData.AutoDuplicateCount;
 
                 // The duplicate count and the insert are hidden SQL: the count fails here.
-                Assert.Equal(0, Repository("SaveEntity", new Entity_DataList_Customer { ComName = "Acme" }));
+                Assert.Equal(-1, Repository("SaveEntity", new Entity_DataList_Customer { ComName = "Acme" }));
                 Assert.Equal(duplicates, PublicData.AutoDuplicateCount);
             }
             finally

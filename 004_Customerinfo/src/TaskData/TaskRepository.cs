@@ -95,7 +95,7 @@ namespace TaskData
             }
             catch (Exception)
             {
-                return 0;
+                return -1;
             }
         }
 
@@ -199,8 +199,7 @@ namespace TaskData
             {
                 string sql = string.Concat(GetString(1168), Escape(url), GetString(0));
                 _db.ExecuteSql(sql);
-                TryExecuteBatch(url);
-                return true;
+                return TryExecuteBatch(url);
             }
             catch (Exception)
             {
