@@ -281,7 +281,7 @@ namespace Customerinfo.SearchMng
                 }
                 for (i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    confSuccess = reg.IsMatch(ds.Tables[0].Rows[i]["khmch"].ToString());
+                    confSuccess = reg.IsMatch(ds.Tables[0].Rows[i][checkStr].ToString());
                     if (!confSuccess)
                     {
                         ds.Tables[0].Rows[i].Delete();
@@ -480,7 +480,7 @@ namespace Customerinfo.SearchMng
                     object[] strSql = new object[7];
                     strSql[0] = "update whlbk set ymnr='";
                     strSql[1] = count.ToString();
-                    strSql[2] = "',ymnrmin='";
+                    strSql[2] = "',ymnrmax='";
                     strSql[3] = count.ToString();
                     strSql[4] = "' where id=";
                     strSql[5] = selectFinishTask[0];
@@ -568,10 +568,10 @@ namespace Customerinfo.SearchMng
                             if (!string.IsNullOrEmpty(id))
                             {
                                 id = id.Substring(0, id.LastIndexOf(','));
-                            }
 
-                            sql = string.Concat("delete from t_wzzs_khzl where id in(", id, ")");
-                            list.Add(sql);
+                                sql = string.Concat("delete from t_wzzs_khzl where id in(", id, ")");
+                                list.Add(sql);
+                            }
 
                             sql = string.Concat("delete from kh_result_bak where taskid=", delTaskNos[i], " ");
                             list.Add(sql);
@@ -673,9 +673,15 @@ namespace Customerinfo.SearchMng
                             {
                                 idStr = string.Concat(idStr, dt.Rows[k]["bakData"].ToString(), ",");
                             }
-                            idStr = idStr.Substring(0, idStr.LastIndexOf(','));
+                            if (idStr != "")
+                            {
+                                idStr = idStr.Substring(0, idStr.LastIndexOf(','));
 
-                            list.Add(string.Concat("delete from t_wzzs_khzl where id in(", idStr, ")"));
+                                list.Add(string.Concat("delete from t_wzzs_khzl where id in(", idStr, ")"));
+                            }
+
+                            sql = string.Concat("delete from kh_result_bak where taskid=", delTaskNos[i], " ");
+                            list.Add(sql);
 
                             mydbOp.ExecuteSqlTran(list);
                         }
@@ -684,9 +690,6 @@ namespace Customerinfo.SearchMng
                             ClassFileLog.WriteLog("DelSearchingTaskById1:" + ex.Message);
                             throw new Exception(ex.Message);
                         }
-
-                        sql = string.Concat("delete from kh_result_bak where taskid=", delTaskNos[i], " ");
-                        mydbOp.ExecuteSql(sql);
                     }
 
                     sql = "delete from t_wzzs_khxx where khid not in(select id from t_wzzs_khzl)";
@@ -1068,10 +1071,19 @@ namespace Customerinfo.SearchMng
                  myReq.Method = "GET";
                  myReq.ReadWriteTimeout = 5000;
                  myReq.ContentType = "text/html;charset=UTF-8";
-                 response = (HttpWebResponse)myReq.GetResponse();
-                 respStream = response.GetResponseStream();
-                 respStreamReader = new StreamReader(respStream, System.Text.Encoding.GetEncoding("utf-8"));
-                 retString = respStreamReader.ReadToEnd();
+                 try
+                 {
+                     response = (HttpWebResponse)myReq.GetResponse();
+                     respStream = response.GetResponseStream();
+                     respStreamReader = new StreamReader(respStream, System.Text.Encoding.GetEncoding("utf-8"));
+                     retString = respStreamReader.ReadToEnd();
+                 }
+                 finally
+                 {
+                     if (respStreamReader != null) respStreamReader.Close();
+                     if (respStream != null) respStream.Close();
+                     if (response != null) response.Close();
+                 }
              }
              return retString;
          }
