@@ -329,15 +329,24 @@ namespace Customerinfo.Tests
         }
 
         [Theory]
-        [InlineData("pageTabButton", "leftGrid", "leftData", "UserName")]
-        [InlineData("TabButton", "rightGrid", "rightData", "Id")]
-        public void RequeryTakesEveryRowOfTheResultPageOutOfItsTable(string tab, string grid, string data, string column)
+        [InlineData("pageTabButton", "leftGrid", "leftData", "UserName", "pageCount", "CurrentPage", "PageSelector", 0)]
+        [InlineData("TabButton", "rightGrid", "rightData", "Id", "SearchTotalPages", "FailedCount2", "SecondaryPageSelector", 0)]
+        // the shown page is the last of two: the pager is left with the first page, selected
+        [InlineData("pageTabButton", "leftGrid", "leftData", "UserName", "pageCount", "CurrentPage", "PageSelector", 2)]
+        [InlineData("TabButton", "rightGrid", "rightData", "Id", "SearchTotalPages", "FailedCount2", "SecondaryPageSelector", 2)]
+        public void RequeryTakesEveryRowOfTheResultPageOutOfItsTable(string tab, string grid, string data, string column,
+            string pages, string shownPage, string pager, int lastPage)
         {
             UseDataFile();
             UiHost.Run(() =>
             {
                 SearchCenter center = OpenCenter();
                 Call(center, "OnTabPageClick", Get(center, tab), EventArgs.Empty);
+                if (lastPage > 0)
+                {
+                    Set(center, pages, lastPage);
+                    Set(center, shownPage, lastPage);
+                }
                 DataSet rows = new DataSet();
                 rows.Tables.Add("t").Columns.Add(column);
                 foreach (string value in new[] { "1", "2", "3" })
@@ -350,6 +359,12 @@ namespace Customerinfo.Tests
                 ((Control)Get(center, "FilterPanel")).Visible = true;
                 Answering(ClickOk, () => Call(center, "RunSearchWorkflow"));
                 Assert.Equal(0, ((DataSet)Get(center, data)).Tables[0].Rows.Count);
+                if (lastPage > 0)
+                {
+                    ComboBox selector = (ComboBox)Get(center, pager);
+                    Assert.Equal(1, selector.Items.Count);
+                    Assert.Equal(0, selector.SelectedIndex);
+                }
                 Assert.True(UiHost.PumpUntil(() => QueryEnded(center)));
                 center.FindForm().Close();
             });

@@ -125,6 +125,8 @@ namespace Customerinfo.SearchMng
                     if (this.leftGrid.Rows.Count == this.leftGrid.SelectedRows.Count)
                     {
                         pageCount--;
+                        if (CurrentPage > pageCount && pageCount > 0)
+                            CurrentPage = pageCount;
                         this.PageSelector.Items.Clear();
                         for (int_count = 1; int_count <= pageCount; int_count++)
                         {
@@ -165,6 +167,8 @@ namespace Customerinfo.SearchMng
                     if (this.rightGrid.Rows.Count == this.rightGrid.SelectedRows.Count)
                     {
                         SearchTotalPages--;
+                        if (FailedCount2 > SearchTotalPages && SearchTotalPages > 0)
+                            FailedCount2 = SearchTotalPages;
                         this.SecondaryPageSelector.Items.Clear();
                         for (int_count = 1; int_count <= SearchTotalPages; int_count++)
                         {
