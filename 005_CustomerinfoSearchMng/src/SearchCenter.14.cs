@@ -27,6 +27,7 @@ namespace Customerinfo.SearchMng
                     iStartNum = (iPage - 1) * PublicData.DataNum + 1;
                 }
 
+                column.AutoIncrement = true;
                 column.AutoIncrementSeed = iStartNum;
                 column.AutoIncrementStep = 1;
 
