@@ -362,6 +362,11 @@ namespace Customerinfo.SearchMng
                     WriteFileLog(err.Message + (string)GetObjectByIndex(44006));
                 }
             }
+            else
+            {
+                sfrmSelectSite.webBrowser1.Dispose();
+                sfrmSelectSite.Dispose();
+            }
         }
 
         #endregion
