@@ -139,7 +139,7 @@ namespace Customerinfo.SearchMng
                     switch (optr_list[0])
                     {
                         case "id":
-                            System.Windows.Forms.HtmlElementCollection elementCollection = ((HtmlDocument)GetBrowserDocument(browser)).GetElementsByTagName(optr_list[0]);
+                            System.Windows.Forms.HtmlElementCollection elementCollection = ((HtmlDocument)GetBrowserDocument(browser)).All;
                             for (int j = 0; j < elementCollection.Count; j++)
                             {
                                 if (AreStringsEqual(NormalizeText(GetElementIdentifier(GetElementAt(elementCollection, j))), NormalizeText(optr_list[1])))
@@ -149,7 +149,7 @@ namespace Customerinfo.SearchMng
                             }
                             break;
                         case "name":
-                            System.Windows.Forms.HtmlElementCollection elementCollection1 = ((HtmlDocument)GetBrowserDocument(browser)).GetElementsByTagName(optr_list[0]);
+                            System.Windows.Forms.HtmlElementCollection elementCollection1 = ((HtmlDocument)GetBrowserDocument(browser)).All;
                             for (int j = 0; j < elementCollection1.Count; j++)
                             {
                                 //如果执行该方法的ID与ID包含的属性相同，赋以相应的值。
@@ -215,8 +215,9 @@ namespace Customerinfo.SearchMng
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception exc)
             {
+                WriteFileLog(exc.Message + "--- 主动搜索提交出错！");
                 InvokeHtmlJsScriptURL("window_change_color", new object[] { 1 });
             }
             return "";
