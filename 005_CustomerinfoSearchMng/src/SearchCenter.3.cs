@@ -26,7 +26,7 @@ namespace Customerinfo.SearchMng
 
                 if (FilterPanel.Visible == true)
                 {
-                    FilterPanel.Location = new Point((this.Width - FooterPanel.Width) / 2, (this.Height - 95 - FooterPanel.Height) / 2);
+                    FilterPanel.Location = new Point((this.Width - FilterPanel.Width) / 2, (this.Height - 95 - FilterPanel.Height) / 2);
                 }
 
                 if (advancedPanel.Visible == true)
@@ -157,7 +157,7 @@ namespace Customerinfo.SearchMng
                 cmbFinishFile.ValueMember = "w_filed_Name";
                 cmbFinishFile.SelectedIndex = 0;
 
-                cmbStartFile.DataSource = dt;
+                cmbStartFile.DataSource = dt.Copy();
                 cmbStartFile.DisplayMember = "filed_tableName";
                 cmbStartFile.ValueMember = "w_filed_Name";
                 cmbStartFile.SelectedIndex = 0;
