@@ -204,7 +204,7 @@ namespace Customerinfo.SearchMng {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLastPageClick(object o, System.EventArgs v) {
             try {
-                if (CurrentPage != pageCount) {
+                if (CurrentPage != pageCount && pageCount > 0) {
                     ArrangeControls();
                     CurrentPage = pageCount;
                     PageSelector.SelectedIndex = CurrentPage - 1;
