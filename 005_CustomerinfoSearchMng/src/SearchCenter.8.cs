@@ -203,6 +203,7 @@ namespace Customerinfo.SearchMng
                 ArrangeControls();
                 FailedCount2 = SearchTotalPages;
                 SetListSelectedIndex(SecondaryPageSelector, FailedCount2 - 1);
+                ResponseText = BuildFileName(ColumnWidths[0], ColumnWidths[1]);
                 tdEndPage = new Thread(new ThreadStart(LoadSecondaryPage));
                 tdEndPage.IsBackground = true;
                 tdEndPage.Start();
@@ -281,11 +282,13 @@ namespace Customerinfo.SearchMng
         {
             try
             {
-                frmMergeTask mergeTask = new frmMergeTask();
-                mergeTask.ShowDialog();
-                if (!mergeTask.isMerge)
+                using (frmMergeTask mergeTask = new frmMergeTask())
                 {
-                    return;
+                    mergeTask.ShowDialog();
+                    if (!mergeTask.isMerge)
+                    {
+                        return;
+                    }
                 }
                 if (UpLoadConfigHelp.m_addBehaviorsRest)
                 {
