@@ -219,7 +219,8 @@ namespace Customerinfo.SearchMng
                     {
                         ExportAllRows(dataSet);
                     }
-                }               
+                }
+                export.Dispose();
             }
             catch (Exception exp)
             {
@@ -294,9 +295,10 @@ namespace Customerinfo.SearchMng
             {
                 if (pageSelector.InvokeRequired)
                 {
+                    Thread.Sleep(1000);
+                    pageSelector.Invoke(new Action<object>(UpdateProgressLoop), o);
                     return;
                 }
-                Thread.Sleep(1000);
                 pageSelector.Items.Clear();
                 int num = Convert.ToInt32(o);
                 if (num == 0)
