@@ -45,7 +45,9 @@ namespace Customerinfo.SearchMng
                     return;
                 }
 
-                File.Move(Application.StartupPath + "\\search.data", backupName + ".data");
+                Directory.CreateDirectory(Application.StartupPath + "\\backup");
+
+                File.Move(Application.StartupPath + "\\search.data", Application.StartupPath + "\\" + backupName + ".data");
 
                 File.Move(Application.StartupPath + "\\template.data", Application.StartupPath + "\\search.data");
 
