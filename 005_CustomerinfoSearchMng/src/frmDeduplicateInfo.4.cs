@@ -44,7 +44,7 @@ namespace Customerinfo.SearchMng
                         parts[2] = GetBoxedInt(3094);
                         parts[3] = sameCount.ToString();
                         parts[4] = GetBoxedInt(2364);
-                        parts[5] = Convert.ToInt16(dt.Rows[i][0]);
+                        parts[5] = Convert.ToInt64(dt.Rows[i][0]);
                         parts[6] = GetBoxedInt(2388);
                     }
                     else
@@ -53,7 +53,7 @@ namespace Customerinfo.SearchMng
                         parts[0] = GetBoxedInt(9862);
                         parts[1] = sameCount.ToString();
                         parts[2] = GetBoxedInt(2364);
-                        parts[3] = Convert.ToInt16(dt.Rows[i][0]);
+                        parts[3] = Convert.ToInt64(dt.Rows[i][0]);
                         parts[4] = GetBoxedInt(2388);
                     }
                     sql = string.Concat(parts);
@@ -85,7 +85,7 @@ namespace Customerinfo.SearchMng
                         parts[2] = GetBoxedInt(3094);
                         parts[3] = sameCount.ToString();
                         parts[4] = GetBoxedInt(2364);
-                        parts[5] = Convert.ToInt16(dtSub.Rows[j][0]);
+                        parts[5] = Convert.ToInt64(dtSub.Rows[j][0]);
                         parts[6] = GetBoxedInt(2388);
                     }
                     else
@@ -94,7 +94,7 @@ namespace Customerinfo.SearchMng
                         parts[0] = GetBoxedInt(2394);
                         parts[1] = sameCount.ToString();
                         parts[2] = GetBoxedInt(2364);
-                        parts[3] = Convert.ToInt16(dtSub.Rows[j][0]);
+                        parts[3] = Convert.ToInt64(dtSub.Rows[j][0]);
                         parts[4] = GetBoxedInt(2388);
                     }
                     sql = string.Concat(parts);
@@ -120,7 +120,7 @@ namespace Customerinfo.SearchMng
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.Message);
+                WriteFileLog(ex.ToString());
             }
         }
 
@@ -182,10 +182,13 @@ namespace Customerinfo.SearchMng
                 {
                     Thread thread = new Thread(new ThreadStart(RunInBackground));
                     thread.Start();
+                    WorkerThread.Resume();
                     WorkerThread.Abort();
                 }
                 else
                 {
+                    WorkerThread.Resume();
+                    WorkerThread.Abort();
                     contentPanel2.Visible = false;
                     operationControl.Visible = false;
                 }
