@@ -93,7 +93,7 @@ namespace Customerinfo.SearchMng
                     mt = new Mutex();
                     mt.WaitOne();
                     filename = BuildFileName(pageIndex, 2, exportName);
-                    obmp.Add(exportName);
+                    obmp.Add(filename);
 
                     if (where == "")
                     {
@@ -102,7 +102,8 @@ namespace Customerinfo.SearchMng
                         foreach (DataRow row in source.Select(" rowno>=" + ((pageIndex - 1) * pageSize).ToString() + " And rowno<=" + (pageIndex * pageSize - 1).ToString()))
                             dt.ImportRow(row);
                         SaveCSV(dt, filename);
-                        break;
+                        pageIndex++;
+                        continue;
                     }
 
                     if (m_selectRowIds != "")
@@ -146,10 +147,10 @@ namespace Customerinfo.SearchMng
                 if (ExportFileName.Length <= 20)
                     shortName = ExportFileName;
                 else
-                    shortName = ExportFileName.Substring(0, 20) + "..." + ExportFileName.Substring(ExportFileName.IndexOf('.') - 5, 9);
+                    shortName = ExportFileName.Substring(0, 20) + "..." + ExportFileName.Substring(ExportFileName.Length - 9);
 
                 CancelLink.Invoke(new ActionHandler(RefreshExportLink), new object[] { "" });
-                ButtonCaptionLabel.Invoke(new ActionHandler(UpdateMessageLabel), new object[] { "共有" + obmp.Count.ToString() + "条数据符合此次提取条件" });
+                ButtonCaptionLabel.Invoke(new ActionHandler(UpdateMessageLabel), new object[] { "共有" + m_ExportTotal.ToString() + "条数据符合此次提取条件" });
                 PageLabel.Invoke(new ActionHandler(UpdateStatusLabel), new object[] { shortName });
                 InitializeExportView();
             }
