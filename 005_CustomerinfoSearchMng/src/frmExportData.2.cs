@@ -174,7 +174,10 @@ namespace Customerinfo.SearchMng
                     }
                 }
                 sf.ShowDialog();
-                SetText(ExportNameTextBox, sf.FileName);
+                if (sf.FileName.Length != 0)
+                {
+                    SetText(ExportNameTextBox, sf.FileName);
+                }
             }
             catch (Exception E)
             {
