@@ -271,7 +271,10 @@ namespace Customerinfo.SearchMng
                             return;
                         }
                     }
-                    return;
+                    else
+                    {
+                        return;
+                    }
                 }
 
                 if (exportType == 1)
