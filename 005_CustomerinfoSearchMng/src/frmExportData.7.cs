@@ -90,20 +90,24 @@ namespace Customerinfo.SearchMng
                 string strCol = sqlStr;
                 ///用分离的方式将列名列表出来
                 string[] sChildForCol = strCol.Split(',');
-                for (j = 0; j < oDT.Columns.Count; j++)
+                for (j = oDT.Columns.Count - 1; j >= 0; j--)
                 {
+                    bool found = false;
                     for (int x = 0; x < sChildForCol.Length; x++)
                     {
                         sChildForCol[x] = sChildForCol[x].Replace(":", ",");
                         string[] sColChild = sChildForCol[x].Split(',');
 
-                        if (!oDT.Columns.Contains(sColChild[0]))
+                        if (string.Equals(oDT.Columns[j].ColumnName, sColChild[0], StringComparison.OrdinalIgnoreCase))
                         {
-                            oDT.Columns.Remove(oDT.Columns[j].ColumnName);
+                            oDT.Columns[j].ColumnName = sColChild[1];
+                            found = true;
                             break;
                         }
-                        oDT.Columns[sColChild[0]].ColumnName = sColChild[1];
-                        break;
+                    }
+                    if (!found)
+                    {
+                        oDT.Columns.Remove(oDT.Columns[j].ColumnName);
                     }
 
                 }
