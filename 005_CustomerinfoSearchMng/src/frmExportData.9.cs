@@ -15,6 +15,8 @@ namespace Customerinfo.SearchMng
         {
             FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
             StreamWriter writer = new StreamWriter(stream, Encoding.Default);
+            try
+            {
             string str2 = "";
             for (int num = 1; num < dt.Columns.Count; num++)
             {
@@ -57,15 +59,19 @@ namespace Customerinfo.SearchMng
                 }
                 writer.WriteLine(str2);
             }
-            writer.Close();
-            stream.Close();
+            }
+            finally
+            {
+                writer.Close();
+                stream.Close();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveVcard(DataTable dt, string fileName)
         {
-            FileStream stream;
-            StreamWriter writer;
+            FileStream stream = null;
+            StreamWriter writer = null;
             try
             {
                 UTF8Encoding encoding = new UTF8Encoding(false);
@@ -86,6 +92,17 @@ namespace Customerinfo.SearchMng
             catch (Exception exception)
             {
                 throw new Exception(exception.ToString());
+            }
+            finally
+            {
+                if (writer != null)
+                {
+                    writer.Close();
+                }
+                if (stream != null)
+                {
+                    stream.Close();
+                }
             }
         }
 
@@ -161,7 +178,7 @@ namespace Customerinfo.SearchMng
                         else
                         {
                             strArray[0] = number.Substring(0, 1);
-                            strArray[1] = number.Substring(1, 1);
+                            strArray[1] = number.Substring(1, 2);
                         }
                         strArray[2] = number.Substring(number.Length - 1, 1);
                     }
