@@ -99,7 +99,7 @@ namespace Customerinfo.SearchMng
                             area = CollectMatchedValues(area);
                             if (area != "")
                             {
-                                area = area.Remove(area.LastIndexOf(","), 1);
+                                area = area.Remove(area.LastIndexOf(";"), 1);
                                 dt.Rows[rowsIndex]["AreaCode"] = area;
                             }
                             else
