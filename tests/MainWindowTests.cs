@@ -457,6 +457,25 @@ namespace Customerinfo.Tests
         }
 
         [Fact]
+        public void ExitPrompt_OpensWithTheKeptChoice()
+        {
+            UiHost.Run(() =>
+            {
+                foreach (int kept in new[] { 1, 2 })
+                {
+                    PublicData.ExitSelected = kept;
+                    using (FrmExit prompt = new FrmExit())
+                    {
+                        prompt.Show();
+                        // the prompt's OK keeps exitAll as 1 and switchUser as 2
+                        Assert.Equal(kept == 1, ((RadioButton)Get(prompt, "exitAll")).Checked);
+                        Assert.Equal(kept == 2, ((RadioButton)Get(prompt, "switchUser")).Checked);
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void Close_ExitPromptCancelled_KeepsWindow()
         {
             OnMain(main =>
@@ -639,6 +658,29 @@ namespace Customerinfo.Tests
         public void ExcelImport_ChooserCancelled_ReturnsCancelMessage()
         {
             OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, null, new List<string>())));
+        }
+
+        [Fact]
+        public void ExcelImport_YesToABadRowsPromptEndsTheImport()
+        {
+            string file = Keep(@"\import-test.xls");
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
+            IRow names = sheet.CreateRow(0);
+            for (int c = 0; c < header.Length; c++)
+            {
+                names.CreateCell(c).SetCellValue(header[c]);
+            }
+            IRow row = sheet.CreateRow(1);
+            row.CreateCell(0).SetCellValue("王");
+            row.CreateCell(4).SetCellValue("abc");
+            using (FileStream stream = File.Create(file))
+                book.Write(stream);
+            List<string> shown = new List<string>();
+            // the prompt: "Yes" exits, "No" drops the row
+            OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, file, shown, DialogResult.Yes)));
+            Assert.Contains("Yes退出No删除该数据行", Assert.Single(shown));
         }
 
         [Fact]
