@@ -98,9 +98,9 @@ namespace Customerinfo
                 
 
                 #region 创建datatable 并添加列名
-                HueNdLDcki = new FileStream(taskID, FileMode.Open, FileAccess.Read);
+                excelStream = new FileStream(taskID, FileMode.Open, FileAccess.Read);
                 if (taskID.IndexOf(".xls") > 0)
-                    workbook = new HSSFWorkbook(HueNdLDcki);
+                    workbook = new HSSFWorkbook(excelStream);
                 else
                     return "";
                 if (path != null)
@@ -281,8 +281,8 @@ namespace Customerinfo
             }
             finally
             {
-                if (HueNdLDcki != null)
-                    HueNdLDcki.Close();
+                if (excelStream != null)
+                    excelStream.Close();
             }
         }
 

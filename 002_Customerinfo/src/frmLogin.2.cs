@@ -226,7 +226,7 @@ namespace Customerinfo
                     ? Application.StartupPath.Substring(0, Application.StartupPath.Length - 1)
                     : Application.StartupPath;
 
-                XSet989uT1 = currentDir + GetResourceByIndex(48708);
+                updateConfigPath = currentDir + GetResourceByIndex(48708);
                 LoadConfigValues();
 
                 WebHtmlOperator htmlOperator = new WebHtmlOperator();
@@ -251,7 +251,7 @@ namespace Customerinfo
             try
             {
                 XmlDocument configDoc = new XmlDocument();
-                configDoc.Load(XSet989uT1);
+                configDoc.Load(updateConfigPath);
                 hardwareCode = configDoc[GetResourceByIndex(48862)][GetResourceByIndex(48888)].InnerText;
                 clientVersion = configDoc[GetResourceByIndex(48862)][GetResourceByIndex(35682)].InnerText;
             }

@@ -14,7 +14,7 @@ namespace Customerinfo
     public partial class frmLogin
     {
         /// <summary>The update configuration file that CheckForUpdates2 reads.</summary>
-        private string XSet989uT1;
+        private string updateConfigPath;
 
         /// <summary>The server's tip from the last refused login.</summary>
         private string loginTip;

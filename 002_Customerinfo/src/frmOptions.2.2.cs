@@ -60,7 +60,7 @@ namespace Customerinfo
             {
                 bool noneChecked = !checkOptionEleven.Checked
                     && !checkOptionTen.Checked
-                    && !PhhoMAj1WI.Checked
+                    && !checkOptionFive.Checked
                     && !checkOptionFour.Checked
                     && !checkOptionSix.Checked
                     && !checkOptionEight.Checked
@@ -137,7 +137,7 @@ namespace Customerinfo
                     root.SelectSingleNode(ExitModeNode).InnerText = ExitHideValue;
                     PublicData.ExitIsShow = false;
                 }
-                else if (ctro5yCbVG.Checked)
+                else if (radioOptionSeven.Checked)
                 {
                     exitMode = 2;
                     root.SelectSingleNode(ExitModeNode).InnerText = ExitHideValue;
@@ -165,7 +165,7 @@ namespace Customerinfo
                 root.SelectSingleNode(SearchTaskNode).InnerText = PublicData.SearchTaskModel.ToString();
                 options.SelectSingleNode(OptionNode1).InnerText = checkOptionEleven.Checked.ToString();
                 options.SelectSingleNode(OptionNode2).InnerText = checkOptionTen.Checked.ToString();
-                options.SelectSingleNode(OptionNode4).InnerText = PhhoMAj1WI.Checked.ToString();
+                options.SelectSingleNode(OptionNode4).InnerText = checkOptionFive.Checked.ToString();
                 options.SelectSingleNode(OptionNode5).InnerText = checkOptionNine.Checked.ToString();
                 options.SelectSingleNode(OptionNode7).InnerText = checkOptionSix.Checked.ToString();
                 options.SelectSingleNode(OptionNode8).InnerText = checkOptionFour.Checked.ToString();

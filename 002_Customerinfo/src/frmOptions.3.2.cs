@@ -33,7 +33,7 @@ namespace Customerinfo
             {
                 str = str + "";
             }
-            if (this.PhhoMAj1WI.Checked)
+            if (this.checkOptionFive.Checked)
             {
                 str = str + "";
             }
@@ -128,7 +128,7 @@ namespace Customerinfo
                 checkOptionEleven.Checked = taskForm;
                 checkOptionTen.Checked = advertising;
                 checkOptionSeven.Checked = reportOtherCard;
-                PhhoMAj1WI.Checked = securedInfo;
+                checkOptionFive.Checked = securedInfo;
                 checkOptionNine.Checked = customerCenter;
                 checkOptionEight.Checked = identityConfirmForm;
                 checkOptionFour.Checked = idCardCopy;
@@ -143,7 +143,7 @@ namespace Customerinfo
                 }
                 else if (searchTime == 2)
                 {
-                    ctro5yCbVG.Checked = true;
+                    radioOptionSeven.Checked = true;
                 }
             }
             catch (Exception exception)

@@ -239,7 +239,7 @@ namespace Customerinfo.SearchMng
             try
             {
                 this.FilterPanel.Visible = false;
-                this.UcegOByQ88.Visible = false;
+                this.QueryPanel.Visible = false;
                 this.PreviewPanel.Visible = false;
                 this.OptionsPanel.Visible = true;
 

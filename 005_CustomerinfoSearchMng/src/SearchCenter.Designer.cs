@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
             this.panel9 = new Panel(); this.panel10 = new Panel(); this.downPanel = new Panel(); this.panel12 = new Panel();
             this.panel13 = new Panel(); this.Xbu1Cucosm = new Panel(); this.panel15 = new Panel(); this.panel16 = new Panel();
             this.resultPanel2 = new Panel(); this.FilterPanel = new Panel(); this.FooterPanel = new Panel(); this.panel20 = new Panel();
-            this.panel21 = new Panel(); this.OptionsPanel = new Panel(); this.PreviewPanel = new Panel(); this.UcegOByQ88 = new Panel();
+            this.panel21 = new Panel(); this.OptionsPanel = new Panel(); this.PreviewPanel = new Panel(); this.QueryPanel = new Panel();
             this.panel25 = new Panel(); this.advancedPanel = new Panel(); this.panel27 = new Panel(); this.panel28 = new Panel();
             this.panel29 = new Panel(); this.panel30 = new Panel(); this.panel31 = new Panel(); this.LoadingPanel = new Panel();
             this.panel33 = new Panel(); this.panel34 = new Panel();
@@ -322,7 +322,7 @@ namespace Customerinfo.SearchMng
             this.TitleLabel2.AutoSize = true; this.TitleLabel2.Location = new Point(10, 8);
             this.OptionsPanel.Bounds = new Rectangle(10, 30, 398, 120);
             this.PreviewPanel.Bounds = new Rectangle(10, 30, 398, 120); this.PreviewPanel.Visible = false;
-            this.UcegOByQ88.Bounds = new Rectangle(10, 30, 398, 120); this.UcegOByQ88.Visible = false;
+            this.QueryPanel.Bounds = new Rectangle(10, 30, 398, 120); this.QueryPanel.Visible = false;
             this.pictureBox4.Bounds = new Rectangle(4, 4, 32, 32);
             this.label13.AutoSize = true; this.label13.Location = new Point(44, 6);
             this.label14.AutoSize = true; this.label14.Location = new Point(44, 28);
@@ -334,9 +334,9 @@ namespace Customerinfo.SearchMng
             this.pictureBox5.Bounds = new Rectangle(4, 4, 32, 32);
             this.pictureBox6.Bounds = new Rectangle(40, 4, 32, 32);
             this.pictureBox7.Bounds = new Rectangle(76, 4, 32, 32);
-            this.UcegOByQ88.Controls.AddRange(new Control[] { this.pictureBox5, this.pictureBox6, this.pictureBox7 });
+            this.QueryPanel.Controls.AddRange(new Control[] { this.pictureBox5, this.pictureBox6, this.pictureBox7 });
             this.SearchButton.Bounds = new Rectangle(170, 160, 80, 26);
-            this.FooterPanel.Controls.AddRange(new Control[] { this.TitleLabel2, this.OptionsPanel, this.PreviewPanel, this.UcegOByQ88, this.SearchButton });
+            this.FooterPanel.Controls.AddRange(new Control[] { this.TitleLabel2, this.OptionsPanel, this.PreviewPanel, this.QueryPanel, this.SearchButton });
             // 
             // advancedPanel: the auto de-duplication note
             // 
@@ -376,7 +376,7 @@ namespace Customerinfo.SearchMng
             {
                 spare.Visible = false;
             }
-            this.UcegOByQ88.Controls.AddRange(spares);
+            this.QueryPanel.Controls.AddRange(spares);
             // 
             // wiring
             // 

@@ -168,7 +168,7 @@ namespace Customerinfo.SearchMng
         private CheckBox IncludeDeletedCheckBox;
         private CheckBox ShowDetailsCheckBox;
         private CheckBox IncludeArchivedCheckBox;
-        private Panel UcegOByQ88;
+        private Panel QueryPanel;
         private PictureBox pictureBox5;
         private PictureBox pictureBox6;
         private PictureBox pictureBox7;

@@ -49,7 +49,7 @@ namespace Customerinfo.SearchMng
                 RunDedupeCommand("请先登录系统！");
             }
 
-            this.lyeWINRV94 = false;
+            this.selectedTasksOnly = false;
             this.ArrangeLayout();
             this.SaveSettings();
             this.reportPath = this.fieldComboBox.SelectedValue.ToString();
@@ -79,7 +79,7 @@ namespace Customerinfo.SearchMng
                 RunDedupeCommand("请先选择要归并的内容！");
             }
 
-            this.lyeWINRV94 = true;
+            this.selectedTasksOnly = true;
             this.ArrangeLayout();
             this.currentKey = this.GetSelectedTaskIds();
             this.reportPath = this.fieldComboBox.SelectedValue.ToString();

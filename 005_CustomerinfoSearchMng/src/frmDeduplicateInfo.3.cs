@@ -17,7 +17,7 @@ namespace Customerinfo.SearchMng
             {
                 string str = "";
                 int count = 0;
-                if (lyeWINRV94)
+                if (selectedTasksOnly)
                 {
                     str = string.Format((string)GetBoxedInt(7414), currentKey);
                 }
@@ -145,20 +145,20 @@ namespace Customerinfo.SearchMng
 
         private void RunDeduplication()
         {
-            DedupContext woCGrEUxd;
+            DedupContext labelUpdater;
             string sKeyCol, sLastKey, sSelect, sWhere, sQuery, dSql;
             int i, iCount, pageCount;
             System.Data.DataTable dt;
             try
             {
                 int count = CountDuplicateRows();
-                woCGrEUxd = new DedupContext(ShowHintLabel);
-                this.hintLabel2.Invoke(woCGrEUxd, new System.Object[1]
+                labelUpdater = new DedupContext(ShowHintLabel);
+                this.hintLabel2.Invoke(labelUpdater, new System.Object[1]
 				{
 					""
 				});
-                woCGrEUxd = new DedupContext(UpdateStatusLabel);
-                this.hintLabel2.Invoke(woCGrEUxd, new System.Object[1]
+                labelUpdater = new DedupContext(UpdateStatusLabel);
+                this.hintLabel2.Invoke(labelUpdater, new System.Object[1]
 				{
 					0.ToString() + "/" + count.ToString()
 				});
@@ -174,7 +174,7 @@ namespace Customerinfo.SearchMng
                 for (i = 0; i < pageCount; i++)
                 {
                     dt = new System.Data.DataTable();
-                    if (!lyeWINRV94)
+                    if (!selectedTasksOnly)
                     {
                         if (i != 0)
                         {
@@ -216,8 +216,8 @@ namespace Customerinfo.SearchMng
                     }
                     dt.Dispose();
                 }
-                woCGrEUxd = new DedupContext(UpdateDetailLabel);
-                this.detailLabel.Invoke(woCGrEUxd, new System.Object[1]
+                labelUpdater = new DedupContext(UpdateDetailLabel);
+                this.detailLabel.Invoke(labelUpdater, new System.Object[1]
 				{
                     "当前更新条数：" + count.ToString() + "，删除条数：" + m_delTotal.ToString() + (string)GetBoxedInt(9356)
 				}

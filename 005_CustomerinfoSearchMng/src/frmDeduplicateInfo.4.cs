@@ -22,7 +22,7 @@ namespace Customerinfo.SearchMng
                 string sql = "";
                 DataTable dt = new DataTable();
                 sql = "";
-                if (lyeWINRV94)
+                if (selectedTasksOnly)
                 {
                     sql = string.Format((string)GetBoxedInt(9636), currentKey);
                 }
@@ -63,7 +63,7 @@ namespace Customerinfo.SearchMng
                 sameCount = 0;
                 sql = "";
                 DataTable dtSub = new DataTable();
-                if (lyeWINRV94)
+                if (selectedTasksOnly)
                 {
                     sql = string.Format((string)GetBoxedInt(10002), currentKey);
                 }

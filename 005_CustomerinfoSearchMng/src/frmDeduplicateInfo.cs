@@ -68,7 +68,7 @@ namespace Customerinfo.SearchMng
         private RadioButton keepLastRadio;
         private RadioButton keepNoneRadio;
         private LinkLabel expandLink;
-        private bool lyeWINRV94;
+        private bool selectedTasksOnly;
 
         public frmDeduplicateInfo()
         {

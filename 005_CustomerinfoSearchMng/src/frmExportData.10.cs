@@ -176,7 +176,7 @@ namespace Customerinfo.SearchMng
                     MessageBox.Show(GetString(18070), GetString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
                     this.ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     this.resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
-                    this.daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+                    this.closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
                     return;
                 }
                 #endregion

@@ -76,7 +76,7 @@ namespace Customerinfo.SearchMng
                     MessageBox.Show("数据导出成功;可在本地打开路径{0}", "导出数据", MessageBoxButtons.OK, MessageBoxIcon.Question);
                     ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
-                    daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+                    closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
                     return;
                 }
 

@@ -22,7 +22,7 @@ namespace Customerinfo.SearchMng
                     MessageBox.Show((string)DecodeString(18914), (string)DecodeString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
                     ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
-                    daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+                    closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
                     return;
                 }
 

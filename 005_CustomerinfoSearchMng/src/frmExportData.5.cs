@@ -22,7 +22,7 @@ namespace Customerinfo.SearchMng
             HelpButton.Invoke(new ActionHandler(UpdateActionButton), new object[] { "" });
             ToolbarPanel.Invoke(new ActionHandler(UpdatePreviewPanel), new object[] { "" });
             FooterPanel.Invoke(new ActionHandler(ShowDetailsPanel), new object[] { "" });
-            daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+            closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
         }
 
         private void ShowExportOptions()
@@ -30,7 +30,7 @@ namespace Customerinfo.SearchMng
             HelpButton.Invoke(new ActionHandler(UpdateActionButton), new object[] { "" });
             ToolbarPanel.Invoke(new ActionHandler(UpdatePreviewPanel), new object[] { "" });
             ButtonPanel.Invoke(new ActionHandler(ShowFilterPanel), new object[] { "" });
-            daffI6C1WC.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
+            closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
         }
 
         private void LayoutControls()
@@ -38,11 +38,11 @@ namespace Customerinfo.SearchMng
             ButtonPanel.Visible = false;
             FooterPanel.Visible = false;
             ToolbarPanel.Visible = true;
-            daffI6C1WC.Enabled = false;
+            closeButton.Enabled = false;
             HelpButton.Visible = true;
             HelpButton.Text = UvK5NkKliB7lnFFEcLB(6418);
             ExportButton.Location = new Point(0, TitleBarPanel.Height);
-            ExportButton.Width = this.Width - daffI6C1WC.Width;
+            ExportButton.Width = this.Width - closeButton.Width;
             ExportButton.Height = this.Height - TitleBarPanel.Height;
             ExportButton.Visible = true;
             resultPanel.Width = this.Width;
@@ -66,8 +66,8 @@ namespace Customerinfo.SearchMng
 
         private void UpdateCloseButton(object o)
         {
-            if (daffI6C1WC.InvokeRequired) return;
-            daffI6C1WC.Enabled = true;
+            if (closeButton.InvokeRequired) return;
+            closeButton.Enabled = true;
         }
 
         private void UpdateContentPanel(object o)

@@ -28,7 +28,7 @@ namespace Customerinfo.SearchMng
                     ActionHandler panelHandler = new ActionHandler(UpdateContentPanel);
                     resultPanel.Invoke(panelHandler, new object[] { "" });
                     ActionHandler closeHandler = new ActionHandler(UpdateCloseButton);
-                    daffI6C1WC.Invoke(closeHandler, new object[] { "" });
+                    closeButton.Invoke(closeHandler, new object[] { "" });
                     return;
                 }
                 #endregion

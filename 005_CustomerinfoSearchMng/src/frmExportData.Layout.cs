@@ -143,7 +143,7 @@ namespace Customerinfo.SearchMng
             this.components = new Container();
             this.TitleBarPanel = new TitlePanel();
             this.btnMinimize = new MinimizeButton();
-            this.daffI6C1WC = new CloseButton();
+            this.closeButton = new CloseButton();
             this.MainPanel = new Panel();
             this.FirstTabButton = new TabPageButton();
             this.ThirdTabButton = new TabPageButton();
@@ -207,17 +207,17 @@ namespace Customerinfo.SearchMng
             // TitleBarPanel
             // 
             this.TitleBarPanel.Controls.Add(this.btnMinimize);
-            this.TitleBarPanel.Controls.Add(this.daffI6C1WC);
+            this.TitleBarPanel.Controls.Add(this.closeButton);
             this.TitleBarPanel.Dock = DockStyle.Top;
             this.TitleBarPanel.Size = new Size(562, 30);
             this.btnMinimize.BackColor = Color.Transparent;
             this.btnMinimize.Location = new Point(504, 0);
             this.btnMinimize.Size = new Size(28, 17);
             this.btnMinimize.Click += new EventHandler(this.OnMinimizeRequested);
-            this.daffI6C1WC.BackColor = Color.Transparent;
-            this.daffI6C1WC.Location = new Point(532, 0);
-            this.daffI6C1WC.Size = new Size(29, 17);
-            this.daffI6C1WC.Click += new EventHandler(this.CloseDialog);
+            this.closeButton.BackColor = Color.Transparent;
+            this.closeButton.Location = new Point(532, 0);
+            this.closeButton.Size = new Size(29, 17);
+            this.closeButton.Click += new EventHandler(this.CloseDialog);
             // 
             // MainPanel: 三个页签
             // 

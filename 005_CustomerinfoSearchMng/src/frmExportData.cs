@@ -77,7 +77,7 @@ namespace Customerinfo.SearchMng
 		private TextPicButton textPicButton10;
 		private TextPicButton textPicButton11;
 		private MinimizeButton btnMinimize;
-		private CloseButton daffI6C1WC;
+		private CloseButton closeButton;
 		private Panel ToolbarPanel;
 		private Label ButtonCaptionLabel;
 		private new TextPicButton HelpButton;

@@ -245,7 +245,7 @@ namespace Customerinfo.SearchMng
         {
             try
             {
-                if (gFRthYDONK.Text == "<confirm>")
+                if (generateReportButton.Text == "<confirm>")
                 {
                     this.Close();
                 }
@@ -270,7 +270,7 @@ namespace Customerinfo.SearchMng
         private void ApplyButtonStyles()
         {
             ClickHandler textHandler = new ClickHandler(RefreshTextButton);
-            gFRthYDONK.Invoke(textHandler, new object[] { "" });
+            generateReportButton.Invoke(textHandler, new object[] { "" });
             ClickHandler thirdHandler = new ClickHandler(RefreshThirdPanel);
             thirdPanel.Invoke(thirdHandler, new object[] { "" });
             ClickHandler panelHandler = new ClickHandler(UpdateSecondPanel);

@@ -10,7 +10,7 @@ namespace Customerinfo.SearchMng
 		private void BindHandlers()
 		{
 			ClickHandler refreshTextButton = new ClickHandler(this.RefreshTextButton);
-			this.gFRthYDONK.Invoke(refreshTextButton, new object[] { "" });
+			this.generateReportButton.Invoke(refreshTextButton, new object[] { "" });
 			ClickHandler refreshThirdPanel = new ClickHandler(this.RefreshThirdPanel);
 			this.thirdPanel.Invoke(refreshThirdPanel, new object[] { "" });
 			ClickHandler showFirstPanel = new ClickHandler(this.ShowFirstPanel);
@@ -109,11 +109,11 @@ namespace Customerinfo.SearchMng
 		}
 		private void RefreshTextButton(object o)
 		{
-			if (this.gFRthYDONK.InvokeRequired)
+			if (this.generateReportButton.InvokeRequired)
 			{
 				return;
 			}
-			this.gFRthYDONK.Text = "生成报表(&G)";
+			this.generateReportButton.Text = "生成报表(&G)";
 		}
 		void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{

@@ -12,7 +12,7 @@ namespace Customerinfo.SearchMng
         private IContainer components = null;
         private Label messageLabel;
         private Button closeButton;
-        private Button gFRthYDONK;
+        private Button generateReportButton;
         private PictureBox busyIndicator;
         private Panel mainPanel;
         private Panel firstPanel;
