@@ -13,8 +13,8 @@ namespace Customerinfo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GenerateReport()
         {
-            var oper = new operateHelp.dbOperate(SourceServerName, (string)GetResourceString(758));
-            var oper1 = new operateHelp.dbOperate(connectionString, (string)GetResourceString(774));
+            var oper = new operateHelp.dbOperate(SourceServerName, GetResourceString(758));
+            var oper1 = new operateHelp.dbOperate(connectionString, GetResourceString(774));
             var callback = new ObjectCallback(UpdateStatus);
             try
             {
@@ -37,7 +37,7 @@ namespace Customerinfo
                     args[10] = GetRowValue(row, GetResourceString(2374)).ToString();
                     args[11] = GetRowValue(row, GetResourceString(2396)).ToString();
                     args[12] = GetRowValue(row, GetResourceString(2408)).ToString();
-                    args[13] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    args[13] = GetCurrentTime().ToString(GetResourceString(2432));
                     for (var k = 0; k < args.Length; k++)
                     {
                         var s = args[k] as string;
@@ -75,7 +75,7 @@ namespace Customerinfo
                     args[13] = ParseIntValue(GetRowValue(row, GetResourceString(2360)).ToString());
                     args[14] = GetResourceString(4418);
                     args[15] = ToIntValue(GetRowValue(row, GetResourceString(4424)));
-                    args[16] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    args[16] = GetCurrentTime().ToString(GetResourceString(2432));
                     args[17] = GetResourceString(4418);
                     args[18] = "";
                     sql = (string)FormatArgs(GetResourceString(3002), args);
@@ -134,7 +134,7 @@ namespace Customerinfo
                     StopStopwatch(stopwatch);
                     ResetStopwatch(stopwatch);
                     StartStopwatch(stopwatch);
-                    ImportCustomers(dtCus, (string)GetResourceString(6462));
+                    ImportCustomers(dtCus, GetResourceString(6462));
                     StopStopwatch(stopwatch);
                     ResetStopwatch(stopwatch);
                     IsFinished = true;

@@ -21,8 +21,8 @@ namespace Customerinfo
         /// </summary>
         private void ImportRecords()
         {
-            dbOperate srcdb = new dbOperate(SourceServerName, (string)GetResourceString(758));
-            dbOperate desdb = new dbOperate(connectionString, (string)GetResourceString(774));
+            dbOperate srcdb = new dbOperate(SourceServerName, GetResourceString(758));
+            dbOperate desdb = new dbOperate(connectionString, GetResourceString(774));
             ObjectCallback callback = new ObjectCallback(UpdateStatus);
             try
             {
@@ -46,7 +46,7 @@ namespace Customerinfo
                         GetRowValue(row, GetResourceString(2374)).ToString().Replace("'", "''"),
                         GetRowValue(row, GetResourceString(2396)).ToString().Replace("'", "''"),
                         GetRowValue(row, GetResourceString(2408)).ToString().Replace("'", "''"),
-                        GetCurrentTime().ToString((string)GetResourceString(2432))
+                        GetCurrentTime().ToString(GetResourceString(2432))
                     };
                     strsql = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(desdb, strsql);
@@ -79,7 +79,7 @@ namespace Customerinfo
                         ParseIntValue(GetRowValue(row, GetResourceString(2360)).ToString()),
                         GetResourceString(4418),
                         ToIntValue(GetRowValue(row, GetResourceString(4424))),
-                        GetCurrentTime().ToString((string)GetResourceString(2432)),
+                        GetCurrentTime().ToString(GetResourceString(2432)),
                         GetResourceString(4418),
                         ""
                     };

@@ -13,8 +13,8 @@ namespace Customerinfo
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void ImportCustomerData()
 		{
-			dbOperate sourceDb = new dbOperate(this.SourceServerName, (string)GetResourceString(758));
-			dbOperate targetDb = new dbOperate(this.connectionString, (string)GetResourceString(774));
+			dbOperate sourceDb = new dbOperate(this.SourceServerName, GetResourceString(758));
+			dbOperate targetDb = new dbOperate(this.connectionString, GetResourceString(774));
 			Form1.ObjectCallback callback = new Form1.ObjectCallback(this.UpdateStatus);
 			try
 			{
@@ -23,20 +23,20 @@ namespace Customerinfo
 				{
 					string text = (string)FormatArgs(GetResourceString(1068), new object[]
 					{
-						ToIntValue(dataTable.Rows[i][(string)GetResourceString(2178)]),
-						dataTable.Rows[i][(string)GetResourceString(2186)].ToString().Replace("'", "''"),
-						ParseIntValue(dataTable.Rows[i][(string)GetResourceString(2206)].ToString()),
-						ParseIntValue(dataTable.Rows[i][(string)GetResourceString(2232)].ToString()),
-						dataTable.Rows[i][(string)GetResourceString(2258)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2284)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2298)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2318)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(8904)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2360)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2374)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2396)].ToString().Replace("'", "''"),
-						dataTable.Rows[i][(string)GetResourceString(2408)].ToString().Replace("'", "''"),
-						GetCurrentTime().ToString((string)GetResourceString(2432))
+						ToIntValue(dataTable.Rows[i][GetResourceString(2178)]),
+						dataTable.Rows[i][GetResourceString(2186)].ToString().Replace("'", "''"),
+						ParseIntValue(dataTable.Rows[i][GetResourceString(2206)].ToString()),
+						ParseIntValue(dataTable.Rows[i][GetResourceString(2232)].ToString()),
+						dataTable.Rows[i][GetResourceString(2258)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2284)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2298)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2318)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(8904)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2360)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2374)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2396)].ToString().Replace("'", "''"),
+						dataTable.Rows[i][GetResourceString(2408)].ToString().Replace("'", "''"),
+						GetCurrentTime().ToString(GetResourceString(2432))
 					});
 					RunNonQuery(targetDb, text);
 				}
@@ -53,23 +53,23 @@ namespace Customerinfo
 				{
 					string text2 = (string)FormatArgs(GetResourceString(3002), new object[]
 					{
-						ParseIntValue(dataTable2.Rows[j][(string)GetResourceString(2178)].ToString()),
-						dataTable2.Rows[j][(string)GetResourceString(4306)].ToString().Replace("'", "''"),
-						ParseIntValue(dataTable2.Rows[j][(string)GetResourceString(2206)].ToString()),
-						ToIntValue(dataTable2.Rows[j][(string)GetResourceString(2232)]),
-						dataTable2.Rows[j][(string)GetResourceString(2258)].ToString().Replace("'", "''"),
-						dataTable2.Rows[j][(string)GetResourceString(2284)].ToString().Replace("'", "''"),
-						ParseIntValue(dataTable2.Rows[j][(string)GetResourceString(4326)].ToString()),
-						ToIntValue(dataTable2.Rows[j][(string)GetResourceString(4344)]),
-						dataTable2.Rows[j][(string)GetResourceString(4362)].ToString().Replace("'", "''"),
-						dataTable2.Rows[j][(string)GetResourceString(4378)].ToString().Replace("'", "''"),
-						dataTable2.Rows[j][(string)GetResourceString(2298)].ToString().Replace("'", "''"),
-						dataTable2.Rows[j][(string)GetResourceString(2318)].ToString().Replace("'", "''"),
-						dataTable2.Rows[j][(string)GetResourceString(9394)].ToString().Replace("'", "''"),
-						ParseIntValue(dataTable2.Rows[j][(string)GetResourceString(2360)].ToString()),
+						ParseIntValue(dataTable2.Rows[j][GetResourceString(2178)].ToString()),
+						dataTable2.Rows[j][GetResourceString(4306)].ToString().Replace("'", "''"),
+						ParseIntValue(dataTable2.Rows[j][GetResourceString(2206)].ToString()),
+						ToIntValue(dataTable2.Rows[j][GetResourceString(2232)]),
+						dataTable2.Rows[j][GetResourceString(2258)].ToString().Replace("'", "''"),
+						dataTable2.Rows[j][GetResourceString(2284)].ToString().Replace("'", "''"),
+						ParseIntValue(dataTable2.Rows[j][GetResourceString(4326)].ToString()),
+						ToIntValue(dataTable2.Rows[j][GetResourceString(4344)]),
+						dataTable2.Rows[j][GetResourceString(4362)].ToString().Replace("'", "''"),
+						dataTable2.Rows[j][GetResourceString(4378)].ToString().Replace("'", "''"),
+						dataTable2.Rows[j][GetResourceString(2298)].ToString().Replace("'", "''"),
+						dataTable2.Rows[j][GetResourceString(2318)].ToString().Replace("'", "''"),
+						dataTable2.Rows[j][GetResourceString(9394)].ToString().Replace("'", "''"),
+						ParseIntValue(dataTable2.Rows[j][GetResourceString(2360)].ToString()),
 						GetResourceString(4418),
-						ToIntValue(dataTable2.Rows[j][(string)GetResourceString(4424)]),
-						GetCurrentTime().ToString((string)GetResourceString(2432)),
+						ToIntValue(dataTable2.Rows[j][GetResourceString(4424)]),
+						GetCurrentTime().ToString(GetResourceString(2432)),
 						GetResourceString(4418),
 						""
 					});
@@ -120,7 +120,7 @@ namespace Customerinfo
 						string text3 = (string)FormatValue(GetResourceString(16246), lastId);
 						dataTable3 = (DataTable)RunQuery(sourceDb, text3);
 						if (dataTable3.Rows.Count > 0)
-							lastId = ToIntValue(dataTable3.Rows[dataTable3.Rows.Count - 1][(string)GetResourceString(2178)]);
+							lastId = ToIntValue(dataTable3.Rows[dataTable3.Rows.Count - 1][GetResourceString(2178)]);
 						InsertCustomerRows(dataTable3);
 					}
 					while (dataTable3.Rows.Count >= 100000);
@@ -132,7 +132,7 @@ namespace Customerinfo
 					string text4 = (string)FormatArgs(GetResourceString(14914), new object[0]);
 					DataTable dataTable4 = new DataTable();
 					dataTable4 = (DataTable)RunQuery(sourceDb, text4);
-					UploadCustomerRows(dataTable4, (string)GetResourceString(6462));
+					UploadCustomerRows(dataTable4, GetResourceString(6462));
 					this.IsFinished = true;
 				}
 			}

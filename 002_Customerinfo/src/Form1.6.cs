@@ -34,12 +34,12 @@ namespace Customerinfo
         {
             int nRecordcount = dt.Rows.Count;//dt数据行数
             ObjectCallback r = new ObjectCallback(UpdateStatus); //新建委托       
-            Customerinfo.operateHelp.dbOperate sqlhelp = new Customerinfo.operateHelp.dbOperate(connectionString, (string)GetResourceString(774));
+            Customerinfo.operateHelp.dbOperate sqlhelp = new Customerinfo.operateHelp.dbOperate(connectionString, GetResourceString(774));
             System.Collections.ArrayList alstr = new System.Collections.ArrayList();//alstr用来保存拼接数   
             for(int i=0; i<nRecordcount; i++)
             {
                 //循环拼接insert语句
-                string sqlsrstr = string.Format((string)GetResourceString(21100), BuildInsertArgs(dt.Rows[i], 23754, s_CustomColumnIds));
+                string sqlsrstr = string.Format(GetResourceString(21100), BuildInsertArgs(dt.Rows[i], 23754, s_CustomColumnIds));
                 try
                 {
                     alstr.Add(sqlsrstr);
@@ -76,12 +76,12 @@ namespace Customerinfo
             int rowCount = o.Rows.Count;
             ObjectCallback callback = new ObjectCallback(UpdateStatus);
             Customerinfo.operateHelp.dbOperate sqlhelp = new Customerinfo.operateHelp.dbOperate(
-                                    connectionString, (string)GetResourceString(774));
+                                    connectionString, GetResourceString(774));
             System.Collections.ArrayList sqlList = new System.Collections.ArrayList();
             int rowIndex = 0;
             while (rowIndex < rowCount)
             {
-                string sql = string.Format((string)GetResourceString(24426), BuildInsertArgs(o.Rows[rowIndex], 20294, s_CustomRecordColumnIds));
+                string sql = string.Format(GetResourceString(24426), BuildInsertArgs(o.Rows[rowIndex], 20294, s_CustomRecordColumnIds));
                 try
                 {
                     sqlList.Add(sql);
@@ -114,10 +114,10 @@ namespace Customerinfo
         private object[] BuildInsertArgs(System.Data.DataRow row, int idColumnId, int[] columnIds)
         {
             object[] args = new object[columnIds.Length + 4];
-            args[0] = int.Parse(row[(string)GetResourceString(idColumnId)].ToString());
+            args[0] = int.Parse(row[GetResourceString(idColumnId)].ToString());
             for (int k = 0; k < columnIds.Length; k++)
             {
-                args[k + 1] = EscapeSql(row[(string)GetResourceString(columnIds[k])].ToString());
+                args[k + 1] = EscapeSql(row[GetResourceString(columnIds[k])].ToString());
             }
             args[columnIds.Length + 1] = 0;
             args[columnIds.Length + 2] = 0;

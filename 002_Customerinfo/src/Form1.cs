@@ -25,8 +25,8 @@ namespace Customerinfo
             int lastid;
 
             #region var
-            db0 = new dbOperate(appDirectory, (string)GetResourceString(758));
-            db1 = new dbOperate(connectionString, (string)GetResourceString(774));
+            db0 = new dbOperate(appDirectory, GetResourceString(758));
+            db1 = new dbOperate(connectionString, GetResourceString(774));
             callback = new ObjectCallback(UpdateStatus);
             #endregion
 
@@ -51,7 +51,7 @@ namespace Customerinfo
                     args[10] = GetRowValue(row, GetResourceString(2374)).ToString();
                     args[11] = GetRowValue(row, GetResourceString(2396)).ToString();
                     args[12] = GetRowValue(row, GetResourceString(2408)).ToString();
-                    args[13] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    args[13] = GetCurrentTime().ToString(GetResourceString(2432));
                     for (int k = 1; k < 13; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
                     sqltxt = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(db1, sqltxt);
@@ -85,7 +85,7 @@ namespace Customerinfo
                     args[13] = ParseIntValue(GetRowValue(row, GetResourceString(2360)).ToString());
                     args[14] = GetResourceString(4418);
                     args[15] = ToIntValue(GetRowValue(row, GetResourceString(4424)));
-                    args[16] = GetCurrentTime().ToString((string)GetResourceString(2432));
+                    args[16] = GetCurrentTime().ToString(GetResourceString(2432));
                     args[17] = GetResourceString(4418);
                     args[18] = "";
                     for (int k = 1; k < 14; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
@@ -152,7 +152,7 @@ namespace Customerinfo
                     WriteLogEntry(ConcatTwo(GetResourceString(6426), elapsed.ToString()));
 
                     StartStopwatch(st);
-                    ImportTable(importlist, (string)GetResourceString(6462));
+                    ImportTable(importlist, GetResourceString(6462));
                     StopStopwatch(st);
                     elapsed = GetElapsedMilliseconds(st);
                     ResetStopwatch(st);

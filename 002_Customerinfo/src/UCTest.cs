@@ -225,7 +225,7 @@ namespace Customerinfo
             // 
             // vscrollBar
             // 
-            this.vscrollBar.ChannelColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(166)))), ((int)(((byte)(3)))));
+            this.vscrollBar.ChannelColor = System.Drawing.Color.FromArgb(((byte)(51)), ((byte)(166)), ((byte)(3)));
             this.vscrollBar.DownArrowImage = ((System.Drawing.Image)(resources.GetObject("vscrollBar.DownArrowImage")));
             this.vscrollBar.LargeChange = 10;
             this.vscrollBar.Location = new System.Drawing.Point(775, 36);
@@ -690,7 +690,7 @@ namespace Customerinfo
             // 
             // hscrollBar
             // 
-            this.hscrollBar.ChannelColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(166)))), ((int)(((byte)(3)))));
+            this.hscrollBar.ChannelColor = System.Drawing.Color.FromArgb(((byte)(51)), ((byte)(166)), ((byte)(3)));
             this.hscrollBar.DownArrowImage = ((System.Drawing.Image)(resources.GetObject("hscrollBar.DownArrowImage")));
             this.hscrollBar.LargeChange = 10;
             this.hscrollBar.Location = new System.Drawing.Point(614, 37);

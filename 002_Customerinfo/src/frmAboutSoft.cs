@@ -37,7 +37,7 @@ namespace Customerinfo {
         /// that call yields another type.
         /// </summary>
         private static string GetLocalizedText(int id) {
-            return (string)CryptoUtil.DecryptString(id);
+            return CryptoUtil.DecryptString(id);
         }
 
         private void btn_Ensure_Click(object o, EventArgs t) {
@@ -187,7 +187,7 @@ namespace Customerinfo {
             btn_Ensure.Click += new System.EventHandler(btn_Ensure_Click);
             lbl_Company_e.AutoSize = true;
             lbl_Company_e.BackColor = System.Drawing.Color.Transparent;
-            lbl_Company_e.Font = new System.Drawing.Font(Customerinfo.operateHelp.PublicData.SYS_Font_EN, 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+            lbl_Company_e.Font = new System.Drawing.Font(Customerinfo.operateHelp.PublicData.SYS_Font_EN, 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             lbl_Company_e.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Company_e.Location = new System.Drawing.Point(189, 65);
             lbl_Company_e.Name = GetLocalizedText(32784);
@@ -196,7 +196,7 @@ namespace Customerinfo {
             lbl_Company_e.Text = GetLocalizedText(32808);
             lbl_Web.AutoSize = true;
             lbl_Web.BackColor = System.Drawing.Color.Transparent;
-            lbl_Web.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
+            lbl_Web.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             lbl_Web.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Web.Location = new System.Drawing.Point(60, 220);
             lbl_Web.Name = GetLocalizedText(32834);
@@ -205,7 +205,7 @@ namespace Customerinfo {
             lbl_Web.Text = GetLocalizedText(32850);
             lbl_Email.AutoSize = true;
             lbl_Email.BackColor = System.Drawing.Color.Transparent;
-            lbl_Email.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
+            lbl_Email.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             lbl_Email.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Email.Location = new System.Drawing.Point(60, 197);
             lbl_Email.Name = GetLocalizedText(32906);
@@ -214,7 +214,7 @@ namespace Customerinfo {
             lbl_Email.Text = GetLocalizedText(32936);
             lbl_Fax_en.AutoSize = true;
             lbl_Fax_en.BackColor = System.Drawing.Color.Transparent;
-            lbl_Fax_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
+            lbl_Fax_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             lbl_Fax_en.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Fax_en.Location = new System.Drawing.Point(60, 174);
             lbl_Fax_en.Name = GetLocalizedText(32982);
@@ -223,7 +223,7 @@ namespace Customerinfo {
             lbl_Fax_en.Text = GetLocalizedText(33008);
             lbl_Tel_en.AutoSize = true;
             lbl_Tel_en.BackColor = System.Drawing.Color.Transparent;
-            lbl_Tel_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
+            lbl_Tel_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             lbl_Tel_en.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Tel_en.Location = new System.Drawing.Point(60, 151);
             lbl_Tel_en.Name = GetLocalizedText(33050);
@@ -232,7 +232,7 @@ namespace Customerinfo {
             lbl_Tel_en.Text = GetLocalizedText(33080);
             lbl_Name_en.AutoSize = true;
             lbl_Name_en.BackColor = System.Drawing.Color.Transparent;
-            lbl_Name_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
+            lbl_Name_en.Font = new System.Drawing.Font(GetLocalizedText(32566), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             lbl_Name_en.ForeColor = System.Drawing.Color.FromArgb(66, 76, 81);
             lbl_Name_en.Location = new System.Drawing.Point(60, 128);
             lbl_Name_en.Name = GetLocalizedText(33118);

@@ -99,7 +99,7 @@ namespace Customerinfo
                 UserValidator userValidator = new UserValidator();
                 // Passes the connection string from the resource manager, the soft code, the ID,
                 // the old password and the new password, in that order.
-                Entity_Validator entity_Validator = (Entity_Validator)userValidator.ChangePassword(Resources.ResourceManager.GetString("SearchEngineConnectionString"), PublicData.SoftCode, this.txtUserID.Text, this.txtOldPassword.Text, this.txtUserPassWord.Text);
+                Entity_Validator entity_Validator = userValidator.ChangePassword(Resources.ResourceManager.GetString("SearchEngineConnectionString"), PublicData.SoftCode, this.txtUserID.Text, this.txtOldPassword.Text, this.txtUserPassWord.Text);
                 // A result of 0 shows the optional tip and leaves the form open for another try. A
                 // result of 1 also stores the new password and closes. Any other value does
                 // nothing.
@@ -163,7 +163,7 @@ namespace Customerinfo
         /// </summary>
         private static string GetResourceString(int id)
         {
-            return (string)global::Resources2.StringTable.qtFW5IfTa6(id);
+            return global::Resources2.StringTable.qtFW5IfTa6(id);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Customerinfo
             {
                 string json = "";
                 DataTable dt = SearchMainTaskList();
-                json = (string)ToJson(dt);
+                json = ToJson(dt);
                 return json;
             }
             catch (Exception e)
@@ -58,7 +58,7 @@ namespace Customerinfo
                 }
                 else
                 {
-                    prevPage = (string)LookupByIndex(38806);
+                    prevPage = LookupByIndex(38806);
                 }
                 str = str + LookupByIndex(41412) + pageCount1 + LookupByIndex(41464) + dataCount + LookupByIndex(41474) + JSFunctionName + LookupByIndex(41528) + JSFunctionName + LookupByIndex(41598) + prevPage + LookupByIndex(41606);
                 int startPage;
@@ -134,7 +134,7 @@ namespace Customerinfo
                 int count = Convert.ToInt32(dbo.GetSingle(countSql));
                 int startRow = (page - 1) * pageCount;
                 string strSql = string.Format(string.Concat(LookupByIndex(42026), pageCount, LookupByIndex(42168), startRow), ConfigUtil.m_queryStr, strWhere);
-                DataSet ds = (DataSet)dbo.Query(strSql);
+                DataSet ds = dbo.Query(strSql);
                 if (ds.Tables[0].Rows.Count != 0)
                 {
                     ds.Tables[0].Columns.Add("dtTable");
@@ -147,7 +147,7 @@ namespace Customerinfo
                     dr["dtTable"] = "";
                     ds.Tables[0].Rows.Add(dr);
                 }
-                json = (string)ToJson(ds.Tables[0]);
+                json = ToJson(ds.Tables[0]);
                 return json;
             }
             catch (Exception e)

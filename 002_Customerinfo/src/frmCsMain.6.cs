@@ -153,7 +153,7 @@ namespace Customerinfo
             {
                 dbOper = new dbOperate();
                 strSql = "exec pp_sys_subgroup_info WHERE fdatalistsubgroupid = '" + (datatlistID == null ? null : datatlistID.Replace("'", "''")) + "'";
-                dt = (DataTable)dbOper.ExecuteQuery(strSql);
+                dt = dbOper.ExecuteQuery(strSql);
                 dc = new DataColumn("useid");
                 dc.DefaultValue = PublicData.UserID;
                 dt.Columns.Add(dc);

@@ -132,7 +132,7 @@ namespace Customerinfo
                 }
 
                 WebHtmlOperator webHtmlOperater = new WebHtmlOperator();
-                string dsUrl = (string)webHtmlOperater.ReadTextFromUrl(
+                string dsUrl = webHtmlOperater.ReadTextFromUrl(
                     null, PublicData.Elrenix_ServerXMLURL + LookupByIndex(35566)
                     , "Get"
                     , 0

@@ -324,7 +324,7 @@ namespace Customerinfo
         /// </summary>
         private static string GetString(int id)
         {
-            return (string)Resources2.StringTable.qtFW5IfTa6(id);
+            return Resources2.StringTable.qtFW5IfTa6(id);
         }
     }
 }

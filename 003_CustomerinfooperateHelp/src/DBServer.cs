@@ -92,7 +92,7 @@ namespace Customerinfo.operateHelp
                     m_conn.Open();
                 }
 
-                OleDbCommand cmd = (OleDbCommand)m_conn.CreateCommand();
+                OleDbCommand cmd = m_conn.CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = strSQLText;
 
@@ -126,7 +126,7 @@ namespace Customerinfo.operateHelp
                     m_conn.Open();
                 }
 
-                OleDbCommand cmd = (OleDbCommand)m_conn.CreateCommand();
+                OleDbCommand cmd = m_conn.CreateCommand();
                 cmd.CommandText = strSQLText;
                 nRet = cmd.ExecuteNonQuery();
             }
@@ -155,13 +155,13 @@ namespace Customerinfo.operateHelp
                 {
                     m_conn.Open();
                 }
-                OleDbCommand cmd = (OleDbCommand)m_conn.CreateCommand();
+                OleDbCommand cmd = m_conn.CreateCommand();
                 cmd.CommandText = strSQLText;
                 nRet = cmd.ExecuteNonQuery();
                 if (nRet > 0)
                 {
                     cmd.CommandText = "select last_insert_rowid()";
-                    OleDbDataReader dr = (OleDbDataReader)cmd.ExecuteReader();
+                    OleDbDataReader dr = cmd.ExecuteReader();
                     if (dr.Read())
                     {
                         //如果该ID不为空，则返回当前rowid
@@ -209,10 +209,10 @@ namespace Customerinfo.operateHelp
                 {
                     m_conn.Open();
                 }
-                OleDbCommand cmd = (OleDbCommand)m_conn.CreateCommand();
+                OleDbCommand cmd = m_conn.CreateCommand();
                 cmd.CommandText = strSQLText;
 
-                OleDbDataReader dr = (OleDbDataReader)cmd.ExecuteReader();
+                OleDbDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
                     strRet = dr[0].ToString();
@@ -243,10 +243,10 @@ namespace Customerinfo.operateHelp
                 {
                     m_conn.Open();
                 }
-                OleDbCommand cmd = (OleDbCommand)m_conn.CreateCommand();
+                OleDbCommand cmd = m_conn.CreateCommand();
                 cmd.CommandText = strSQLText;
 
-                OleDbDataReader dr = (OleDbDataReader)cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return dr;
             }
             catch

@@ -21,7 +21,7 @@ namespace Customerinfo.operateHelp
         /// </summary>
         private static SymmetricAlgorithm GetAlgorithm(string password, byte[] salt)
         {
-            PasswordDeriveBytes pdb = new PasswordDeriveBytes(password, salt, (string)StringResources.Default2.MsiydBXHBZ(95566), 1000);
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(password, salt, StringResources.Default2.MsiydBXHBZ(95566), 1000);
             SymmetricAlgorithm sa = Rijndael.Create();
             sa.KeySize = 256;
             sa.Key = pdb.GetBytes(32);

@@ -13,7 +13,7 @@ namespace Customerinfo.operateHelp
             BackColor = Color.Transparent;// 把button背景色设为transparent
             Size = new Size(105, 33);
             Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold,
-                              GraphicsUnit.Point, ((Byte)(134)));
+                              GraphicsUnit.Point, 134);
 
             ForeColor = Color.FromArgb(255, 255, 255);
             CreateImages(Properties.Resources.BitmapResource13(), 2);

@@ -50,13 +50,13 @@ namespace Customerinfo.operateHelp
 	        this.BackColor = Color.Transparent;
 	        this.pictureBox1.BackColor = Color.Transparent;
 	        this.label1.BackColor = Color.Transparent;
-	        this.label1.Font = new System.Drawing.Font(LookupString(99898), 9f, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+	        this.label1.Font = new System.Drawing.Font(LookupString(99898), 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
 	        this.label1.ForeColor = Color.FromArgb(255, 255, 255);
 	    }
 
 	    private static string LookupString(int id)
 	    {
-	        return (string)StringResources.Default2.MsiydBXHBZ(id);
+	        return StringResources.Default2.MsiydBXHBZ(id);
 	    }
 
 	    private void TextPicButton_Load(object sender, EventArgs e)

@@ -92,7 +92,7 @@ namespace Customerinfo.operateHelp
 			//
 			this.lbFormName.AutoSize = true;
 			this.lbFormName.BackColor = System.Drawing.Color.Transparent;
-			this.lbFormName.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134)));
+			this.lbFormName.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			this.lbFormName.ForeColor = System.Drawing.Color.White;
 			this.lbFormName.Location = new System.Drawing.Point(6, 8);
 			this.lbFormName.Name = "lbFormName";

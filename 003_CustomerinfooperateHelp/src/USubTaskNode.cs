@@ -39,7 +39,7 @@ namespace Customerinfo.operateHelp
                 MD_TaskInfo objTask = this.m_TaskInfo;
                 if (_StateIamgeList == null)
                 {
-                    _StateIamgeList = (System.Windows.Forms.ImageList)ImageHelper.GetImageListByAverage(Customerinfo.operateHelp.Properties.Resources.BitmapResource24(), 3, 2);
+                    _StateIamgeList = ImageHelper.GetImageListByAverage(Customerinfo.operateHelp.Properties.Resources.BitmapResource24(), 3, 2);
                 }
                 int taskStatus = objTask.TaskStatus;
                 if (taskStatus == 2)

@@ -114,8 +114,8 @@ namespace  Customerinfo.operateHelp
             try
             {
                 m_TaskList = e;
-                listIcons_Toolbar = ImageHelper.GetImageListByAverage((Image)Properties.Resources.BitmapResource30(), 3, 2);
-                imageList2 = ImageHelper.GetImageListByAverage((Image)Properties.Resources.BitmapResource24(), 3, 2);
+                listIcons_Toolbar = ImageHelper.GetImageListByAverage(Properties.Resources.BitmapResource30(), 3, 2);
+                imageList2 = ImageHelper.GetImageListByAverage(Properties.Resources.BitmapResource24(), 3, 2);
                 this.m_intShowType = o;
                 this.ReflashTask();
             }
@@ -163,7 +163,7 @@ namespace  Customerinfo.operateHelp
                 this.lbl_TaskName.Text = (this.m_TaskList[0].TaskName.Length > 14 ? this.m_TaskList[0].TaskName.Substring(0, 14) : this.m_TaskList[0].TaskName);
                 this.lbl_TaskName.Tag = this.m_TaskList[0].TaskName;
                 if (imList_state == null)
-                    imList_state = ImageHelper.GetImageListByAverage((Image)Properties.Resources.BitmapResource23(), 2, 2);
+                    imList_state = ImageHelper.GetImageListByAverage(Properties.Resources.BitmapResource23(), 2, 2);
                 if (this.m_TaskList.Count <= 2)
                 {
                     //网站名
@@ -407,8 +407,8 @@ namespace  Customerinfo.operateHelp
             try
             {
                 this.m_intIsSelected = 1;
-                this.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource25();
-                this.panel1.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource26();
+                this.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource25();
+                this.panel1.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource26();
                 intSonTaskCount = this.flowLayoutPanel1.Controls.Count;
                 for (intIndex = 0; intIndex < intSonTaskCount; intIndex++)
                 {
@@ -438,8 +438,8 @@ namespace  Customerinfo.operateHelp
             try
             {
                 this.m_intIsSelected = 0;
-                this.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource28();
-                this.panel1.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource29();
+                this.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource28();
+                this.panel1.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource29();
                 intChileTaskCount = this.flowLayoutPanel1.Controls.Count;
                 for (intIndex = 0; intIndex < intChileTaskCount; intIndex++)
                 {
@@ -941,7 +941,7 @@ namespace  Customerinfo.operateHelp
             // 
             // flowLayoutPanel1
             // 
-            this.flowLayoutPanel1.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource27();
+            this.flowLayoutPanel1.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource27();
             this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 49);
@@ -965,7 +965,7 @@ namespace  Customerinfo.operateHelp
             // 
             // panel1
             // 
-            this.panel1.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource29();
+            this.panel1.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource29();
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Location = new System.Drawing.Point(0, 59);
             this.panel1.Margin = new System.Windows.Forms.Padding(0);
@@ -979,7 +979,7 @@ namespace  Customerinfo.operateHelp
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Transparent;
-            this.BackgroundImage = (Image)global::Customerinfo.operateHelp.Properties.Resources.BitmapResource28();
+            this.BackgroundImage = global::Customerinfo.operateHelp.Properties.Resources.BitmapResource28();
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.Controls.Add(this.flowLayoutPanel1);
             this.Controls.Add(this.panel1);

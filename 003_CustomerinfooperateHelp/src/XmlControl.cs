@@ -59,7 +59,7 @@
                 StringReader sr = new StringReader( objXmlDoc.SelectSingleNode(xmlPathNode).OuterXml );
                 ds.ReadXml(sr);
 
-                return ( DataView ) ds.Tables[0].DefaultView;
+                return ds.Tables[0].DefaultView;
             }
 
             /// <summary>

@@ -461,7 +461,7 @@ namespace Customerinfo.operateHelp
                                         cmd.CommandText = (string)GetResourceString(95068);
                                     else
                                         cmd.CommandText = (string)GetResourceString(94976);
-                                    IDataReader dr = (IDataReader)cmd.ExecuteReader();
+                                    IDataReader dr = cmd.ExecuteReader();
                                     if (dr.Read())
                                     {
                                         if (!Convert.IsDBNull(dr[0]))

@@ -184,7 +184,7 @@ namespace Customerinfo.SearchMng
                     }
                     else
                     {
-                        pageAll = (int)count / pageCount + 1;
+                        pageAll = count / pageCount + 1;
                     }
                 }
                 return pageAll;

@@ -177,7 +177,7 @@ namespace Customerinfo.SearchMng
                     return;
                 }
                 CommonOperateClass c = new CommonOperateClass();
-                uTaskListFinish = (UTaskList)c.getNewInstanceNoBorder(uTaskListFinish, 1, 0);
+                uTaskListFinish = c.getNewInstanceNoBorder(uTaskListFinish, 1, 0);
                 ResetFilters();
             }
             catch (Exception ex)
@@ -198,7 +198,7 @@ namespace Customerinfo.SearchMng
                     return;
                 }
                 CommonOperateClass c = new CommonOperateClass();
-                taskList = (UTaskList)c.getNewInstanceNoBorder(taskList, 0, 0);
+                taskList = c.getNewInstanceNoBorder(taskList, 0, 0);
                 UpdateControlStates();
                 initListRecordList();
                 RemoveDuplicateTasks();

@@ -65,52 +65,52 @@ namespace Customerinfo.SearchMng
                 Color normalColor = Color.FromArgb(102, 118, 129);
                 string fontName = (string)GetObjectByIndex(6004);
 
-                SecondaryButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                SecondaryButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 SecondaryButton.ForeColor = activeColor;
                 SecondaryButton.Text = (string)GetObjectByIndex(29498);
-                PrimaryButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                PrimaryButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 PrimaryButton.ForeColor = activeColor;
                 PrimaryButton.Text = (string)GetObjectByIndex(29520);
-                CancelButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                CancelButton.Font = new System.Drawing.Font(PublicData.SYS_Font, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 CancelButton.ForeColor = activeColor;
                 CancelButton.Text = (string)GetObjectByIndex(29536);
 
-                SearchButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                SearchButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 SearchButton.ForeColor = normalColor;
                 SearchButton.Text = (string)GetObjectByIndex(6012);
                 gridExportButton.Text = (string)GetObjectByIndex(6012);
-                gridExportButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                gridExportButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 gridExportButton.ForeColor = normalColor;
 
-                textPicButton1.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton1.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton1.ForeColor = normalColor;
                 textPicButton1.Text = (string)GetObjectByIndex(29552);
-                textPicButton3.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton3.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton3.ForeColor = normalColor;
                 textPicButton3.Text = (string)GetObjectByIndex(29560);
-                textPicButton4.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton4.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton4.ForeColor = normalColor;
                 textPicButton4.Text = (string)GetObjectByIndex(29570);
-                textPicButton2.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton2.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton2.ForeColor = normalColor;
                 textPicButton2.Text = (string)GetObjectByIndex(29580);
-                textPicButton8.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton8.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton8.ForeColor = normalColor;
                 textPicButton8.Text = (string)GetObjectByIndex(29552);
-                textPicButton7.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton7.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton7.ForeColor = normalColor;
                 textPicButton7.Text = (string)GetObjectByIndex(29560);
-                textPicButton6.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton6.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton6.ForeColor = normalColor;
                 textPicButton6.Text = (string)GetObjectByIndex(29570);
-                textPicButton5.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                textPicButton5.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 textPicButton5.ForeColor = normalColor;
                 textPicButton5.Text = (string)GetObjectByIndex(29580);
 
-                addKeywordButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                addKeywordButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 addKeywordButton.ForeColor = normalColor;
                 addKeywordButton.Text = (string)GetObjectByIndex(29588);
-                removeKeywordButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                removeKeywordButton.Font = new System.Drawing.Font(fontName, 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 removeKeywordButton.ForeColor = normalColor;
                 removeKeywordButton.Text = (string)GetObjectByIndex(29588);
 

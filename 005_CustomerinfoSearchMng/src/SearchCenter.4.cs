@@ -78,7 +78,7 @@ namespace Customerinfo.SearchMng
                     {
                         if (PublicData.EmailXml == null)
                         {
-                            PublicData.EmailXml = (XmlDocument)xc.POST(PublicData.Elrenix_ServerXMLURL + "?method=writeEmail");
+                            PublicData.EmailXml = xc.POST(PublicData.Elrenix_ServerXMLURL + "?method=writeEmail");
                         }
                     }
                 }
@@ -115,7 +115,7 @@ namespace Customerinfo.SearchMng
                     }
                     else
                     {
-                        urlXml = (XmlDocument)xc.POST(PublicData.Elrenix_ServerXMLURL + GetObjectByIndex(31978));
+                        urlXml = xc.POST(PublicData.Elrenix_ServerXMLURL + GetObjectByIndex(31978));
                     }
                     PublicData.UrlList = (string)GetNodeText(SelectChildNode(SelectChildNode(urlXml, GetObjectByIndex(32020)), GetObjectByIndex(32040)));
                 }

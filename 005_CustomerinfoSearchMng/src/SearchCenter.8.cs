@@ -29,11 +29,11 @@ namespace Customerinfo.SearchMng
                         lastId = Convert.ToInt32(dbOpr.GetSingle(pageSql));
                     }
                     string sql = string.Concat(FirstWhereClause, GetObjectByIndex(37506), lastId);
-                    leftData = (DataSet)new Customerinfo.operateHelp.dbOperate().Query(sql);
+                    leftData = new Customerinfo.operateHelp.dbOperate().Query(sql);
                 }
                 else
                 {
-                    leftData = (DataSet)GetPageDataSet(RegisteredCapitalData, CurrentPage);
+                    leftData = GetPageDataSet(RegisteredCapitalData, CurrentPage);
                 }
                 GridBinding binding = new GridBinding(BindResultGrid);
                 leftGrid.Invoke(binding, new object[] { leftData });
@@ -62,7 +62,7 @@ namespace Customerinfo.SearchMng
                     lastId = Convert.ToInt32(dbOpr.GetSingle(pageSql));
                 }
                 string sql = string.Concat(ResponseText, GetObjectByIndex(37506), lastId);
-                rightData = (DataSet)new Customerinfo.operateHelp.dbOperate().Query(sql);
+                rightData = new Customerinfo.operateHelp.dbOperate().Query(sql);
                 GridBinding binding = new GridBinding(BindDetailGrid);
                 rightGrid.Invoke(binding, new object[] { rightData });
                 LayoutSearchPanels();

@@ -103,7 +103,7 @@ namespace Customerinfo.SearchMng
             try
             {
                 v = "";
-                IList taskNodes = (IList)GetTaskListNodes(o);
+                IList taskNodes = GetTaskListNodes(o);
                 if (o.m_intFocusType == 0)
                 {
                     FirstGridFlags[1] = 1;

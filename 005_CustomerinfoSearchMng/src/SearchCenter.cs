@@ -258,7 +258,7 @@ namespace Customerinfo.SearchMng
                     mySetOptions updated = (mySetOptions)System.Delegate.Combine(expected, value);
                     current = Interlocked.CompareExchange<mySetOptions>(ref this.m_setOptionsRef, updated, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
             remove
             {
@@ -270,7 +270,7 @@ namespace Customerinfo.SearchMng
                     mySetOptions updated = (mySetOptions)System.Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange<mySetOptions>(ref this.m_setOptionsRef, updated, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
         }
     }

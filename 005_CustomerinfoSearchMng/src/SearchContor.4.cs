@@ -68,7 +68,7 @@ namespace Customerinfo.SearchMng
                 PageSize = ct;
                 CurrentPage = BusinessUtil.GetPageCount(PageSize, PublicData.DataNum);
                 createsql = string.Format("{0} where {1} limit {2}", ConfigUtil.m_queryStr, SearchKey, PublicData.DataNum);
-                DataSet dst = (DataSet)dataOperator.Query(createsql);
+                DataSet dst = dataOperator.Query(createsql);
                 dataSet = dst;
                 mut_con.ReleaseMutex();
                 UpdatePageControls();
@@ -137,7 +137,7 @@ namespace Customerinfo.SearchMng
                     rowCount = Convert.ToInt32(dataOperator.GetSingle(query));
                 }
                 string queryStr = SearchKey + " limit " + rowCount;
-                dataSet = (System.Data.DataSet)dataOperator.Query(queryStr);
+                dataSet = dataOperator.Query(queryStr);
                 CallbackHandler loadHandler = new CallbackHandler(LoadResultGrid);
                 resultGrid.Invoke(loadHandler, new object[] { dataSet });
                 BindOperateEvents();
@@ -226,7 +226,7 @@ namespace Customerinfo.SearchMng
                 }
 
                 CommonOperateClass commonOperate = new CommonOperateClass();
-                uTaskListFinish = (UTaskList)commonOperate.InitTaskList(uTaskListFinish, 0);
+                uTaskListFinish = commonOperate.InitTaskList(uTaskListFinish, 0);
                 PageRange = new int[2];
                 SearchKey = BuildSearchSql(PageRange[0], PageRange[1]);
                 currentPage = 0;
@@ -236,7 +236,7 @@ namespace Customerinfo.SearchMng
                 {
                     string whereStr = "1=1";
                     string sql = string.Format("{0} where {1} limit {2}", ConfigUtil.m_queryStr, whereStr, PublicData.DataNum);
-                    dataSet = (DataSet)dataOperator.Query(sql);
+                    dataSet = dataOperator.Query(sql);
                     BindGridPage(resultGrid, dataSet, currentPage);
                 }
                 pageSelector.Items.Clear();

@@ -137,7 +137,7 @@ namespace Customerinfo.SearchMng
 			this.resultGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle1.BackColor = this.GetHeaderBackColor();
-			dataGridViewCellStyle1.Font = new System.Drawing.Font("ms reference sans serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			dataGridViewCellStyle1.Font = new System.Drawing.Font("ms reference sans serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			dataGridViewCellStyle1.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.FromArgb(230, 239, 254);
 			dataGridViewCellStyle1.SelectionForeColor = this.GetHeaderSelectionForeColor();
@@ -155,7 +155,7 @@ namespace Customerinfo.SearchMng
 			this.resultGrid.ContextMenuStrip = this.RecordMenu;
 			dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle2.BackColor = this.GetCellBackColor();
-			dataGridViewCellStyle2.Font = new System.Drawing.Font("ms reference sans serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			dataGridViewCellStyle2.Font = new System.Drawing.Font("ms reference sans serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			dataGridViewCellStyle2.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.FromArgb(230, 239, 254);
 			dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
@@ -415,7 +415,7 @@ namespace Customerinfo.SearchMng
 			// StatusLabel
 			// 
 			this.StatusLabel.AutoSize = true;
-			this.StatusLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.StatusLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			this.StatusLabel.Location = new System.Drawing.Point(485, 10);
 			this.StatusLabel.Name = (string)this.ResolveString(47592);
 			this.StatusLabel.Size = new System.Drawing.Size(32, 17);
@@ -503,7 +503,7 @@ namespace Customerinfo.SearchMng
 			// TaskLabel
 			// 
 			this.TaskLabel.BackColor = this.GetButtonBackColor();
-			this.TaskLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.TaskLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			this.TaskLabel.ForeColor = GetControlDarkDarkColor();
 			this.TaskLabel.Location = new System.Drawing.Point(4, 27);
 			this.TaskLabel.Name = (string)this.ResolveString(47762);
@@ -514,7 +514,7 @@ namespace Customerinfo.SearchMng
 			// 
 			this.DescriptionLabel.AutoSize = true;
 			this.DescriptionLabel.BackColor = this.GetButtonBackColor();
-			this.DescriptionLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.DescriptionLabel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			this.DescriptionLabel.ForeColor = GetControlDarkDarkColor();
 			this.DescriptionLabel.Location = new System.Drawing.Point(4, 9);
 			this.DescriptionLabel.Name = (string)this.ResolveString(21092);
@@ -524,8 +524,8 @@ namespace Customerinfo.SearchMng
 			// 
 			// uTaskListFinish
 			// 
-			this.uTaskListFinish.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-			| System.Windows.Forms.AnchorStyles.Left)));
+			this.uTaskListFinish.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left);
 			this.uTaskListFinish.BackColor = this.GetButtonBackColor();
 			this.uTaskListFinish.ContextMenuStrip = this.GridMenu;
 			this.uTaskListFinish.Location = new System.Drawing.Point(1, 37);

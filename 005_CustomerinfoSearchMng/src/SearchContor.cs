@@ -19,19 +19,19 @@ namespace Customerinfo.SearchMng
         public SearchContor()
         {
             InitializeComponent();
-            this.SearchTextButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.SearchTextButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.SearchTextButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.SearchTextButton.Text = "对象";
-            this.PrintButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.PrintButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.PrintButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.PrintButton.Text = "内容";
-            this.NextPageButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.NextPageButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.NextPageButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.NextPageButton.Text = "备注";
-            this.ResetButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.ResetButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.ResetButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.ResetButton.Text = "任务";
-            this.SaveButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.SaveButton.Font = new System.Drawing.Font(Control.DefaultFont.Name, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.SaveButton.ForeColor = System.Drawing.Color.FromArgb(102, 118, 129);
             this.SaveButton.Text = "查询";
         }

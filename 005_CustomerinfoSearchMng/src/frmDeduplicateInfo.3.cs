@@ -235,7 +235,7 @@ namespace Customerinfo.SearchMng
             catch (System.Exception e)
             {
                 WireRuleHandlers();
-                WriteFileLog(e.Message + ((Object)this).GetType().FullName.ToString());
+                WriteFileLog(e.Message + this.GetType().FullName.ToString());
             }
         }
     }

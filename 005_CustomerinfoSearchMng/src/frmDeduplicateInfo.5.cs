@@ -329,7 +329,7 @@ namespace Customerinfo.SearchMng
             // 
             this.optionLabel.AutoSize = true;
             this.optionLabel.BackColor = Color.Transparent;
-            this.optionLabel.Font = new Font((string)GetBoxedInt(10376), 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.optionLabel.Font = new Font((string)GetBoxedInt(10376), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.optionLabel.ForeColor = Color.FromArgb(82, 100, 129);
             this.optionLabel.Location = new Point(6, 5);
             this.optionLabel.Name = (string)GetBoxedInt(10972);

@@ -195,7 +195,7 @@ namespace Customerinfo.SearchMng
                     array.Add(exportName);
                     if (strWhere == "")
                     {
-                        dtExport = (DataTable)DtSelectTop((page - 1) * pagesize, page * pagesize - 1, this.dsRegisteredcapital.Tables[0]);
+                        dtExport = DtSelectTop((page - 1) * pagesize, page * pagesize - 1, this.dsRegisteredcapital.Tables[0]);
                         SaveVcard(dtExport, filepath);
                         break;
                     }

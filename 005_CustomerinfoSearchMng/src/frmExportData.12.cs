@@ -19,7 +19,7 @@ namespace Customerinfo.SearchMng
                 m_ExportTotal = GetRecordCount(ExportFilePath);
                 if (m_ExportTotal == 0)
                 {
-                    MessageBox.Show((string)DecodeString(18914), (string)DecodeString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show(DecodeString(18914), DecodeString(6584), MessageBoxButtons.OK, MessageBoxIcon.Question);
                     ExportButton.Invoke(new ActionHandler(ToggleOverlay), new object[] { "" });
                     resultPanel.Invoke(new ActionHandler(UpdateContentPanel), new object[] { "" });
                     closeButton.Invoke(new ActionHandler(UpdateCloseButton), new object[] { "" });
@@ -37,9 +37,9 @@ namespace Customerinfo.SearchMng
                 int lastId = 0;
                 string where = ExportFilePath;
                 DataTable source = new DataTable();
-                if (ExportFilePath == (string)DecodeString(4978))
+                if (ExportFilePath == DecodeString(4978))
                 {
-                    source = (DataTable)DtSelectByComns(dsRegisteredcapital.Tables[0].Copy(), ColumnList);
+                    source = DtSelectByComns(dsRegisteredcapital.Tables[0].Copy(), ColumnList);
                 }
 
                 while ((pageindex - 1) * pageSize < m_ExportTotal)
@@ -49,36 +49,36 @@ namespace Customerinfo.SearchMng
                     string filepath = BuildFileName(pageindex, 3, folder);
                     fileList.Add(filepath);
                     DataTable dTablenew = new DataTable();
-                    if (ExportFilePath == (string)DecodeString(4978))
+                    if (ExportFilePath == DecodeString(4978))
                     {
-                        dTablenew = (DataTable)DtSelectTop((pageindex - 1) * pageSize, pageindex * pageSize - 1, source);
+                        dTablenew = DtSelectTop((pageindex - 1) * pageSize, pageindex * pageSize - 1, source);
                         regTableToExcel(dTablenew, filepath);
                     }
                     else if (ExportFilePath == "")
                     {
                         where = string.Concat(DecodeString(14876), lastId);
-                        strSql = string.Format((string)DecodeString(18984), pageSize, ColumnList, where);
+                        strSql = string.Format(DecodeString(18984), pageSize, ColumnList, where);
                         dTablenew = (DataTable)ExecuteQueryText(Database, strSql);
                         dataToExcel(dTablenew, filepath);
-                        strSql = string.Format((string)DecodeString(19114), rowLimit, where);
+                        strSql = string.Format(DecodeString(19114), rowLimit, where);
                         lastId = Convert.ToInt32(ExecuteScalarQuery(Database, strSql));
                     }
-                    else if (ExportFilePath.Contains((string)DecodeString(13760)))
+                    else if (ExportFilePath.Contains(DecodeString(13760)))
                     {
                         if (pageindex > 1)
                         {
                             rowLimit = pageindex * pageSize;
                         }
-                        strSql = string.Format((string)DecodeString(19406), pageSize, ColumnList, where);
+                        strSql = string.Format(DecodeString(19406), pageSize, ColumnList, where);
                         dTablenew = (DataTable)ExecuteQueryText(Database, strSql);
                         dataToExcel(dTablenew, filepath);
-                        strSql = string.Format((string)DecodeString(19560), rowLimit, ExportFilePath);
+                        strSql = string.Format(DecodeString(19560), rowLimit, ExportFilePath);
                         lastId = Convert.ToInt32(ExecuteScalarQuery(Database, strSql));
                         where = string.Concat(ExportFilePath, DecodeString(19772), lastId);
                     }
                     else
                     {
-                        strSql = string.Format((string)DecodeString(19304), ColumnList, where);
+                        strSql = string.Format(DecodeString(19304), ColumnList, where);
                         dTablenew = (DataTable)ExecuteQueryText(Database, strSql);
                         dataToExcel(dTablenew, filepath);
                     }
@@ -87,37 +87,37 @@ namespace Customerinfo.SearchMng
                     mutex.ReleaseMutex();
                 }
 
-                if (dsRegisteredcapital == null || ExportFilePath != (string)DecodeString(4978))
+                if (dsRegisteredcapital == null || ExportFilePath != DecodeString(4978))
                 {
-                    if (!ExportFilePath.Contains((string)DecodeString(13760)))
+                    if (!ExportFilePath.Contains(DecodeString(13760)))
                     {
-                        strSql = string.Format((string)DecodeString(15936), ExportFilePath);
+                        strSql = string.Format(DecodeString(15936), ExportFilePath);
                         ExecuteSqlCommand(Database, strSql);
                     }
                     else
                     {
-                        Match match = Regex.Match(ExportFilePath, (string)DecodeString(15766));
-                        string idText = match.Groups[(string)DecodeString(6020)].Value;
+                        Match match = Regex.Match(ExportFilePath, DecodeString(15766));
+                        string idText = match.Groups[DecodeString(6020)].Value;
                         string condition = "";
                         int hasOrder = 0;
-                        if (ExportFilePath.LastIndexOf((string)DecodeString(16878)) > 0)
+                        if (ExportFilePath.LastIndexOf(DecodeString(16878)) > 0)
                         {
                             hasOrder = 1;
                         }
-                        if (ExportFilePath.Contains((string)DecodeString(16902)))
+                        if (ExportFilePath.Contains(DecodeString(16902)))
                         {
                             condition = string.Concat(new object[] { DecodeString(16918), idText, DecodeString(17032), hasOrder, DecodeString(438) });
                         }
-                        else if (ExportFilePath.Contains((string)DecodeString(17136)))
+                        else if (ExportFilePath.Contains(DecodeString(17136)))
                         {
                             condition = string.Concat(DecodeString(15876), idText, DecodeString(15906));
                         }
-                        if (ExportFilePath.Contains((string)DecodeString(15914)))
+                        if (ExportFilePath.Contains(DecodeString(15914)))
                         {
-                            string head = ExportFilePath.Substring(0, ExportFilePath.IndexOf((string)DecodeString(15914)));
-                            condition = condition + ExportFilePath.Substring(head.LastIndexOf((string)DecodeString(17288)));
+                            string head = ExportFilePath.Substring(0, ExportFilePath.IndexOf(DecodeString(15914)));
+                            condition = condition + ExportFilePath.Substring(head.LastIndexOf(DecodeString(17288)));
                         }
-                        strSql = string.Format((string)DecodeString(15936), condition);
+                        strSql = string.Format(DecodeString(15936), condition);
                         ExecuteSqlCommand(Database, strSql);
                     }
                 }
@@ -160,7 +160,7 @@ namespace Customerinfo.SearchMng
                 {
                     if (m_selectRowIds != "")
                     {
-                        str = string.Format((string)DecodeString(19810), m_selectRowIds);
+                        str = string.Format(DecodeString(19810), m_selectRowIds);
                         m_selectMethod = 1;
                     }
                     else if (dsRegisteredcapital == null)
@@ -170,7 +170,7 @@ namespace Customerinfo.SearchMng
                     }
                     else
                     {
-                        str = (string)DecodeString(4978);
+                        str = DecodeString(4978);
                         m_selectMethod = 2;
                     }
                 }
@@ -178,13 +178,13 @@ namespace Customerinfo.SearchMng
                 {
                     string order = "";
                     if (HeaderCheckBox.Checked)
-                        order = (string)DecodeString(19848);
+                        order = DecodeString(19848);
                     else
                         order = "";
 
                     if (RadioSelected.Checked)
                     {
-                        str = string.Format((string)DecodeString(19876), m_selectRowIds, order);
+                        str = string.Format(DecodeString(19876), m_selectRowIds, order);
                         m_selectMethod = 1;
                     }
                     else if (AllRecordsRadio.Checked)
@@ -192,13 +192,13 @@ namespace Customerinfo.SearchMng
                         if (dsRegisteredcapital == null)
                             str = m_ExPortWhere + order;
                         else
-                            str = (string)DecodeString(4978);
+                            str = DecodeString(4978);
                         m_selectMethod = 2;
                     }
                     else if (FilterRadio.Checked)
                     {
                         if (HeaderCheckBox.Checked)
-                            str = (string)DecodeString(19922);
+                            str = DecodeString(19922);
                         else
                             str = "";
                         m_selectMethod = 2;
@@ -221,7 +221,7 @@ namespace Customerinfo.SearchMng
                 string str = "";
                 if (m_selectRowIds != "")
                 {
-                    str = string.Format((string)DecodeString(19952), m_selectRowIds);
+                    str = string.Format(DecodeString(19952), m_selectRowIds);
                 }
                 else if (dsRegisteredcapital == null)
                 {
@@ -229,7 +229,7 @@ namespace Customerinfo.SearchMng
                 }
                 else
                 {
-                    str = (string)DecodeString(4978);
+                    str = DecodeString(4978);
                 }
                 return str;
             }

@@ -46,8 +46,8 @@ namespace Customerinfo.SearchMng
                 #region 判断是按条件导出，还是按列表页导出
                 if (ExportFilePath == "列表页")
                 {
-                    DataTable dtToSplit = (DataTable)dsRegisteredcapital.Tables[0];
-                    dtOriginalData = (DataTable)updateDataTableComns(dtToSplit, ColumnList);
+                    DataTable dtToSplit = dsRegisteredcapital.Tables[0];
+                    dtOriginalData = updateDataTableComns(dtToSplit, ColumnList);
                 }
                 #endregion
 
@@ -63,20 +63,20 @@ namespace Customerinfo.SearchMng
                     #region 循环获得数据
                     if (ExportFilePath == "列表页")
                     {
-                        getData = (DataTable)DtSelectTop((pageIndex - 1) * pageRows, pageIndex * pageRows - 1, dtOriginalData);
+                        getData = DtSelectTop((pageIndex - 1) * pageRows, pageIndex * pageRows - 1, dtOriginalData);
                     }
                     else if (ExportFilePath == "")
                     {
                         condition = "where id>" + lastId;
                         strSearchCriteria = string.Format("select top {0} {1} from Registeredcapital {2} order by id", pageRows, ColumnList, condition);
-                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
+                        getData = Database.ExecuteQuery(strSearchCriteria);
                         strSearchCriteria = string.Format("select max(id) from (select top {0} id from Registeredcapital {1} order by id) t", topRows, condition);
                         lastId = Convert.ToInt32(Database.GetSingle(strSearchCriteria));
                     }
                     else if (!ExportFilePath.Contains("where"))
                     {
                         strSearchCriteria = string.Format("select {0} from Registeredcapital {1}", ColumnList, condition);
-                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
+                        getData = Database.ExecuteQuery(strSearchCriteria);
                     }
                     else
                     {
@@ -85,7 +85,7 @@ namespace Customerinfo.SearchMng
                             topRows = pageIndex * pageRows;
                         }
                         strSearchCriteria = string.Format("select top {0} {1} from Registeredcapital {2} order by id", pageRows, ColumnList, condition);
-                        getData = (DataTable)Database.ExecuteQuery(strSearchCriteria);
+                        getData = Database.ExecuteQuery(strSearchCriteria);
                         strSearchCriteria = string.Format("select max(id) from (select top {0} id from Registeredcapital {1} order by id) t", topRows, ExportFilePath);
                         lastId = Convert.ToInt32(Database.GetSingle(strSearchCriteria));
                         condition = ExportFilePath + " and id>" + lastId;
@@ -125,7 +125,7 @@ namespace Customerinfo.SearchMng
                 }
                 else
                 {
-                    updateDtByIds((DataTable)dsRegisteredcapital.Tables[0]);
+                    updateDtByIds(dsRegisteredcapital.Tables[0]);
                 }
                 #endregion
 

@@ -10,7 +10,7 @@ namespace SelectionDesign
             get
             {
                 SelectionRules rules = base.SelectionRules;
-                PropertyDescriptor property = TypeDescriptor.GetProperties(Component)[(string)StringResources.Default2.MsiydBXHBZ(94956)];
+                PropertyDescriptor property = TypeDescriptor.GetProperties(Component)[StringResources.Default2.MsiydBXHBZ(94956)];
                 if (property != null)
                 {
                     bool enabled = (bool)property.GetValue(Component);

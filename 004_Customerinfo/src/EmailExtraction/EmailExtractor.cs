@@ -326,7 +326,7 @@ namespace EmailExtraction
         /// </summary>
         private static String ReadSetting(int sectionId, int keyId)
         {
-            XmlNode root = (XmlNode)PublicData.EmailXml;
+            XmlNode root = PublicData.EmailXml;
             return root[ResolveString(2662)][ResolveString(sectionId)][ResolveString(keyId)].InnerText;
         }
 
@@ -337,7 +337,7 @@ namespace EmailExtraction
         /// </summary>
         private static String ResolveString(int id)
         {
-            return (String)CryptoHelper.DecryptStringResource(id);
+            return CryptoHelper.DecryptStringResource(id);
         }
     }
 }
