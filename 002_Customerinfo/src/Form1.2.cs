@@ -81,9 +81,9 @@ namespace Customerinfo
                     sql = (string)FormatArgs(GetResourceString(3002), args);
                     AddToList(arr, sql);
 
-                    if (rowCount >= 500)
+                    if (rowCount >= BatchSize)
                     {
-                        if (GetListCount(arr) == 500)
+                        if (GetListCount(arr) == BatchSize)
                         {
                             RunSqlTransaction(oper1, arr);
                             m_Count += GetListCount(arr);
@@ -91,7 +91,7 @@ namespace Customerinfo
                             InvokeOnControl(statusLabel, callback, new object[] { ConcatThree(m_Count, GetResourceString(2996), totalRecords.ToString()) });
                             ClearList(arr);
                         }
-                        if (rowCount % 500 == GetListCount(arr) && idx >= rowCount / 500 * 500)
+                        if (rowCount % BatchSize == GetListCount(arr) && idx >= rowCount / BatchSize * BatchSize)
                         {
                             RunSqlTransaction(oper1, arr);
                             m_Count += GetListCount(arr);

@@ -87,16 +87,16 @@ namespace Customerinfo
                     AddToList(array, strsql);
 
                     int rowCount = GetCollectionCount(GetTableRows(dtsrccustomerinfo));
-                    if (rowCount >= 500)
+                    if (rowCount >= BatchSize)
                     {
-                        if (GetListCount(array) == 500)
+                        if (GetListCount(array) == BatchSize)
                         {
                             RunSqlTransaction(desdb, array);
                             m_Count += GetListCount(array);
                             InvokeOnControl(statusLabel, callback, new object[] { ConcatThree(m_Count, GetResourceString(2996), totalRecords.ToString()) });
                             ClearList(array);
                         }
-                        if (rowCount % 500 != GetListCount(array) || j < rowCount / 500 * 500)
+                        if (rowCount % BatchSize != GetListCount(array) || j < rowCount / BatchSize * BatchSize)
                             continue;
                         RunSqlTransaction(desdb, array);
                         m_Count += GetListCount(array);

@@ -74,9 +74,9 @@ namespace Customerinfo
 						""
 					});
 					arrayList.Add(text2);
-					if (dataTable2.Rows.Count >= 500)
+					if (dataTable2.Rows.Count >= BatchSize)
 					{
-						if (arrayList.Count == 500)
+						if (arrayList.Count == BatchSize)
 						{
 							RunSqlTransaction(targetDb, arrayList);
 							this.m_Count += arrayList.Count;
@@ -86,7 +86,7 @@ namespace Customerinfo
 							});
 							arrayList.Clear();
 						}
-						if (dataTable2.Rows.Count % 500 == arrayList.Count && j >= dataTable2.Rows.Count / 500 * 500)
+						if (dataTable2.Rows.Count % BatchSize == arrayList.Count && j >= dataTable2.Rows.Count / BatchSize * BatchSize)
 						{
 							RunSqlTransaction(targetDb, arrayList);
 							this.m_Count += arrayList.Count;

@@ -71,16 +71,16 @@ namespace Customerinfo
                 try
                 {
                     v.Add(x);
-                    if (o.Rows.Count >= 500)
+                    if (o.Rows.Count >= BatchSize)
                     {
-                        if (v.Count == 500)
+                        if (v.Count == BatchSize)
                         {
                             RunSqlTransaction(u, v);
                             m_Count += v.Count;
                             statusLabel.Invoke(callback, new object[] { string.Concat(m_Count, GetResourceString(2996), totalRecords.ToString()) });
                             v.Clear();
                         }
-                        if (o.Rows.Count % 500 == v.Count && w >= o.Rows.Count / 500 * 500)
+                        if (o.Rows.Count % BatchSize == v.Count && w >= o.Rows.Count / BatchSize * BatchSize)
                         {
                             RunSqlTransaction(u, v);
                             m_Count += v.Count;

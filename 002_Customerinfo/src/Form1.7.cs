@@ -63,14 +63,14 @@ namespace Customerinfo
                     try
                     {
                         al.Add(tStrSql);
-                        if (al.Count == 500)
+                        if (al.Count == BatchSize)
                         {
                             RunSqlTransaction(Op1, al);
                             m_Count += al.Count;
                             statusLabel.Invoke(statusCallback, new object[] { m_Count + GetResourceString(28926) + totalRecords.ToString() });
                             al.Clear();
                         }
-                        if (al.Count == mResult.Rows.Count % 500 && i >= mResult.Rows.Count / 500 * 500)
+                        if (al.Count == mResult.Rows.Count % BatchSize && i >= mResult.Rows.Count / BatchSize * BatchSize)
                         {
                             RunSqlTransaction(Op1, al);
                             m_Count += al.Count;
@@ -172,14 +172,14 @@ namespace Customerinfo
                     try
                     {
                         Al.Add(tStrSql);
-                        if (Al.Count == 500)
+                        if (Al.Count == BatchSize)
                         {
                             RunSqlTransaction(Op1, Al);
                             this.m_Count += Al.Count;
                             statusLabel.Invoke(statusCallback, new object[] { m_Count + GetResourceString(28926) + totalRecords.ToString() });
                             Al.Clear();
                         }
-                        if (Al.Count == mData.Rows.Count % 500 && i >= mData.Rows.Count / 500 * 500)
+                        if (Al.Count == mData.Rows.Count % BatchSize && i >= mData.Rows.Count / BatchSize * BatchSize)
                         {
                             RunSqlTransaction(Op1, Al);
                             this.m_Count += Al.Count;

@@ -92,16 +92,16 @@ namespace Customerinfo
                     sqltxt = (string)FormatArgs(GetResourceString(3002), args);
                     AddToList(sqllist, sqltxt);
 
-                    if (customercount >= 500)
+                    if (customercount >= BatchSize)
                     {
-                        if (GetListCount(sqllist) == 500)
+                        if (GetListCount(sqllist) == BatchSize)
                         {
                             RunSqlTransaction(db1, sqllist);
                             m_Count += GetListCount(sqllist);
                             InvokeOnControl(statusLabel, callback, new object[] { ConcatThree(m_Count, GetResourceString(2996), totalRecords.ToString()) });
                             ClearList(sqllist);
                         }
-                        if (customercount % 500 == GetListCount(sqllist) && i >= customercount / 500 * 500)
+                        if (customercount % BatchSize == GetListCount(sqllist) && i >= customercount / BatchSize * BatchSize)
                         {
                             RunSqlTransaction(db1, sqllist);
                             m_Count += GetListCount(sqllist);
