@@ -1,5 +1,5 @@
 // Form1's window: the fields no file declares, the constructor and load handler (lost), and the window shell of
-// Form1.7.2.cs (lines 1-130) with the wrappers Form1.9.cs lacks, under the names Form1.cs ... Form1.9.cs use.
+// Form1.7.2.cs (lines 1-130) with the wrappers Form1.Wrappers.cs lacks, under the names Form1's other files use.
 using System;
 using System.Threading;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 /*
- * The login window's designer part: constructor, controls and event wiring (as frmLogin.4.2.cs's
+ * The login window's designer part: constructor, controls and event wiring (as frmLogin.ControlWrappers.cs's
  * Attach* helpers show: Load, FormClosing, VisibleChanged, LinkClicked, KeyDown, Leave,
  * CheckedChanged, MouseUp, TextPicButton.Click), and the handler that acts on loginState once
  * AttemptLogin has hidden the progress panel.

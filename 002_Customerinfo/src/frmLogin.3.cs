@@ -1,6 +1,0 @@
-namespace Customerinfo
-{
-    public partial class frmLogin : FormBase
-    {
-    }
-}
