@@ -135,7 +135,7 @@ namespace Customerinfo.Tests
         [Fact]
         public void RememberedLoginSettingsAreWrittenAndReadBack()
         {
-            File.Copy(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "002_Customerinfo", "data", "Login.xml"), SettingsFile, true);
+            File.Copy(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "Customerinfo", "data", "Login.xml"), SettingsFile, true);
             string firstUse = PublicData.m_strFirstUse;
             UiHost.Run(() =>
             {
