@@ -35,7 +35,6 @@ namespace Customerinfo
         }
         private void changePos()
         {
-            Rectangle rect = dgvCustomers.DisplayRectangle;
             // The bar is shown only when the grid's visible columns are wider than the control itself;
             // the range below is still set while it is hidden.
             if (dgvCustomers.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) <= dgvCustomers.Width)
