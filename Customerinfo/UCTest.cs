@@ -47,7 +47,7 @@ namespace Customerinfo
             }
             hscrollBar.Minimum = 0;
             hscrollBar.Maximum = dgvCustomers.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
-            // Integer division comes first: with a display width of 1200, the designer's bar width
+            // Integer division comes first: with visible columns 1200 wide, the designer's bar width
             // of 15 and a grid width of 600, this gives 1200 / 15 + 600 = 680. The designer's
             // MinimumSize of 15 by 86 keeps the divisor above zero.
             hscrollBar.LargeChange = hscrollBar.Maximum / hscrollBar.Width + dgvCustomers.Width;
