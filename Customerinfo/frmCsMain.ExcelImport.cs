@@ -373,6 +373,11 @@ namespace Customerinfo
                 MessageBox.Show(e.Message);//显示异常信息
                 return null;
             }
+            finally
+            {
+                if (logStream != null)
+                    logStream.Close();
+            }
         }
         /// <summary>
         /// Returns 1 if any Customer_Customerinfo row with this id has a non-blank rmk1, and -1
