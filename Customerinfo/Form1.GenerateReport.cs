@@ -42,7 +42,7 @@ namespace Customerinfo
                     {
                         var s = args[k] as string;
                         if (s != null)
-                            args[k] = s.Replace("'", "''");
+                            args[k] = EscapeSql(s);
                     }
                     sql = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(oper1, sql);

@@ -64,7 +64,7 @@ namespace Customerinfo
                 {
                     if (z[q] is string)
                     {
-                        z[q] = ((string)z[q]).Replace("'", "''");
+                        z[q] = EscapeSql((string)z[q]);
                     }
                 }
                 string x = string.Format(GetResourceString(17836), z);

@@ -52,7 +52,7 @@ namespace Customerinfo
                     args[11] = GetRowValue(row, GetResourceString(2396)).ToString();
                     args[12] = GetRowValue(row, GetResourceString(2408)).ToString();
                     args[13] = GetCurrentTime().ToString(GetResourceString(2432));
-                    for (int k = 1; k < 13; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
+                    for (int k = 1; k < 13; k++) if (args[k] is string) args[k] = EscapeSql((string)args[k]);
                     sqltxt = (string)FormatArgs(GetResourceString(1068), args);
                     RunNonQuery(db1, sqltxt);
                 }
@@ -88,7 +88,7 @@ namespace Customerinfo
                     args[16] = GetCurrentTime().ToString(GetResourceString(2432));
                     args[17] = GetResourceString(4418);
                     args[18] = "";
-                    for (int k = 1; k < 14; k++) if (args[k] is string) args[k] = ((string)args[k]).Replace("'", "''");
+                    for (int k = 1; k < 14; k++) if (args[k] is string) args[k] = EscapeSql((string)args[k]);
                     sqltxt = (string)FormatArgs(GetResourceString(3002), args);
                     AddToList(sqllist, sqltxt);
 
