@@ -96,7 +96,7 @@ namespace Customerinfo
 				// This runs even after a cancel or an early return, so the UI is always reset.
 				try
 				{
-					if (!pictureBox1.IsDisposed && pictureBox1.IsHandleCreated) pictureBox1.BeginInvoke(myInvoke);
+					pictureBox1.BeginInvoke(myInvoke);
 				}
 				catch (InvalidOperationException)
 				{

@@ -149,9 +149,6 @@ namespace Customerinfo
                 {
                     this.picWait.BeginInvoke(myInvoke);
                 }
-                catch (ObjectDisposedException)
-                {
-                }
                 catch (InvalidOperationException)
                 {
                 }

@@ -31,16 +31,7 @@ namespace Customerinfo.operateHelp
 
         private string getConnStr()
         {
-            string str = "";
-            try
-            {
-                str = PublicData.getConnStr();
-            }
-            catch
-            {
-                throw;
-            }
-            return str;
+            return PublicData.getConnStr();
         }
 
         //测试连接数据库
