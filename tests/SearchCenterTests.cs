@@ -324,6 +324,18 @@ namespace Customerinfo.Tests
                 Call(Get(center, "deleteSearchTaskButton"), "OnClick", EventArgs.Empty);
                 Assert.Equal(3L, db.GetSingle("select count(*) from whlbk where id in(1,2,3)"));
                 Assert.True(UiHost.PumpUntil(() => ((UTaskList)Get(center, "taskList")).Nodes.Count == 1));
+
+                // a searching site: the record it found goes, a record whose id is only the site's id stays
+                db.ExecuteSql("insert into t_wzzs_khzl(id,ComName) values(2,'other'),(10,'found')");
+                db.ExecuteSql("insert into kh_result_bak(taskid,bakData) values(2,10)");
+                UTaskList searching = (UTaskList)Get(center, "taskList");
+                UTaskNode root = (UTaskNode)searching.Nodes[0];
+                root.CreateSubTask(1);
+                ((USubTaskNode)root.Nodes[0]).SetSelectTask();
+                searching.m_intFocusType = 1;
+                Call(Get(center, "deleteSearchTaskButton"), "OnClick", EventArgs.Empty);
+                Assert.Equal(0L, db.GetSingle("select count(*) from whlbk where id=2"));
+                Assert.Equal("2", db.GetSingle("select group_concat(id) from t_wzzs_khzl"));
                 center.FindForm().Close();
             });
         }
@@ -485,6 +497,13 @@ namespace Customerinfo.Tests
                 Assert.Equal(T(35574), Call(center, "BuildFileName", 4, 0));
                 center.FindForm().Close();
             });
+        }
+
+        [Fact]
+        public void ThePagesHexCodingGivesEachCharacterItsCodeBytes_AControlCharacterPadded()
+        {
+            SearchCenter center = (SearchCenter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SearchCenter));
+            Assert.Equal("0061" + "0009" + "00D600D0", center.aliGet16String("a\t中"));
         }
     }
 }

@@ -714,7 +714,7 @@ namespace Customerinfo.SearchMng
                         }
                         ids = ids.Substring(0, ids.LastIndexOf(','));
 
-                        list.Add(string.Concat("delete from t_wzzs_khzl where id in(", ids, ")"));
+                        list.Add(string.Concat("delete from t_wzzs_khzl where id in(select bakData from kh_result_bak where taskid in(", ids, "))"));
 
                         list.Add(string.Concat("delete from whlbk where id in(", ids, ")"));
 

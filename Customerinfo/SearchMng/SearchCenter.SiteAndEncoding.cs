@@ -228,7 +228,7 @@ namespace Customerinfo.SearchMng
                 t1 = asc.ToString("X");
                 if (t1.Length <= 2)
                 {
-                    t = t + "00" + t1.Substring(0, 2);
+                    t = t + "00" + t1.PadLeft(2, '0');
                 }
                 else
                 {
@@ -332,11 +332,11 @@ namespace Customerinfo.SearchMng
                         {
                             if (CurrentUrl.Substring(CurrentUrl.Length - 1, 1) == "/")
                             {
-                                CurrentUrl = strpath;
+                                CurrentUrl = CurrentUrl.Substring(0, CurrentUrl.Length - 1) + strpath;
                             }
                             else
                             {
-                                CurrentUrl = CurrentUrl.Substring(0, CurrentUrl.Length - 1) + strpath;
+                                CurrentUrl = CurrentUrl + strpath;
                             }
                         }
                         else
