@@ -122,11 +122,11 @@ namespace Customerinfo
                 if (filePath != "")
                 {
                     // Opens the file read-only into the form's logStream field; every path that
-                    // reaches the next check with a dot is parsed as an HSSFWorkbook.
+                    // reaches the next check with a dot is parsed as a workbook of the format its content shows.
                     logStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                     if (filePath.IndexOf(".") > 0)
                     {
-                        exportWorkbook = new HSSFWorkbook(logStream);
+                        exportWorkbook = WorkbookFactory.Create(logStream);
                     }
                     else
                     {
@@ -151,7 +151,8 @@ namespace Customerinfo
 
                 if (sheet != null)
                 {
-                    sheet.ShiftRows(1, 12, 0);
+                    // A shift by 0 rows changes nothing; only the older format's sheet accepts it.
+                    if (sheet is HSSFSheet) sheet.ShiftRows(1, 12, 0);
                     IRow firstRow = sheet.GetRow(0);
                     // LastCellNum is one past the last cell index, so it serves as an exclusive
                     // bound below.

@@ -2,7 +2,7 @@
  * Fills the reason-for-purchase combo box from a fixed, coded list with a blank first entry, and
  * loads the customer task list into a DataTable through dbOperate. LoadInfoItems builds a
  * two-column table in memory and binds it to CustomerComboBox. SearchMainTaskList reads the
- * CustomerInfo table through ExecuteQuery and turns any failure into an empty table. The two
+ * CustomerInfo table through ExecuteQuery and passes any failure on as a plain Exception. The two
  * methods share no state and can be called in any order.
  */
 using System;
@@ -130,7 +130,6 @@ namespace Customerinfo
         public DataTable SearchMainTaskList()
         {
             string strSql;
-            // dt starts as an empty table so the catch branch always has a table to return.
             DataTable dt = new DataTable();
             try
             {
@@ -141,10 +140,9 @@ namespace Customerinfo
             }
             catch (System.Exception err)
             {
-                // An exception from creating dbOperate or from the query lands here and returns
-                // the empty table. Callers cannot tell a failed search from one that found no
-                // rows.
-                return dt;
+                // An exception from creating dbOperate or from the query is passed on as a plain
+                // Exception, so callers can tell a failed search from one that found no rows.
+                throw (new Exception(err.Message));
             }
         }
     }

@@ -523,7 +523,8 @@ namespace Customerinfo.Tests
         [Fact]
         public void PublicCalls_MainTaskListGivesTheCustomerInfoRows_OthersStopAtTheDataAccess()
         {
-            UseDataCopy().ExecuteSql("insert into CustomerInfo(CustomerName,flag) values(@p0,@p1),(@p2,@p3)", "Beta", 1, "Alpha", 0);
+            dbOperate db = UseDataCopy();
+            db.ExecuteSql("insert into CustomerInfo(CustomerName,flag) values(@p0,@p1),(@p2,@p3)", "Beta", 1, "Alpha", 0);
             OnMain(main =>
             {
                 Assert.Equal("[{\"CustomerName\":\"Alpha\",\"CustomerSource\":null,\"CustomerGrade\":null,\"CustomerAge\":null,\"ProjectAge\":null,\"flag\":0},"
@@ -533,6 +534,9 @@ namespace Customerinfo.Tests
                 Assert.Equal(-1, main.InvokeFormModifyUserState("1", "2"));
                 Assert.Equal("", main.InvokeFormGetDatalistInfo(""));
                 Assert.ThrowsAny<Exception>(() => main.InvokeFormGetDatalistInfo("1"));
+                // a failed task query is told apart from an empty list
+                db.ExecuteSql("drop table CustomerInfo");
+                Assert.Equal("", main.InvokeFormGetMainTaskList());
             });
         }
 
@@ -660,11 +664,13 @@ namespace Customerinfo.Tests
             OnMain(main => Assert.Equal(frmSearchResult.canelMsg, Import(main, null, new List<string>())));
         }
 
-        [Fact]
-        public void ExcelImport_YesToABadRowsPromptEndsTheImport()
+        [Theory]
+        [InlineData(".xls")]
+        [InlineData(".xlsx")]
+        public void ExcelImport_YesToABadRowsPromptEndsTheImport(string extension)
         {
-            string file = Keep(@"\import-test.xls");
-            HSSFWorkbook book = new HSSFWorkbook();
+            string file = Keep(@"\import-test" + extension);
+            IWorkbook book = extension == ".xls" ? (IWorkbook)new HSSFWorkbook() : new NPOI.XSSF.UserModel.XSSFWorkbook();
             ISheet sheet = book.CreateSheet("Sheet1");
             string[] header = { "客户姓名", "证件类型", "性别", "民族", "出生日期", "证件号码", "联系电话", "家庭住址", "移动电话", "科室", "职业" };
             IRow names = sheet.CreateRow(0);
