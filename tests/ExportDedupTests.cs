@@ -120,10 +120,13 @@ namespace Customerinfo.Tests
         [Fact]
         public void ExportWritesTheTickedFieldsOfThePageToAnXls()
         {
+            // a larger earlier file of that name is replaced, not written over in part
+            File.WriteAllBytes(Path.Combine(dir, "out.xls"), new byte[1 << 20]);
             UiHost.Run(() =>
             {
                 frmExportData frm = ExportToExcel(GridPage(3), "out.xls");
                 Assert.True(frm.m_IsSuccess);
+                Assert.True(new FileInfo(Path.Combine(dir, "out.xls")).Length < 1 << 20);
                 Assert.Equal(2, frm.m_selectMethod);
                 ISheet sheet = Sheet(Path.Combine(dir, "out.xls"));
                 Assert.Equal(new[] { "公司名称", "电话" }, sheet.GetRow(0).Cells.Select(c => c.StringCellValue));

@@ -137,7 +137,7 @@ namespace Customerinfo.SearchMng
                     }
                 }
 
-                using (System.IO.FileStream stream = System.IO.File.OpenWrite(url))
+                using (System.IO.FileStream stream = System.IO.File.Create(url))
                 {
                     workbook.Write(stream);
                     stream.Close();
@@ -214,7 +214,7 @@ namespace Customerinfo.SearchMng
 
                 try
                 {
-                    using (System.IO.FileStream stream = System.IO.File.OpenWrite(url))
+                    using (System.IO.FileStream stream = System.IO.File.Create(url))
                     {
                         workbook.Write(stream);
                         stream.Close();
