@@ -88,7 +88,7 @@ namespace Customerinfo.SearchMng
                         getData = Database.ExecuteQuery(strSearchCriteria);
                         strSearchCriteria = string.Format("select max(id) from (select top {0} id from Registeredcapital {1} order by id) t", topRows, ExportFilePath);
                         lastId = Convert.ToInt32(Database.GetSingle(strSearchCriteria));
-                        condition = ExportFilePath + " and id>" + lastId;
+                        condition = "where (" + Regex.Match(ExportFilePath, @"where(?<condition>.*)").Groups["condition"].Value + ") and id>" + lastId;
                         strSearchCriteria = "";
                     }
                     #endregion
@@ -117,7 +117,7 @@ namespace Customerinfo.SearchMng
                         if (ExportFilePath.Contains("order by"))
                         {
                             string head = ExportFilePath.Substring(0, ExportFilePath.IndexOf("order by"));
-                            updateCondition = updateCondition + ExportFilePath.Substring(head.LastIndexOf(")"));
+                            updateCondition = "where (" + Regex.Match(head, @"where(?<condition>.*)").Groups["condition"].Value + ")";
                         }
                         strSearchCriteria = string.Format("update Registeredcapital set Exported=1 {0}", updateCondition);
                     }
