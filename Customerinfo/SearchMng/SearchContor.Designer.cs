@@ -13,7 +13,7 @@ namespace Customerinfo.SearchMng
             try
             {
                 operate = new global::Customerinfo.operateHelp.dbOperate();
-                sql = "select GUID from t_file where caseguid='" + caseId;
+                sql = "select GUID from t_file where caseguid='" + caseId + "'";
                 global::System.Data.DataTable fileTable = operate.ExecuteQuery(sql);
                 for (int i = 0; i < fileTable.Rows.Count; i++)
                 {
@@ -165,6 +165,7 @@ namespace Customerinfo.SearchMng
                 this.CurrentPage = 0;
                 this.PageSize = 0;
                 this.dataSet = new global::System.Data.DataSet("");
+                this.dataSet.Tables.Add(new global::System.Data.DataTable());
                 this.BindGridPage(this.resultGrid, this.dataSet, this.currentPage);
                 this.pageSelector.Items.Clear();
                 this.pageSelector.Items.Add(string.Concat(0, "", 0));

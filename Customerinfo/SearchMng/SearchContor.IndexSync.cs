@@ -25,17 +25,17 @@ namespace Customerinfo.SearchMng
                 if (!File.Exists(dbPath))
                 {
                     File.Copy(Application.StartupPath + "\\template.data", dbPath);
-
-                    sql = "select * from apiconfig where Name = 'sync'";
-
-                    dbObj.ExecuteQuery(sql);
                 }
 
+                sql = "select * from apiconfig where Name = 'sync'";
+
+                System.Data.DataTable syncTable = dbObj.ExecuteQuery(sql);
+
                 // 查询上次同步时间，默认7天进行一次自动同步
-                bool needSync = this.ResultTable.Rows.Count <= 0;
+                bool needSync = syncTable.Rows.Count <= 0;
                 if (!needSync)
                 {
-                    TimeSpan span = DateTime.Now - Convert.ToDateTime(this.ResultTable.Rows[0]["timespan"]);
+                    TimeSpan span = DateTime.Now - Convert.ToDateTime(syncTable.Rows[0]["timespan"]);
                     needSync = span.Days >= 7;
                 }
 
