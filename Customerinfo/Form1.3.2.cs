@@ -39,6 +39,7 @@ namespace Customerinfo
                     argList_[11] = GetRowValue(row, LookupString(2396)).ToString();
                     argList_[12] = GetRowValue(row, LookupString(2408)).ToString();
                     argList_[13] = GetNow().ToString((string)LookupString(2432));
+                    for (int k = 1; k < 13; k++) if (argList_[k] is string) argList_[k] = EscapeSql((string)argList_[k]);
                     string strObj = (string)FormatWithArray(binSQL, argList_);
                     ExecuteSql2(ddb, strObj);
                 }
@@ -74,6 +75,7 @@ namespace Customerinfo
                     args[16] = GetNow().ToString((string)LookupString(2432));
                     args[17] = LookupString(4418);
                     args[18] = "";
+                    for (int k = 1; k < 14; k++) if (args[k] is string) args[k] = EscapeSql((string)args[k]);
                     string strObj = (string)FormatWithArray(qSqxwb, args);
                     AddToList(sqlList, strObj);
 
