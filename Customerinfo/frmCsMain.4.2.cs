@@ -247,7 +247,8 @@ namespace Customerinfo
                     #endregion
                     DataRow dr = adddata.NewRow();
                     dr["客户编号"] = "";
-                    dr["CUST_NAME"] = CERT_TYPE;
+                    dr["CUST_NAME"] = data.Rows[i]["贷款客户姓名"].ToString();
+                    dr["CERT_TYPE"] = CERT_TYPE;
                     dr["CERT_NO"] = CERT_NO;
                     dr["CERT_ADDR"] = CERT_ADDR;
                     dr["BIRTHDAY"] = BIRTHDAY;

@@ -72,14 +72,14 @@ namespace Customerinfo
 					// The delete comes first because File.Copy without overwrite throws when the
 					// target exists.
 					File.Delete(System.Windows.Forms.Application.StartupPath+"\\"+ConfigUtil.m_dataBaseName);
-					// The source name drops the last three characters of the configured name and
+					// The source name drops the four-character extension of the configured name and
 					// appends "-bak.mdb", after trimming any trailing backslash from StartupPath.
-					File.Copy((System.Windows.Forms.Application.StartupPath.EndsWith("\\") ? System.Windows.Forms.Application.StartupPath.Substring(0,System.Windows.Forms.Application.StartupPath.Length-1) : System.Windows.Forms.Application.StartupPath) + "\\" + ConfigUtil.m_dataBaseName.Substring(0,ConfigUtil.m_dataBaseName.Length-3) + "-bak.mdb",System.Windows.Forms.Application.StartupPath+"\\"+ConfigUtil.m_dataBaseName);
+					File.Copy((System.Windows.Forms.Application.StartupPath.EndsWith("\\") ? System.Windows.Forms.Application.StartupPath.Substring(0,System.Windows.Forms.Application.StartupPath.Length-1) : System.Windows.Forms.Application.StartupPath) + "\\" + ConfigUtil.m_dataBaseName.Substring(0,ConfigUtil.m_dataBaseName.Length-4) + "-bak.mdb",System.Windows.Forms.Application.StartupPath+"\\"+ConfigUtil.m_dataBaseName);
 					MessageBox.Show(Customerinfo.MsgResource.Get("txtDataBaseClearAlert3"),Customerinfo.MsgResource.Get("txtDataBaseClear"));
 				}
 				if(PublicData.DataBaseType.ToLower() == "mssql"){
 					File.Delete((System.Windows.Forms.Application.StartupPath.EndsWith("\\") ? System.Windows.Forms.Application.StartupPath.Substring(0,System.Windows.Forms.Application.StartupPath.Length-1) : System.Windows.Forms.Application.StartupPath) + "\\" + ConfigUtil.m_dataBaseName);
-					// Drops four characters instead, so "cust.mdf" becomes "cust-bak.mdf".
+					// Drops four characters here too, so "cust.mdf" becomes "cust-bak.mdf".
 					File.Copy((System.Windows.Forms.Application.StartupPath.EndsWith("\\") ? System.Windows.Forms.Application.StartupPath.Substring(0,System.Windows.Forms.Application.StartupPath.Length-1) : System.Windows.Forms.Application.StartupPath) + "\\" + ConfigUtil.m_dataBaseName.Substring(0,ConfigUtil.m_dataBaseName.Length-4) + "-bak.mdf",System.Windows.Forms.Application.StartupPath+"\\"+ConfigUtil.m_dataBaseName);
 					MessageBox.Show(Customerinfo.MsgResource.Get("txtDataBaseClearAlert3"),Customerinfo.MsgResource.Get("txtDataBaseClear"));
 				}
