@@ -188,7 +188,7 @@ namespace Customerinfo.SearchMng
                 t = "";
                 for (i = 0; i < bt.GetLength(0); i++)
                 {
-                    t = t + "00" + Convert.ToInt16(bt[i]).ToString("X");
+                    t = t + "00" + Convert.ToInt16(bt[i]).ToString("X2");
                 }
                 return t;
             }
