@@ -10,6 +10,18 @@ namespace Customerinfo.Tests
     /// <summary>Runs a piece of UI work on its own STA thread with a message loop, and pumps until a condition holds.</summary>
     public static class UiHost
     {
+        /// <summary>
+        /// Mono's page-less browser engine (Mono.NullBrowser) clears its one "initialized" flag whenever any WebBrowser is
+        /// disposed, by the finalizer too; a browser first used after that never gets its navigation, and disabling its
+        /// window (each ShowDialog does) then throws now and then. A lasting entry in the engine's bound-control table keeps the flag.
+        /// </summary>
+        static UiHost()
+        {
+            Type engine = Type.GetType("Mono.NullBrowser.Base, Mono.WebBrowser, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756");
+            if (engine != null)
+                ((System.Collections.Hashtable)engine.GetField("boundControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Add(typeof(UiHost), null);
+        }
+
         public static void Run(Action body)
         {
             Exception failure = null;
