@@ -130,7 +130,7 @@ namespace Customerinfo
         public DataTable SearchMainTaskList()
         {
             string strSql;
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dbOperate dbo = new dbOperate();
