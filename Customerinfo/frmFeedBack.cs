@@ -15,7 +15,7 @@ using System.Windows.Forms;
 namespace Customerinfo
 {
     [ComVisible(true),PermissionSet(SecurityAction.Demand, Name="FullTrust")]
-    public class frmFeedBack : FormBase
+    public partial class frmFeedBack : FormBase
     {
         private IContainer components;
         private TitlePanel tpTitlePanel;
