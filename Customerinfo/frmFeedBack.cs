@@ -38,7 +38,7 @@ namespace Customerinfo
                 str = "http://feedback.example/updatelog/Userboard.aspx?";
             }
             this.wbShow.Navigate(string.Concat(new string[] { 
-                str, "userid=", PublicData.UserID, "&usertype=", PublicData.UserType, "&jqbh=", PublicData.SoftCode, "&username=", PublicData.UserName
+                str, "userid=", PublicData.UserID, "&usertype=", PublicData.UserType, "&jqbh=", PublicData.SoftCode, "&username=", Uri.EscapeDataString(PublicData.UserName ?? "")
              }));
         }
 
