@@ -95,7 +95,7 @@ namespace Customerinfo
             try
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load((System.IO.Directory.GetCurrentDirectory().EndsWith("") ? System.IO.Directory.GetCurrentDirectory().Substring(0, System.IO.Directory.GetCurrentDirectory().Length - 1) : System.IO.Directory.GetCurrentDirectory()) + "//config//setting.xml");
+                doc.Load((System.IO.Directory.GetCurrentDirectory().EndsWith("\\") ? System.IO.Directory.GetCurrentDirectory().Substring(0, System.IO.Directory.GetCurrentDirectory().Length - 1) : System.IO.Directory.GetCurrentDirectory()) + "//config//setting.xml");
                 bool receipt = Convert.ToBoolean(doc.SelectSingleNode("GeneralSetting").SelectSingleNode("receipt").InnerXml);
                 int searchTime = Convert.ToInt32(doc.SelectSingleNode("GeneralSetting").SelectSingleNode("searchTime").InnerXml);
                 int val = Convert.ToInt32(doc.SelectSingleNode("GeneralSetting").SelectSingleNode("dealModelRadio").InnerXml);
